@@ -1,0 +1,597 @@
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.Data;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+public class ClsConditionBuilder
+{
+    private string _BaseQuery;
+    private DataTable objds;
+
+    public string BaseQuery
+    {
+        get
+        {
+            return _BaseQuery;
+        }
+        set
+        {
+            _BaseQuery = value;
+        }
+    }
+
+    /// <summary>
+    /// Chooses the delimiter placed on both sides of date and time literals: "#" when the flag is
+    /// true, a single quote otherwise.
+    /// </summary>
+    private string myData(object val = null)
+    {
+        string functionReturnValue = "";
+
+        if (Conversions.ToBoolean(val))
+        {
+            functionReturnValue = "#";
+        }
+        else
+        {
+            functionReturnValue = @"'";
+        }
+
+        return functionReturnValue;
+    }
+
+    /// <summary>
+    /// Anything not equal to true yields false, so a null or unrecognised value filters on False
+    /// rather than failing.
+    /// </summary>
+    private object getbool(object val)
+    {
+        object functionReturnValue = null;
+        if (Operators.ConditionalCompareObjectEqual(val, true, false))
+            functionReturnValue = true;
+        else
+            functionReturnValue = false;
+
+        return functionReturnValue;
+    }
+
+    /// <summary>
+    /// Doubling single quotes keeps the value inside its literal, so O'Neil becomes O''Neil. The
+    /// characters % and _ pass through unchanged and still act as wildcards inside LIKE patterns.
+    /// </summary>
+    private static string EscapeQuotes(object val)
+    {
+        return Convert.ToString(val).Replace("'", "''");
+    }
+
+    /// <summary>
+    /// Validates the value as an invariant-culture number but returns the trimmed original text
+    /// rather than a reformatted number. "1.5" and "1e3" pass unchanged. "1,5" fails because
+    /// thousands separators are not allowed by NumberStyles.Float.
+    /// </summary>
+    private static string NumericValue(object val)
+    {
+        string text = Convert.ToString(val, CultureInfo.InvariantCulture).Trim();
+        double parsed;
+        if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed))
+            throw new ArgumentException("Condition '" + text + "' is not a valid number");
+        return text;
+    }
+
+    public ClsConditionBuilder()
+    {
+        CreateTable();
+    }
+
+    public enum ComparisionOperator
+    {
+        Equals = 1,
+        NotEquals = 2,
+        GreaterThan = 3,
+        LesserThan = 4,
+        Between = 5,
+        Contains = 6,
+        BeginsWith = 7,
+        EndsWith = 8,
+        GreaterThanEquals = 9,
+        LesserThanEquals = 10,
+        DoesNotContains = 11,
+        DoesNotBeginWith = 12,
+        DoesNotEndWith = 13,
+        NotBetween = 14
+    }
+
+    public enum DataType
+    {
+        StringType = 1,
+        NumericType = 2,
+        DateType = 3,
+        BooleanType = 4,
+        TimeType = 5
+    }
+
+    /// <summary>
+    /// Records one condition for GetQuery. FieldName is emitted exactly as given, with no quoting
+    /// or escaping.
+    /// </summary>
+    public void Add(string FieldName, ComparisionOperator comparisionoperator, DataType ConditonDatatype, object condition1, object condition2 = null, bool DateWithHash = true)
+    {
+        try
+        {
+            // The Between operators need both bounds, and every other operator must leave
+            // condition2 unset. The non-short-circuit operators evaluate every test, which has no
+            // side effects here.
+            if (!(comparisionoperator == ComparisionOperator.Between | comparisionoperator == ComparisionOperator.NotBetween) & !Information.IsNothing(condition2))
+            {
+                // Err().Raise throws, so an invalid call never reaches the row insert below.
+                Information.Err().Raise(-1, "ClsConditionBuilder", "Second Condition is not valid for " + comparisionoperator + " operation", null, null);
+            }
+            else if ((comparisionoperator == ComparisionOperator.Between | comparisionoperator == ComparisionOperator.NotBetween) & (Information.IsNothing(condition1) | Information.IsNothing(condition2)))
+            {
+                Information.Err().Raise(-1, "ClsConditionBuilder", "Second Condition is not valid for " + comparisionoperator + " operation", null, null);
+            }
+        }
+        catch (Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            // The exception is rethrown to the caller after being recorded for the VB runtime.
+            throw ex;
+        }
+
+        DataRow objnewrow = objds.NewRow();
+        try
+        {
+            objnewrow["FieldName"] = FieldName;
+            objnewrow["CompOperator"] = comparisionoperator;
+            objnewrow["ConditionDatatype"] = ConditonDatatype;
+            objnewrow["Condition1"] = RuntimeHelpers.GetObjectValue(condition1);
+            objnewrow["Condition2"] = RuntimeHelpers.GetObjectValue(condition2);
+            objnewrow["UseHashChar"] = DateWithHash;
+            objds.Rows.Add(objnewrow);
+        }
+        catch (Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            throw ex;
+        }
+        finally
+        {
+            // Clearing the local has no effect on the row already added to the table.
+            objnewrow = null;
+        }
+    }
+
+    private void CreateTable()
+    {
+        try
+        {
+            objds = new DataTable();
+            // The auto-increment key only gives each row an identity. The query builder never
+            // reads it.
+            objds.Columns.Add().ColumnName = "Autoid";
+            objds.Columns["Autoid"].DataType = typeof(Int32);
+            objds.PrimaryKey = new DataColumn[] { objds.Columns["Autoid"] };
+            objds.Columns["Autoid"].AutoIncrement = true;
+            objds.Columns["Autoid"].AutoIncrementSeed = 1;
+            objds.Columns.Add().ColumnName = "FieldName";
+            objds.Columns["FieldName"].DataType = typeof(string);
+            objds.Columns["FieldName"].DefaultValue = "";
+            objds.Columns.Add().ColumnName = "CompOperator";
+            objds.Columns["CompOperator"].DataType = typeof(ComparisionOperator);
+            objds.Columns.Add().ColumnName = "ConditionDatatype";
+            objds.Columns["ConditionDatatype"].DataType = typeof(DataType);
+            objds.Columns.Add().ColumnName = "Condition1";
+            // Condition values are stored as text. Dates and numbers pass through a string form
+            // before ProcessToConditions converts them back with ToDate or validates them with
+            // NumericValue.
+            objds.Columns["Condition1"].DataType = typeof(string);
+            objds.Columns["Condition1"].DefaultValue = "";
+            objds.Columns.Add().ColumnName = "Condition2";
+            objds.Columns["Condition2"].DataType = typeof(string);
+            objds.Columns["Condition2"].DefaultValue = "";
+            objds.Columns.Add().ColumnName = "UseHashChar";
+            // The flag is stored as text and read back with Conversions.ToBoolean. Add always sets
+            // it, so the empty default is never read.
+            objds.Columns["UseHashChar"].DataType = typeof(string);
+            objds.Columns["UseHashChar"].DefaultValue = "";
+        }
+        catch (Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            throw ex;
+        }
+    }
+
+    /// <summary>
+    /// Returns the base query followed by all recorded conditions joined with AND. With no
+    /// conditions, it returns the base query unchanged.
+    /// </summary>
+    public string GetQuery()
+    {
+        var sb = new StringBuilder();
+        try
+        {
+            foreach (DataRow objnewrow in objds.Rows)
+                sb.Append(" AND " + objnewrow["FieldName"] + ProcessToConditions((ComparisionOperator)Conversions.ToInteger(objnewrow["CompOperator"]), (DataType)Conversions.ToInteger(objnewrow["ConditionDatatype"]), RuntimeHelpers.GetObjectValue(objnewrow["Condition1"]), RuntimeHelpers.GetObjectValue(objnewrow["Condition2"]), Conversions.ToBoolean(objnewrow["UseHashChar"])));
+            if (Operators.CompareString(sb.ToString(), "", false) != 0)
+            {
+                // CompareString treats a null base query as empty. A null or empty base query
+                // therefore returns the bare conditions with no WHERE keyword.
+                if (Operators.CompareString(BaseQuery, "", false) != 0)
+                {
+                    // The search for WHERE is case-sensitive. It also matches the word anywhere in
+                    // the base query, such as inside a subquery or a quoted literal.
+                    if (Strings.InStr(BaseQuery, "WHERE", Microsoft.VisualBasic.CompareMethod.Binary) > 0)
+                    {
+                        // The trimmed text starts with "AND" and is appended with no separator.
+                        // Any space between the base query and the conditions must come from the
+                        // base query itself.
+                        return BaseQuery + Strings.Trim(sb.ToString());
+                    }
+                    else
+                    {
+                        // Trim leaves "AND ..." and Mid from position 4 drops the three letters
+                        // "AND", keeping the space after them. For example " AND Age > 5" becomes
+                        // " Age > 5".
+                        return BaseQuery + " WHERE " + Strings.Mid(Strings.Trim(sb.ToString()), 4);
+                    }
+                }
+                else
+                {
+                    return BaseQuery + Strings.Mid(Strings.Trim(sb.ToString()), 4);
+                }
+            }
+            else
+            {
+                return BaseQuery;
+            }
+        }
+        catch (Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            throw ex;
+        }
+        finally
+        {
+            // The table is disposed even when building the query throws.
+            objds.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Returns the operator and literal part of one condition, starting with a space, for example "
+    /// LIKE '%abc%'". The field name is prepended by the caller.
+    /// </summary>
+    private object ProcessToConditions(ComparisionOperator comparisionoperator, DataType datatype, object cond1, object cond2 = null, bool usehashchar = true)
+    {
+        string retStr = "";
+        // The delimiter is computed once per condition and used on both sides of every date or
+        // time literal, including both bounds of a range.
+        string myHash = myData(usehashchar);
+        try
+        {
+            switch (comparisionoperator)
+            {
+                case ComparisionOperator.Equals:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.StringType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" = '", EscapeQuotes(cond1)), "'"));
+                                    break;
+                                }
+
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" = ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    // Dates are written month first with a two-digit month and day
+                                    // and a four-digit year. Any time of day is dropped.
+                                    retStr = " = " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.BooleanType:
+                                {
+                                    // Concatenating the Boolean gives its text form, so the result
+                                    // is " = True" or " = False". The delimiter flag has no effect
+                                    // on yes/no values.
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" = ", getbool(RuntimeHelpers.GetObjectValue(cond1))));
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    // Times use the 12-hour clock with an AM/PM marker and no date
+                                    // part. For example, 14:05:09 becomes 02:05:09 PM.
+                                    retStr = " = " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.NotEquals:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.StringType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" <> '", EscapeQuotes(cond1)), "'"));
+                                    break;
+                                }
+
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" <> ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " <> " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.BooleanType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" <> ", getbool(RuntimeHelpers.GetObjectValue(cond1))));
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " <> " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.GreaterThan:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" > ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " > " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " > " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.LesserThan:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" < ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " < " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " < " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.Between:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    // The bounds are emitted in the order given. The caller must
+                                    // pass the lower bound as condition1.
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(" BETWEEN ", NumericValue(cond1)), " AND "), NumericValue(cond2)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.Contains:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            // The value is wrapped in % on both sides for Contains. BeginsWith
+                            // puts % only after the value, and EndsWith only before it.
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '%", EscapeQuotes(cond1)), "%'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.BeginsWith:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '", EscapeQuotes(cond1)), "%'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.EndsWith:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '%", EscapeQuotes(cond1)), "'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.GreaterThanEquals:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" >= ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " >= " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " >= " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.LesserThanEquals:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" <= ", NumericValue(cond1)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " <= " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " <= " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.DoesNotContains:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            // The NOT LIKE forms mirror Contains, BeginsWith and EndsWith, with
+                            // the same wildcard placement.
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '%", EscapeQuotes(cond1)), "%'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.DoesNotBeginWith:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '", EscapeQuotes(cond1)), "%'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.DoesNotEndWith:
+                    {
+                        if (datatype == DataType.StringType)
+                        {
+                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '%", EscapeQuotes(cond1)), "'"));
+                        }
+
+                        break;
+                    }
+
+                case ComparisionOperator.NotBetween:
+                    {
+                        switch (datatype)
+                        {
+                            case DataType.NumericType:
+                                {
+                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT BETWEEN ", NumericValue(cond1)), " AND "), NumericValue(cond2)));
+                                    break;
+                                }
+
+                            case DataType.DateType:
+                                {
+                                    retStr = " NOT BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "MM/dd/yyyy") + myHash;
+                                    break;
+                                }
+
+                            case DataType.TimeType:
+                                {
+                                    retStr = " NOT BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "hh:mm:ss tt") + myHash;
+                                    break;
+                                }
+                        }
+
+                        break;
+                    }
+            }
+
+            // Any operator and data type pair without a case above leaves the string empty and
+            // fails here. Examples are GreaterThan on StringType, any LIKE operator on a
+            // non-string type, and Between on BooleanType.
+            if (Operators.CompareString(retStr, "", false) == 0)
+                Information.Err().Raise(-1, "ClsConditionBuilder", "operation can't be null", null, null);
+            return retStr;
+        }
+        catch (Exception ex)
+        {
+            ProjectData.SetProjectError(ex);
+            throw ex;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using Microsoft.VisualBasic.CompilerServices;
+using System.Linq.Expressions;
+
+namespace Paths
+{
+    [StandardModule()]
+    sealed class AppPaths
+    {
+        /// <summary>
+        /// GetDirectoryName returns the folder without a trailing separator, so anything appended
+        /// to AppDirectory must supply its own separator.
+        /// </summary>
+        public static string AppDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+        public static string DefaultSetting = AppCore.StringLookup.GetString(20870);
+
+        public static string GetDataFilePath()
+        {
+            // AppDirectory is inserted between two looked-up pieces, so the result depends on the
+            // directory the executing assembly was loaded from.
+            string returnFileName = AppCore.StringLookup.GetString(20294) + AppDirectory + AppCore.StringLookup.GetString(20388);
+            return returnFileName;
+        }
+
+        public static string GetSettingsName()
+        {
+            string returnchar = AppCore.StringLookup.GetString(20546);
+            return returnchar;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.ComponentModel;
+
+public class clsBakup
+{
+    private string backupName;
+    /// <summary>
+    /// Makes a PropertyGrid show a folder picker for this property instead of a plain text box.
+    /// </summary>
+    [Editor(typeof(Editors.FolderPathEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public string Backup_Path
+    {
+        get
+        {
+            string e = backupPath;
+            return e;
+        }
+
+        set
+        {
+            backupPath = value;
+        }
+    }
+
+    private string backupPath;
+}

@@ -1,0 +1,584 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using AppCore;
+using Aspose.Email.Mail;
+using Aspose.Email.Outlook;
+
+namespace solneMex
+{
+    public partial class MainForm : Form
+    {
+        #region DATAGRIDVIEW
+        void DGView_HeaderMouseClick(object sender, EventArgs e)
+        {
+            int Index = 1;
+            foreach (DataGridViewRow row in dataGrid.Rows)
+            {
+                row.Cells[1].Value = Index.ToString();
+                Index = Index + 1;
+            }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region CALENDAR
+        void OnCalendarClick(object sender, EventArgs e)
+        {
+            try
+            {
+                MainForm.CalendarLoader ctp = new MainForm.CalendarLoader();
+                ctp.w = this;
+
+                ResetState();
+                MakecalendarDatatable();
+
+                string[] arrr = calendarButton.Tag.ToString().Split(new char[] { '\\' });
+                ctp.arr = new ArrayList();
+                for (int i = 1; i < arrr.Length; i++)
+                {
+                    ctp.arr.Add(arrr[i].ToString());
+                }
+
+                calendarButton.Checked = true;
+                workerThread = new Thread(new ThreadStart(ctp.x));
+                workerThread.Start();
+            }
+            catch
+            {
+
+            }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region CONTACTS
+        void OnContactsClick(object sender, EventArgs e)
+        {
+            try
+            {
+                MainForm.ContactsLoader ctp = new MainForm.ContactsLoader();
+                ctp.y = this;
+
+                ResetState();
+                MakeContactDatatable();
+
+                string[] arrr = contactsButton.Tag.ToString().Split(new char[] { '\\' });
+                ctp.arr = new ArrayList();
+                for (int i = 1; i < arrr.Length; i++)
+                {
+                    ctp.arr.Add(arrr[i].ToString());
+                }
+
+                contactsButton.Checked = true;
+                workerThread = new Thread(new ThreadStart(ctp.z));
+                workerThread.Start();
+            }
+            catch
+            {
+
+            }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region InBoxJournal
+        void OnInboxClick(object sender, EventArgs e)
+        {
+            try
+            {
+                MainForm.InboxLoader ctp = new MainForm.InboxLoader();
+                ctp.aa = this;
+
+                ResetState();
+                MakeInboxDatatable();
+
+                string[] arrr = inboxButton.Tag.ToString().Split(new char[] { '\\' });
+                ctp.arr = new ArrayList();
+                for (int i = 1; i < arrr.Length; i++)
+                {
+                    ctp.arr.Add(arrr[i].ToString());
+                }
+
+                inboxButton.Checked = true;
+                workerThread = new Thread(new ThreadStart(ctp.ab));
+                workerThread.Start();
+            }
+            catch
+            {
+
+            }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region InBox
+        void OnMailClick(object sender, EventArgs e)
+        {
+            try
+            {
+                ResetState();
+
+                MakeInboxDatatable();
+
+                workerThread = new Thread(new ThreadStart(yoTR2FYMGr));
+                workerThread.Start();
+
+                mailButton.Checked = true;
+            }
+            catch
+            { }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region TASKS
+        void OnTasksClick(object sender, EventArgs e)
+        {
+            try
+            {
+                MainForm.TasksLoader ctp = new MainForm.TasksLoader();
+                ctp.ac = this;
+
+                ResetState();
+                MakeTasksDatatable();
+
+                string[] arrr = tasksButton.Tag.ToString().Split(new char[] { '\\' });
+                ctp.arr = new ArrayList();
+                for (int i = 1; i < arrr.Length; i++)
+                {
+                    ctp.arr.Add(arrr[i].ToString());
+                }
+
+                tasksButton.Checked = true;
+                workerThread = new Thread(new ThreadStart(ctp.ad));
+                workerThread.Start();
+            }
+            catch
+            {
+
+            }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region FolderTree
+        void LoadFolderTree()
+        {
+            try
+            {
+                itemCount = 0;
+                foreach (string folderPath in emptyFolderPaths)
+                {
+                    string[] parts = folderPath.Trim().Split(new char[] { '\\' });
+                    ArrayList folderNames = new ArrayList();
+                    for (int i = 1; i < parts.Length; i++)
+                    {
+                        folderNames.Add(parts[i].ToString());
+                    }
+                    ExportFolder(folderNames);
+                }
+            }
+            catch
+            { }
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region Message views
+        void OnHeaderClick(object sender, EventArgs e)
+        {
+            try
+            {
+                currentHeader = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31306)].Value.ToString();
+                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
+                FKagifN76V.Document.OpenNew(false);
+                FKagifN76V.Document.Write(currentHeader);
+                FKagifN76V.Refresh();
+                SetActiveViewButton(ref forwardButton);
+            }
+            catch
+            { }
+        }
+
+        void OnBodyClick(object sender, EventArgs e)
+        {
+            try
+            {
+                currentBody = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31248)].Value.ToString();
+                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
+                FKagifN76V.Document.OpenNew(false);
+                FKagifN76V.Document.Write(currentBody);
+                FKagifN76V.Refresh();
+                SetActiveViewButton(ref backButton);
+            }
+            catch
+            { }
+        }
+
+        void LoadAttachments()
+        {
+            try
+            {
+                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
+                FKagifN76V.Document.OpenNew(false);
+                SetActiveViewButton(ref attachmentsButton);
+
+                MapiMessage message = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString());
+                currentMessage = message;
+                attachmentsList.Items.Clear();
+
+                foreach (MapiAttachment attachment in message.Attachments)
+                {
+                    try
+                    {
+                        attachmentsList.Items.Add(attachment.LongFileName);
+                        attachmentIcon.Visible = true;
+                        s7mgeRbib1.Visible = true;
+                        s7mgeRbib1.Visible = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex.Message);
+                    }
+                }
+
+                if (attachmentsList.Items.Count > 0)
+                    attachmentsList.SelectedIndex = 0;
+
+                if (attachmentsList.Items.Count > 0)
+                    actionsGroupBox.Visible = true;
+                else
+                    FKagifN76V.Document.Write(StringLookup.COhC0x7EBq(32890));
+
+                FKagifN76V.Refresh();
+            }
+            catch
+            { }
+        }
+
+        void OnAttachmentsClick(object sender, EventArgs e)
+        {
+            try
+            {
+                LoadAttachments();
+            }
+            catch
+            {
+                try
+                {
+                    LoadAttachments();
+                }
+                catch
+                {
+                    attachmentsList.Items.Clear();
+                    FKagifN76V.Document.Write(StringLookup.COhC0x7EBq(33022));
+                }
+            }
+        }
+
+        void OnAdditionalClick(object sender, EventArgs e)
+        {
+            try
+            {
+                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
+                FKagifN76V.Document.OpenNew(false);
+                currentAdditional = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31322)].Value.ToString();
+                FKagifN76V.Document.Write(currentAdditional);
+                FKagifN76V.Refresh();
+            }
+            catch
+            { }
+            SetActiveViewButton(ref additionalButton);
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region ContactsGrid
+
+        void AddContactRow(ContactsClass cc)
+        {
+            try
+            {
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.ContactsAddHandler(AddContactRow), new object[] { cc });
+                else
+                {
+                    if (cc != null)
+                    {
+                        dataGrid.Rows.Add();
+                        int DGVCurrentRowIndex = dataGrid.Rows.Count;
+                        DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
+                        cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25614);
+                        cells[StringLookup.COhC0x7EBq(30336)].Value = cc.Incr;
+                        cells[StringLookup.COhC0x7EBq(30348)].Value = cc.SNo;
+                        cells[StringLookup.COhC0x7EBq(30358)].Value = cc.FullName;
+                        cells[StringLookup.COhC0x7EBq(30378)].Value = cc.Company;
+                        cells[StringLookup.COhC0x7EBq(30396)].Value = cc.Email;
+                        cells[StringLookup.COhC0x7EBq(30410)].Value = cc.JobTitle;
+                        cells[StringLookup.COhC0x7EBq(30430)].Value = cc.WebPageAddress;
+                        cells[StringLookup.COhC0x7EBq(30462)].Value = cc.BusinessAddress;
+                        cells[StringLookup.COhC0x7EBq(30496)].Value = cc.BusinessPhoneNo;
+                        cells[StringLookup.COhC0x7EBq(30530)].Value = cc.HomePhoneNo;
+                        cells[StringLookup.COhC0x7EBq(30556)].Value = cc.BusinessFaxNo;
+                        cells[StringLookup.COhC0x7EBq(30586)].Value = cc.MobilePhoneNo;
+                        cells[StringLookup.COhC0x7EBq(30616)].Value = cc.HomeAddress;
+                        cells[StringLookup.COhC0x7EBq(30642)].Value = cc.WorkAddress_City;
+                        cells[StringLookup.COhC0x7EBq(30678)].Value = cc.WorkAddress_Address;
+                        cells[StringLookup.COhC0x7EBq(30720)].Value = cc.WorkAddress_Country;
+                        cells[StringLookup.COhC0x7EBq(30762)].Value = cc.WorkAddress_PostalCode;
+                        cells[StringLookup.COhC0x7EBq(30810)].Value = cc.WorkAddress_StateOrProvince;
+                        cells[StringLookup.COhC0x7EBq(30868)].Value = cc.WorkAddress_Street;
+                        cells[StringLookup.COhC0x7EBq(30908)].Value = cc.DepartmentName;
+                        cells[StringLookup.COhC0x7EBq(30940)].Value = cc.HomeAddress_City;
+                        cells[StringLookup.COhC0x7EBq(30976)].Value = cc.HomeAddress_Country;
+                        cells[StringLookup.COhC0x7EBq(31018)].Value = cc.HomeAddress_PostalCode;
+                        cells[StringLookup.COhC0x7EBq(31066)].Value = cc.HomeAddress_StateOrProvince;
+                        cells[StringLookup.COhC0x7EBq(31124)].Value = cc.HomeAddress_Street;
+                        cells[StringLookup.COhC0x7EBq(31164)].Value = cc.HomeFax;
+                    }
+                }
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region JournalGrid
+
+        void AddJournalRow(InBoxJournalClass jc, string rowType)
+        {
+            try
+            {
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.JournalAddHandler(AddJournalRow), new object[] { jc, rowType });
+                else
+                {
+                    if (jc != null)
+                    {
+                        dataGrid.Rows.Add();
+                        int DGVCurrentRowIndex = dataGrid.Rows.Count;
+                        DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
+                        cells[StringLookup.COhC0x7EBq(31182)].Value = rowType;
+                        cells[StringLookup.COhC0x7EBq(30336)].Value = jc.Incr.ToString();
+                        cells[StringLookup.COhC0x7EBq(30348)].Value = jc.SNo.ToString();
+                        cells[StringLookup.COhC0x7EBq(31286)].Value = jc.To;
+                        cells[StringLookup.COhC0x7EBq(31230)].Value = jc.Subject;
+                        cells[StringLookup.COhC0x7EBq(31294)].Value = jc.From;
+                        cells[StringLookup.COhC0x7EBq(31274)].Value = jc.GUID;
+                        cells[StringLookup.COhC0x7EBq(31248)].Value = jc.Body;
+                        cells[StringLookup.COhC0x7EBq(31306)].Value = jc.Header;
+                        cells[StringLookup.COhC0x7EBq(31322)].Value = jc.Additional;
+                        cells[StringLookup.COhC0x7EBq(31260)].Value = jc.DDate;
+                    }
+                }
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region CalendarGrid
+
+        void AddCalendarRow(CalendarClass cc)
+        {
+            try
+            {
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.CalendarAddHandler(AddCalendarRow), new object[] { cc });
+                else
+                {
+                    if (cc != null)
+                    {
+                        dataGrid.Rows.Add();
+                        int DGVCurrentRowIndex = dataGrid.Rows.Count;
+                        DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
+                        cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25330);
+                        cells[StringLookup.COhC0x7EBq(30336)].Value = cc.Incr.ToString();
+                        cells[StringLookup.COhC0x7EBq(30348)].Value = cc.SNo.ToString();
+                        cells[StringLookup.COhC0x7EBq(31206)].Value = cc.SenderName;
+                        cells[StringLookup.COhC0x7EBq(31230)].Value = cc.Subject;
+                        cells[StringLookup.COhC0x7EBq(31248)].Value = cc.Body;
+                        cells[StringLookup.COhC0x7EBq(31260)].Value = cc.DDate;
+                        cells[StringLookup.COhC0x7EBq(31274)].Value = cc.GUID;
+                    }
+                }
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //-------------------------------------------------------------------------
+
+        #region TasksGrid
+
+        void AddTaskRow(TasksClass tc)
+        {
+            try
+            {
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.TasksAddHandler(AddTaskRow), new object[] { tc });
+                else
+                {
+                    if (tc != null)
+                    {
+                        dataGrid.Rows.Add();
+                        int DGVCurrentRowIndex = dataGrid.Rows.Count;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25250);
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30336)].Value = tc.Incr.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30348)].Value = tc.SNo.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31206)].Value = tc.SenderName;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31230)].Value = tc.Subject;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31248)].Value = tc.Body;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31260)].Value = tc.DDate;
+                    }
+                }
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //---------------------------------------------------------------------
+
+        #region NotesGrid
+
+        void AddNoteRow(NotesClass nc)
+        {
+            try
+            {
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.NotesAddHandler(AddNoteRow), new object[] { nc });
+                else
+                {
+                    if (nc != null)
+                    {
+                        dataGrid.Rows.Add();
+                        int DGVCurrentRowIndex = dataGrid.Rows.Count;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(14676);
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30336)].Value = nc.Incr.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30348)].Value = nc.SNo.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31230)].Value = nc.Subject;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31248)].Value = nc.Body;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31260)].Value = nc.DDate;
+                    }
+                }
+            }
+            catch
+            { }
+        }
+        #endregion
+
+        //-------------------------
+
+        #region Clear DataGridView
+
+        void setMoviesGridclear()
+        {
+            try
+            {   
+                if (dataGrid.InvokeRequired)
+                    this.Invoke(new MainForm.ClearGridHandler(setMoviesGridclear), new object[]{});
+                else
+                {
+                    dataGrid.Columns.Clear();
+                    dataGrid.Rows.Clear();
+                }
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //---------------------------------------------------------------------
+
+        #region Save Attachment
+
+        void OnSaveMessageClick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (NEtcdpedMA.ShowDialog() == DialogResult.Cancel)
+                    return;
+
+                try
+                {
+                    loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString()).Save(NEtcdpedMA.FileName.Trim());
+                }
+                catch
+                {
+                    MessageBox.Show("Failed to save selected email.");
+                    return;
+                }
+
+                MessageBox.Show("Email is saved");
+            }
+            catch
+            { }
+        }
+
+        #endregion
+
+        //---------------------------------------------------------------------
+
+        #region Save Other Formats
+
+        void OnExportMessageClick(object sender, EventArgs e)
+        {
+            if (exportDialog2.ShowDialog() == DialogResult.Cancel)
+                return;
+
+            try
+            {
+                MapiMessage newmsg = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString());
+                MailMessage messageObject = MailMessageInterpretorFactory.Instance.GetIntepretor(newmsg.MessageClass).Interpret(newmsg);
+                messageObject.Save(exportDialog2.FileName.Trim(), SaveOptions.DefaultHtml);
+                MessageBox.Show("Body File is saved");
+            }
+            catch
+            {
+                try
+                {
+                    int rowImdex = dataGrid.SelectedRows[0].Index;
+                    string strBody = string.Empty;
+                    try
+                    {
+                        strBody = dataGrid.Rows[rowImdex].Cells[StringLookup.COhC0x7EBq(31248)].Value.ToString();
+                    }
+                    catch
+                    { }
+
+                    FileStream fs = new FileStream(exportDialog2.FileName, FileMode.Create);
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.WriteLine(strBody);
+                    sw.Close();
+                    fs.Close();
+                    MessageBox.Show("Body File is saved");
+                }
+                catch
+                { MessageBox.Show("Failed to save selected email."); }
+            }
+        }
+        #endregion
+    }
+}
