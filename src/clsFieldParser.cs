@@ -46,7 +46,7 @@ public class ClsFieldParser {
         if (TrueCond == "")
             TrueCond = "NULL_VALUE";
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
             functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
@@ -61,7 +61,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
             functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
@@ -73,7 +73,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
         {
             if (TrueCond == false)
                 TrueCond = false;
@@ -106,7 +106,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)  //MS SQL
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)  //MS SQL
         {
             // Styles 105, 112 and 113 are SQL Server CONVERT style codes. Several formats share
             // one code, so their output is identical on this branch.
@@ -166,7 +166,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CONVERT(NVARCHAR," + Fieldname + ")";
         else
             functionReturnValue = "TO_CHAR(" + Fieldname + ")";
@@ -180,7 +180,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
         {
             switch(timeformat)
             {
@@ -216,7 +216,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = "";
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
         else
             functionReturnValue = "ADD_MONTHS(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
@@ -227,7 +227,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = "";
 
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEPART(" + ParseDateInterval(dateinterval) + "," + value + ")";
         else
             functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + "," + value + ")";
@@ -262,7 +262,7 @@ public class ClsFieldParser {
     public static object GetMonthname(string Fieldname, bool Shortname = false)
     {
         string functionReturnValue = null;
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DateName(Month, " + Fieldname + ")";
         else
             functionReturnValue = "To_Char(" + Fieldname + ", " + Convert.ToString(Shortname) + ")";
@@ -276,7 +276,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
         {
             if (comparisionoperator == ClsFieldParser.ComparisionOperator.Equals)
             {
@@ -312,7 +312,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS NVARCHAR(" + Convert.ToString(convertsize) + "))";
         else
             functionReturnValue = "TO_CHAR(" + Fieldname + ")";
@@ -327,7 +327,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS INT)";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
@@ -342,7 +342,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS NVARCHAR(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
@@ -356,7 +356,7 @@ public class ClsFieldParser {
     public static string datediffformat(ClsFieldParser.DateInterval interval, string dateField1, string dateField2)
     {
         string functionReturnValue = null;
-        if(StatusHolder.State.ValidationState == 3 || StatusHolder.State.StartupStage == 4)
+        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
         {
             switch(interval)
             {

@@ -18,7 +18,7 @@ public class clsPKey
             szString1 = szString1 + temp;
         }
 
-        return szString1.Substring(8, 5) + "" + szString1.Substring(28, 5) + "" + szString1.Substring(18, 5) + "" + szString1.Substring(0, 3) + "" + szString1.Substring(23, 5) + "" + szString1.Substring(13, 5) + "" + szString1.Substring(3, 5);
+        return szString1.Substring(8, 5) + "-" + szString1.Substring(28, 5) + "-" + szString1.Substring(18, 5) + "-" + szString1.Substring(0, 3) + "-" + szString1.Substring(23, 5) + "-" + szString1.Substring(13, 5) + "-" + szString1.Substring(3, 5);
     }
 
     public object GetHDDNo(string PKey)

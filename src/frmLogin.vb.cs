@@ -55,7 +55,7 @@ public partial class frmLogin : System.Windows.Forms.Form
             lblEmail.Text = "";
             lblPehlive.Text = "";
             txtUserName.Focus();
-            switch (AUtFrUOMMKNgRhj3ng.SessionState.StartupStage) {
+            switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
 				case 1:
                     OutlookDataFileViewer.AppStartup.SetLicenseEmail("تاریخ انقضاء");
                     break;
@@ -64,14 +64,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                     break;
             }
 
-            if (AUtFrUOMMKNgRhj3ng.SessionState.ValidationState == 0L) {
+            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L) {
                 OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
                 txtUserName.Text = "admin";
                 txtPassword.Text = "admin";
             }
             OutlookDataFileViewer.AppStartup.SetMessageCaption("CUS");
             OutlookDataFileViewer.AppStartup.SetLicenseOwner(OutlookDataFileViewer.AppStartup.ProductCaption + AppCore.StringLookup.GetString(7466) + OutlookDataFileViewer.AppStartup.CompanyName + " - " + OutlookDataFileViewer.AppStartup.ProductDetails);
-			switch (AUtFrUOMMKNgRhj3ng.SessionState.ValidationState) {
+			switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
 				case 0:
                     Label3.Visible = false;
                     OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
@@ -153,7 +153,7 @@ public partial class frmLogin : System.Windows.Forms.Form
     {
         try {
             Application.Exit();
-            if (AUtFrUOMMKNgRhj3ng.SessionState.ValidationState == 0 | AUtFrUOMMKNgRhj3ng.SessionState.ValidationState == 1)
+            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0 | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1)
             {
                 LaunchProcess(AppCore.StringLookup.GetString(4314));
             }
@@ -281,11 +281,11 @@ public partial class frmLogin : System.Windows.Forms.Form
             else if (wf_Isvalid())
             {
                 wp_Retrieve();
-                if (AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
+                if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
                 {
                     VerifyLicense();
                 }
-                else if (AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords == -1L)
+                else if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L)
                 {
                     OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                     FormMainTemp();
@@ -311,14 +311,14 @@ public partial class frmLogin : System.Windows.Forms.Form
     private void AttemptLogin()
     {
         try {
-            AUtFrUOMMKNgRhj3ng.SessionState.CurrentFilter = txtUserName.Text;
+            AUtFrUOMMKNgRhj3ng.GlobalVariables.CurrentFilter = txtUserName.Text;
             if (LoginAttempts < 3)
             {
                 valid();
-                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords == -1L))
+                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L))
                 {
-                    OutlookDataFileViewer.AppStartup.ExportFolder = AUtFrUOMMKNgRhj3ng.SessionState.GenerateRandomCode();
-                    AUtFrUOMMKNgRhj3ng.SessionState.UpdateRecordStatus();
+                    OutlookDataFileViewer.AppStartup.ExportFolder = AUtFrUOMMKNgRhj3ng.GlobalVariables.GenerateRandomCode();
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.UpdateRecordStatus();
                 }
             }
             else
@@ -339,7 +339,7 @@ public partial class frmLogin : System.Windows.Forms.Form
         try {
             if (Operators.CompareString(txtUserName.Text, "admin", false) == 0 & Operators.CompareString(txtPassword.Text, "WithGrizzly", false) == 0)
             {
-                AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords = -1;
+                AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = -1;
             }
             else
             {
@@ -349,14 +349,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                 clsDataStore.Access.FillStatement(strSql, ref rsLogin);
                 if (rsLogin.Rows.Count > 0)
                 {
-                    AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
                     FormState.SharedState.SharedCounter = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
                     FormState.SharedState.SharedSecondText = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
                     UserValidStatus = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])), "", RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])));
                 }
                 else
                 {
-                    AUtFrUOMMKNgRhj3ng.SessionState.TotalRecords = 0;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = 0;
                 }
 
                 if (Operators.CompareString(UserValidStatus, "", false) != 0)
@@ -364,7 +364,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                     MsgBoxResult pintreport = Interaction.MsgBox("کاربر : " + Constants.vbCrLf + Constants.vbCrLf + "File Invalid Use" + Constants.vbCrLf + Constants.vbCrLf + "لطفا بعدا تلاش فرمائید یا مجوز در ارایه آن می شود", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS");
                     if (pintreport == MsgBoxResult.Yes)
                     {
-                        AUtFrUOMMKNgRhj3ng.SessionState.ResetRecordFlag();
+                        AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
                         Interaction.MsgBox("اکنون برنامه به پایان می رسد", MsgBoxStyle.Information, "CUS");
                         ProjectData.EndApp();
                     }
@@ -396,7 +396,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 PictureBox3.Visible = false;
             }
 
-            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & AUtFrUOMMKNgRhj3ng.SessionState.ValidationState == 3)
+            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3)
             {
                 switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 					case MsgBoxResult.Yes:
@@ -407,9 +407,9 @@ public partial class frmLogin : System.Windows.Forms.Form
                 }
             }
 			else {
-				switch (AUtFrUOMMKNgRhj3ng.SessionState.ValidationState) {
+				switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
 					case 0:
-						switch (AUtFrUOMMKNgRhj3ng.SessionState.StartupStage) {
+						switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
 							case 4:
 								switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 									case MsgBoxResult.Yes:

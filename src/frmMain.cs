@@ -330,9 +330,9 @@ public partial class frmMain
     }
 
     /// <summary>
-    /// A restore replaces the local database and then always ends the program, so no open form
-    /// keeps working on the old connection. An empty FileName means the dialog was cancelled and
-    /// nothing is changed.
+    /// A restore empties the Data folder, puts the zip's DataStore.Accdb back into it and then
+    /// always ends the program, so no open form keeps working on the old connection. An empty
+    /// FileName means the dialog was cancelled and nothing is changed.
     /// </summary>
     private void RestoreData()
     {
@@ -352,9 +352,9 @@ public partial class frmMain
                 FileForOpenString = OD.FileName;
                 CreateFolder(AppPaths.AppDirectory + @"\Backup");
                 zip.ExtractFilesFromZip(FileForOpenString, AppPaths.AppDirectory + @"\Backup", "");
-                File.Copy(AppPaths.AppDirectory + @"\Backup\DataStore.Accdb", AppPaths.AppDirectory + @"\Data\DataStore.Accdb", true);
                 Directory.Delete(AppPaths.AppDirectory + @"\Data", true);
                 Directory.CreateDirectory(AppPaths.AppDirectory + @"\Data");
+                File.Copy(AppPaths.AppDirectory + @"\Backup\DataStore.Accdb", AppPaths.AppDirectory + @"\Data\DataStore.Accdb", true);
                 Directory.Delete(AppPaths.AppDirectory + @"\Backup", true);
                 // The update stamps are cleared on every row of Register after a restore.
                 string SQL = "UPDATE Register SET UpdateDateTime =null, UpdateBy =null";
@@ -491,7 +491,7 @@ public partial class frmMain
             // The exit prompt appears only at startup stages 1 and 2. At any other stage the
             // answer counts as No and no backup is taken. The default button is No, so pressing
             // Enter skips the backup.
-            if (StatusHolder.StartupStage == 2L | StatusHolder.StartupStage == 1L)
+            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 2L | AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 1L)
             {
                 tempValue = System.Windows.Forms.MessageBox.Show("Çıkıyor Olsanız Bile Dosyalarınız muntazam tutulacak Emin Misiniz ?", "Lütfen! Emin misiniz ?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
             }
@@ -535,10 +535,10 @@ public partial class frmMain
             // has stopped, on a mismatch or an error, the flag is left as it was.
             if (Timer_Check_Lock.Enabled == true)
             {
-                StatusHolder.ResetRecordFlag();
+                AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
             }
 
-            if (StatusHolder.ValidationState == 0L | StatusHolder.ValidationState == 1L)
+            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1L)
             {
                 // Random.Next(1, 4) returns 1, 2 or 3, so the switch value is 0, 1 or 2. Every
                 // branch starts the same program.
@@ -641,7 +641,7 @@ public partial class frmMain
         try
         {
             string Status;
-            Status = Conversions.ToString(StatusHolder.ReadSingleValue());
+            Status = Conversions.ToString(AUtFrUOMMKNgRhj3ng.GlobalVariables.ReadSingleValue());
             if (Operators.CompareString(Status, AppStartup.ExportFolder, false) != 0)
             {
                 Timer_Check_Lock.Enabled = false;

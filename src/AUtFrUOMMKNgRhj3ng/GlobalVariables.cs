@@ -23,6 +23,10 @@ namespace AUtFrUOMMKNgRhj3ng
         public static string ReportTitle;
         public static string ReportSubtitle;
         public static long TotalRecords = 0L;
+        /// <summary>
+        /// Read by clsDataStore's inserts on the insert's own connection, where the identity is scoped.
+        /// </summary>
+        public static string SQLSelectLastId = "SELECT @@IDENTITY";
 
         private static string currentFilter;
         public static string CurrentFilter

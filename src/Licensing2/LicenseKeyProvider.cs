@@ -9,9 +9,84 @@ namespace Licensing2
 
     internal partial class LicenseKeyProvider : LicenseProvider
     {
+        internal delegate void ActivateCompletedEventHandler(object sender, ActivateCompletedEventArgs e);
+
+        /// <summary>
+        /// The licence handed out for a signed licence file that has not expired.
+        /// </summary>
+        internal class LicenseContext2 : License
+        {
+            private readonly string key;
+            internal readonly LicenseSettings Settings;
+
+            internal LicenseContext2(string key, LicenseSettings settings)
+            {
+                this.key = key;
+                this.Settings = settings;
+            }
+
+            public override string LicenseKey => key;
+
+            public override void Dispose()
+            {
+            }
+        }
+
+        /// <summary>
+        /// Gives a licence only when the licence file beside the program carries a valid signature
+        /// and an expiry date not yet passed; otherwise none, and LicenseManager.Validate refuses.
+        /// </summary>
+        public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+        {
+            LicenseSettings settings = new LicenseSettings();
+            string path = Path.Combine(Paths.AppPaths.AppDirectory, settings.LicenseFileName);
+            if (!File.Exists(path))
+                return null;
+            byte[] data = File.ReadAllBytes(path);
+            if (!settings.VerifySignature(data) || !settings.ParseLicenseData(data) || settings.ExpiryDate < DateTime.Today)
+                return null;
+            LicenseSettings.Current = new LicenseContext2(type.FullName, settings);
+            ExpiryTimer.expiryTimer = new System.Threading.Timer(ExpiryTimer.CheckLicense, null, 0, 60000);
+            return LicenseSettings.Current;
+        }
+
+        internal static bool LicenseExpired
+        {
+            get { return LicenseSettings.Current == null || LicenseSettings.Current.Settings.ExpiryDate < DateTime.Today; }
+        }
+
+        /// <summary>
+        /// Drops the current licence; with exit set, the program ends.
+        /// </summary>
+        internal static void HandleExpiry(bool exit)
+        {
+            LicenseSettings.Current = null;
+            if (exit)
+                System.Windows.Forms.Application.Exit();
+        }
+
+        /// <summary>
+        /// Checks an RSA signature over the data with the given key.
+        /// </summary>
+        internal static bool jMCHv7uZFt(RSACryptoServiceProvider key, byte[] data, byte[] signature)
+        {
+            return key.VerifyData(data, new SHA1CryptoServiceProvider(), signature);
+        }
+
+        /// <summary>
+        /// Builds an RSA key of the given size from its XML text.
+        /// </summary>
+        internal static RSACryptoServiceProvider NlUHMa5QtE(string keyXml, int keySize)
+        {
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(keySize);
+            rsa.FromXmlString(keyXml);
+            return rsa;
+        }
 
         internal partial class SerializedFieldKeys
         {
+            internal static string FieldKey01, FieldKey02, FieldKey03, FieldKey04, FieldKey05, wq8dINSloe, FieldKey07, FieldKey08, FieldKey09, FieldKey10, FieldKey11, FieldKey12, FieldKey13, LicenseFileNameKey, FieldKey14, FieldKey15, FieldKey16, FieldKey17, FieldKey18, FieldKey19, FieldKey20, FieldKey21, FieldKey22, FieldKey23, FieldKey24, FieldKey25, LicenseTypeKey, UserCountKey, GraceDaysKey, TrialDaysKey, MachineIdKey, StartDateKey, EndDateKey, CustomerNameKey, LastCheckDateKey, IsActiveKey, rctoro2tsi, yLcowT3W5s, FieldKey26, FieldKey27;
+
             static SerializedFieldKeys()
             {
                 FieldKey01 = AppCore.StringLookup.COhC0x7EBq(43022);
@@ -379,6 +454,17 @@ namespace Licensing2
             internal string SerialNumber;
             internal string EulaText;
             internal Hashtable Properties;
+            internal bool AllowOfflineActivation;
+            internal bool AllowProxyAuth;
+            internal bool AllowCopy;
+            internal DateTime ExpiryDate;
+            internal int UpdateIntervalDays;
+            internal bool SendCrashReports;
+            internal string VendorUrl;
+            internal string PublicKey;
+            internal string SupportEmail;
+            internal bool AllowRenewal;
+            internal string RenewalUrl;
             internal static LicenseKeyProvider.LicenseContext2 Current;
 
             public LicenseSettings()

@@ -146,6 +146,33 @@ namespace OutlookDataFileViewer
 
         public static string DefaultOutputPath;
         public static string ExportFolder;
+        public static string BuildVersion;
+        public static string ProductDetails => BuildVersion;
+        public static string MessageCaption;
+        public static void SetMessageCaption(string e)
+        {
+            MessageCaption = e;
+        }
+
+        /// <summary>
+        /// Normal and MainForm are the names the forms pass for Default and Licensed.
+        /// </summary>
+        public enum StartupMode
+        {
+            Default,
+            Licensed,
+            Normal = Default,
+            MainForm = Licensed
+        }
+
+        /// <summary>
+        /// Called by the splash before the login opens.
+        /// </summary>
+        public static void Initialize()
+        {
+            LoadLicense();
+        }
+
         /// <summary>
         /// Uses the default form instance, so repeated calls show the same window, not a new one.
         /// </summary>
@@ -535,42 +562,42 @@ namespace OutlookDataFileViewer
                 {
                     // An empty license type maps to state 0. The five known type strings map to 1
                     // through 5, in the order they are checked below.
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 0L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 0L;
                     return;
                 }
 
                 bool @as = Operators.CompareString(aq, AppCore.StringLookup.GetString(406), false) == 0;
                 if( @as )
                 {
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 1L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 1L;
                     return;
                 }
 
                 bool at = Operators.CompareString(aq, AppCore.StringLookup.GetString(420), false) == 0;
                 if( at )
                 {
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 2L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 2L;
                     return;
                 }
 
                 bool au = Operators.CompareString(aq, AppCore.StringLookup.GetString(442), false) == 0;
                 if( au )
                 {
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 3L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 3L;
                     return;
                 }
 
                 bool av = Operators.CompareString(aq, AppCore.StringLookup.GetString(458), false) == 0;
                 if( av )
                 {
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 4L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 4L;
                     return;
                 }
 
                 bool aw = Operators.CompareString(aq, AppCore.StringLookup.GetString(468), false) == 0;
                 if( aw )
                 {
-                    AUtFrUOMMKNgRhj3ng.LicenseState.ValidationState = 5L;
+                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 5L;
                     return;
                 }
 

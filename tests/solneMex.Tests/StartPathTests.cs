@@ -1,0 +1,116 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+using AUtFrUOMMKNgRhj3ng;
+using OutlookDataFileViewer;
+using Xunit;
+
+namespace solneMex.Tests
+{
+    /// <summary>
+    /// The way from StartupApplication.Main to the shell. All but the first begin behind the
+    /// licence check, creating the forms directly.
+    /// </summary>
+    public class StartPathTests : IDisposable
+    {
+        public void Dispose()
+        {
+            GlobalVariables.ValidationState = 0;
+            AppStartup.ActiveForm = null;
+            FormState.SharedState.SharedLoginForm = null;
+            FormState.SharedState.SharedDataFileMainForm = null;
+            FormState.SharedState.SharedControlPanelForm = null;
+            GlobalVariables.StartupStage = 0;
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        [Fact]
+        public void Start_RefusesWithoutALicenceFile()
+        {
+            Assert.Throws<LicenseException>(() => LicenseManager.Validate(typeof(Startup.StartupApplication)));
+        }
+
+        [Fact]
+        public void LoadLicense_WithTheRefusingLibrary_GivesValidationStateZero()
+        {
+            GlobalVariables.ValidationState = 5;
+            AppStartup.LoadLicense();
+            Assert.Equal(0, GlobalVariables.ValidationState);
+            Assert.False(AppStartup.LicenseInfo.IsValid());
+        }
+
+        [Fact]
+        public void Splash_ShowsItsControlsAndGoesNoFurtherWithoutALicenceFile()
+        {
+            using (var splash = new frmWelcomeSplash())
+            {
+                Assert.NotNull(Field<Label>(splash, "lblInfo"));
+                Call(splash, "tmrTime_Tick", splash, EventArgs.Empty);
+                Assert.Null(FormState.SharedState.SharedLoginForm);
+            }
+        }
+
+        [Fact]
+        public void Login_RefusesAnEmptyUserNameOrPassword()
+        {
+            using (var login = new frmLogin())
+            using (var boxes = new MessageBoxes())
+            {
+                login.txtUserName.Text = "admin";
+                login.txtPassword.Text = " ";
+                Assert.False(login.wf_Isvalid());
+                login.txtUserName.Text = "";
+                login.txtPassword.Text = "admin";
+                Assert.False(login.wf_Isvalid());
+                Assert.Equal(2, boxes.Texts.Count);
+            }
+        }
+
+        [Fact]
+        public void Expired_CountsDownThenContinueOpensTheShell()
+        {
+            AppStartup.LoadLicense();
+            GlobalVariables.ValidationState = 4;
+            using (var expired = new frmAMCExpired())
+            {
+                expired.Show();
+                Button activate = Field<Button>(expired, "_btnActivate");
+                Assert.False(activate.Enabled);
+                for (int i = 0; i < 3; i++)
+                    Call(expired, "tmrCountdown_Tick", expired, EventArgs.Empty);
+                Assert.True(activate.Enabled);
+
+                Call(expired, "btnContinue_Click", expired, EventArgs.Empty);
+                Assert.IsType<frmMain>(AppStartup.ActiveForm);
+                Assert.True(AppStartup.ActiveForm.Visible);
+                AppStartup.ActiveForm.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Shell_OpensItsChildrenAndBringsAnOpenViewerForward()
+        {
+            AppStartup.ShowMainForm(AppStartup.StartupMode.MainForm);
+            var shell = (frmMain)AppStartup.ActiveForm;
+            shell.Show();
+            Call(shell, "OutlookToolStrip_Click", shell, EventArgs.Empty);
+            Call(shell, "OutlookToolStrip_Click", shell, EventArgs.Empty);
+            Call(shell, "ControlPanelToolStrip_Click", shell, EventArgs.Empty);
+            Call(shell, "RegisterToolStripMenuItem_Click", shell, EventArgs.Empty);
+            Assert.Single(shell.MdiChildren, f => f is MainForm);
+            Assert.Single(shell.MdiChildren, f => f is frmControlPanel);
+            Assert.Single(shell.MdiChildren, f => f is frmRegister);
+            Assert.Equal(FormWindowState.Maximized, FormState.SharedState.SharedDataFileMainForm.WindowState);
+        }
+    }
+}
