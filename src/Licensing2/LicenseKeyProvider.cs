@@ -85,7 +85,13 @@ namespace Licensing2
 
         internal partial class SerializedFieldKeys
         {
-            internal static string FieldKey01, FieldKey02, FieldKey03, FieldKey04, FieldKey05, wq8dINSloe, FieldKey07, FieldKey08, FieldKey09, FieldKey10, FieldKey11, FieldKey12, FieldKey13, LicenseFileNameKey, FieldKey14, FieldKey15, FieldKey16, FieldKey17, FieldKey18, FieldKey19, FieldKey20, FieldKey21, FieldKey22, FieldKey23, FieldKey24, FieldKey25, LicenseTypeKey, UserCountKey, GraceDaysKey, TrialDaysKey, MachineIdKey, StartDateKey, EndDateKey, CustomerNameKey, LastCheckDateKey, IsActiveKey, rctoro2tsi, yLcowT3W5s, FieldKey26, FieldKey27;
+            internal static string FieldKey01, FieldKey02, FieldKey03, FieldKey04, FieldKey05,
+                wq8dINSloe, FieldKey07, FieldKey08, FieldKey09, FieldKey10, FieldKey11, FieldKey12,
+                FieldKey13, LicenseFileNameKey, FieldKey14, FieldKey15, FieldKey16, FieldKey17,
+                FieldKey18, FieldKey19, FieldKey20, FieldKey21, FieldKey22, FieldKey23, FieldKey24,
+                FieldKey25, LicenseTypeKey, UserCountKey, GraceDaysKey, TrialDaysKey, MachineIdKey,
+                StartDateKey, EndDateKey, CustomerNameKey, LastCheckDateKey, IsActiveKey,
+                rctoro2tsi, yLcowT3W5s, FieldKey26, FieldKey27;
 
             static SerializedFieldKeys()
             {

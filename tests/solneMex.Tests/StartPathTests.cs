@@ -50,6 +50,18 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void LicenceData_SavedEncryptedLoadsBackOnlyWithItsKey()
+        {
+            byte[] key = new byte[32], iv = new byte[16];
+            key[0] = 7;
+            var data = new Licensing2.LicenseKeyProvider.LicenseData { CustomerName = "C", UserCount = 3 };
+            string saved = data.SaveEncrypted(key, iv);
+            Assert.True(new Licensing2.LicenseKeyProvider.LicenseData().LoadEncrypted(saved, key, iv));
+            key[0] = 8;
+            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => new Licensing2.LicenseKeyProvider.LicenseData().LoadEncrypted(saved, key, iv));
+        }
+
+        [Fact]
         public void Splash_ShowsItsControlsAndGoesNoFurtherWithoutALicenceFile()
         {
             using (var splash = new frmWelcomeSplash())
@@ -104,13 +116,16 @@ namespace solneMex.Tests
             var shell = (frmMain)AppStartup.ActiveForm;
             shell.Show();
             Call(shell, "OutlookToolStrip_Click", shell, EventArgs.Empty);
-            Call(shell, "OutlookToolStrip_Click", shell, EventArgs.Empty);
             Call(shell, "ControlPanelToolStrip_Click", shell, EventArgs.Empty);
             Call(shell, "RegisterToolStripMenuItem_Click", shell, EventArgs.Empty);
+            Call(shell, "OutlookToolStrip_Click", shell, EventArgs.Empty);
             Assert.Single(shell.MdiChildren, f => f is MainForm);
             Assert.Single(shell.MdiChildren, f => f is frmControlPanel);
             Assert.Single(shell.MdiChildren, f => f is frmRegister);
-            Assert.Equal(FormWindowState.Maximized, FormState.SharedState.SharedDataFileMainForm.WindowState);
+            Assert.IsType<MainForm>(shell.ActiveMdiChild);
+            AppStartup.ActiveForm = null;
+            using (new MessageBoxes())
+                shell.Dispose();
         }
     }
 }
