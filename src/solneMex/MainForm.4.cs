@@ -11,32 +11,33 @@ namespace solneMex
         {
             try
             {
-                // Each add is guarded so calling this again keeps one copy of each column.
-                if (!this.dataGrid.Columns.Contains("Attach"))
-                    this.dataGrid.Columns.Add("Attach", "Attach");
-                if (!this.dataGrid.Columns.Contains("From"))
-                    this.dataGrid.Columns.Add("From", "From");
-                if (!this.dataGrid.Columns.Contains("To"))
-                    this.dataGrid.Columns.Add("To", "To");
-                if (!this.dataGrid.Columns.Contains("Cc"))
-                    this.dataGrid.Columns.Add("Cc", "Cc");
-                if (!this.dataGrid.Columns.Contains("Bcc"))
-                    this.dataGrid.Columns.Add("Bcc", "Bcc");
-                if (!this.dataGrid.Columns.Contains("Subject"))
-                    this.dataGrid.Columns.Add("Subject", "Subject");
-                if (!this.dataGrid.Columns.Contains("Date"))
-                    this.dataGrid.Columns.Add("Date", "Date");
-                if (!this.dataGrid.Columns.Contains("Links"))
-                    this.dataGrid.Columns.Add("Links", "Links");
-                if (!this.dataGrid.Columns.Contains("Images"))
-                    this.dataGrid.Columns.Add("Images", "Images");
-                if (!this.dataGrid.Columns.Contains("Folder"))
-                    this.dataGrid.Columns.Add("Folder", "Folder");
-                if (!this.dataGrid.Columns.Contains("Message Type"))
-                    this.dataGrid.Columns.Add("Message Type", "Message Type");
+                // Each add is guarded so calling this again keeps one copy of each column. The
+                // keys are the ones AddJournalRow and ShowRowDetail write and read.
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(30336)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(30336), AppCore.StringLookup.GetString(30336));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(30348)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(30348), AppCore.StringLookup.GetString(30348));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31286)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31286), AppCore.StringLookup.GetString(31286));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31294)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31294), AppCore.StringLookup.GetString(31294));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31230)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31230), AppCore.StringLookup.GetString(31230));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31260)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31260), AppCore.StringLookup.GetString(31260));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31274)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31274), AppCore.StringLookup.GetString(31274));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31248)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31248), AppCore.StringLookup.GetString(31248));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31306)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31306), AppCore.StringLookup.GetString(31306));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31322)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31322), AppCore.StringLookup.GetString(31322));
+                if (!this.dataGrid.Columns.Contains(AppCore.StringLookup.GetString(31182)))
+                    this.dataGrid.Columns.Add(AppCore.StringLookup.GetString(31182), AppCore.StringLookup.GetString(31182));
                 // Indexes are positions, not names: with the columns added above in this order, 1
-                // to 4 are From, To, Cc and Bcc; any columns already on the grid shift these
-                // positions.
+                // to 4 are the serial number, recipient, sender and subject; any columns already
+                // on the grid shift these positions.
                 this.dataGrid.Columns[1].Width = 40;
                 this.dataGrid.Columns[2].Width = 150;
                 this.dataGrid.Columns[3].Width = 150;
@@ -44,7 +45,7 @@ namespace solneMex
                 // Column 0 holds the row's item index read back by OnInboxCellClick, so it stays
                 // hidden but must stay first.
                 this.dataGrid.Columns[0].Visible = false;
-                // Everything from position 5 on (Subject onward here) starts hidden, leaving only
+                // Everything from position 5 on (the date onward here) starts hidden, leaving only
                 // the four sized columns shown.
                 int index = 5;
                 while (index < this.dataGrid.Columns.Count)
@@ -100,7 +101,7 @@ namespace solneMex
         {
             try
             {
-                if (this.FKagifN76V.InvokeRequired)
+                if (this.browser.InvokeRequired)
                 {
                     // Re-enters itself on the interface thread, so the else branch always runs
                     // there.
@@ -157,7 +158,7 @@ namespace solneMex
                     if (Operators.CompareString(viewName, "inbox", false) == 0)
                         this.dataGrid.ContextMenuStrip = this.alternateContextMenu;
                     else
-                        this.dataGrid.ContextMenuStrip = this.dlucHOf1B0;
+                        this.dataGrid.ContextMenuStrip = this.folderContextMenu;
                 }
             }
             catch

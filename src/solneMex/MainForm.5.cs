@@ -39,7 +39,7 @@ namespace solneMex
                 if (dataGrid.Rows[0].Cells[AppCore.StringLookup.GetString(31182)].Value.ToString() ==
                     AppCore.StringLookup.GetString(25614))
                 {
-                    titleLabel.Text = string.Empty;
+                    fourthDetailLabel.Text = string.Empty;
                     attachmentsLabel.Visible = false;
                     attachmentIcon.Visible = false;
 
@@ -504,10 +504,10 @@ namespace solneMex
                             .GetString(
                                 32702));
 
-                    bodyBrowser.Navigate(AppCore.StringLookup.GetString(32736));
-                    bodyBrowser.Document.OpenNew(false);
-                    bodyBrowser.Document.Write(html.ToString());
-                    bodyBrowser.Refresh();
+                    browser.Navigate(AppCore.StringLookup.GetString(32736));
+                    browser.Document.OpenNew(false);
+                    browser.Document.Write(html.ToString());
+                    browser.Refresh();
                 }
                 else
                 {
@@ -564,14 +564,14 @@ namespace solneMex
 
                     currentBody = body;
 
-                    bodyBrowser.Navigate(AppCore.StringLookup.GetString(32736));
-                    bodyBrowser.Document.OpenNew(false);
-                    bodyBrowser.Document.Write(body);
-                    bodyBrowser.Refresh();
+                    browser.Navigate(AppCore.StringLookup.GetString(32736));
+                    browser.Document.OpenNew(false);
+                    browser.Document.Write(body);
+                    browser.Refresh();
 
                     try
                     {
-                        titleLabel.Text = title;
+                        fourthDetailLabel.Text = title;
                     }
                     catch
                     {
@@ -645,7 +645,7 @@ namespace solneMex
 
                 refreshTimer.Enabled = false;
 
-                OpenDataFile(GPSTName);
+                OpenStorage(GPSTName);
             }
             catch
             {
@@ -707,7 +707,7 @@ namespace solneMex
         {
             try
             {
-                CloseDataFile();
+                setMoviesGridclear();
                 convertedMessages.Clear();
                 workerThread.Abort();
             }

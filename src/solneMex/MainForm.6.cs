@@ -127,7 +127,7 @@ namespace solneMex
 
                 MakeInboxDatatable();
 
-                workerThread = new Thread(new ThreadStart(yoTR2FYMGr));
+                workerThread = new Thread(new ThreadStart(LoadFolderTree));
                 workerThread.Start();
 
                 mailButton.Checked = true;
@@ -200,10 +200,10 @@ namespace solneMex
             try
             {
                 currentHeader = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31306)].Value.ToString();
-                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
-                FKagifN76V.Document.OpenNew(false);
-                FKagifN76V.Document.Write(currentHeader);
-                FKagifN76V.Refresh();
+                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Document.OpenNew(false);
+                browser.Document.Write(currentHeader);
+                browser.Refresh();
                 SetActiveViewButton(ref forwardButton);
             }
             catch
@@ -215,10 +215,10 @@ namespace solneMex
             try
             {
                 currentBody = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31248)].Value.ToString();
-                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
-                FKagifN76V.Document.OpenNew(false);
-                FKagifN76V.Document.Write(currentBody);
-                FKagifN76V.Refresh();
+                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Document.OpenNew(false);
+                browser.Document.Write(currentBody);
+                browser.Refresh();
                 SetActiveViewButton(ref backButton);
             }
             catch
@@ -229,8 +229,8 @@ namespace solneMex
         {
             try
             {
-                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
-                FKagifN76V.Document.OpenNew(false);
+                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Document.OpenNew(false);
                 SetActiveViewButton(ref attachmentsButton);
 
                 MapiMessage message = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString());
@@ -243,8 +243,8 @@ namespace solneMex
                     {
                         attachmentsList.Items.Add(attachment.LongFileName);
                         attachmentIcon.Visible = true;
-                        s7mgeRbib1.Visible = true;
-                        s7mgeRbib1.Visible = true;
+                        attachmentsLabel.Visible = true;
+                        attachmentsLabel.Visible = true;
                     }
                     catch (Exception ex)
                     {
@@ -258,9 +258,9 @@ namespace solneMex
                 if (attachmentsList.Items.Count > 0)
                     actionsGroupBox.Visible = true;
                 else
-                    FKagifN76V.Document.Write(StringLookup.COhC0x7EBq(32890));
+                    browser.Document.Write(StringLookup.COhC0x7EBq(32890));
 
-                FKagifN76V.Refresh();
+                browser.Refresh();
             }
             catch
             { }
@@ -281,7 +281,7 @@ namespace solneMex
                 catch
                 {
                     attachmentsList.Items.Clear();
-                    FKagifN76V.Document.Write(StringLookup.COhC0x7EBq(33022));
+                    browser.Document.Write(StringLookup.COhC0x7EBq(33022));
                 }
             }
         }
@@ -290,11 +290,11 @@ namespace solneMex
         {
             try
             {
-                FKagifN76V.Navigate(StringLookup.COhC0x7EBq(32736));
-                FKagifN76V.Document.OpenNew(false);
+                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Document.OpenNew(false);
                 currentAdditional = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31322)].Value.ToString();
-                FKagifN76V.Document.Write(currentAdditional);
-                FKagifN76V.Refresh();
+                browser.Document.Write(currentAdditional);
+                browser.Refresh();
             }
             catch
             { }
@@ -518,12 +518,12 @@ namespace solneMex
         {
             try
             {
-                if (NEtcdpedMA.ShowDialog() == DialogResult.Cancel)
+                if (saveDialog.ShowDialog() == DialogResult.Cancel)
                     return;
 
                 try
                 {
-                    loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString()).Save(NEtcdpedMA.FileName.Trim());
+                    loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString()).Save(saveDialog.FileName.Trim());
                 }
                 catch
                 {

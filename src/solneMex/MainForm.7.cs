@@ -16,7 +16,7 @@ namespace solneMex
 			// true.
 			if (AppCore.StringLookup.X1iCiFZiXr(436))
 			{
-				DialogResult dialogResult = NEtcdpedMA.ShowDialog();
+				DialogResult dialogResult = saveDialog.ShowDialog();
 				// SelectedRows[0] is read even after a cancelled dialog, so with no selected row
 				// this throws before the Cancel check and escapes the handler.
 				int index = dataGrid.SelectedRows[0].Index;
@@ -38,7 +38,7 @@ namespace solneMex
 						// The cast fails for any selected message that is not a calendar item, and
 						// the outer catch then hides it with no message shown.
 						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString()).ToMapiMessageItem();
-						mapiCalendar.Save(NEtcdpedMA.FileName, Aspose.Email.Mail.AppointmentSaveFormat.Ics);
+						mapiCalendar.Save(saveDialog.FileName, Aspose.Email.Mail.AppointmentSaveFormat.Ics);
 						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
 					}
 					catch

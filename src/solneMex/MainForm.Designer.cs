@@ -265,7 +265,7 @@ namespace solneMex
 			// menuStrip
 			// 
 			this.menuStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34066))));
-			this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { });
+			this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.toolsMenuItem });
 			this.menuStrip.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip.Name = AppCore.StringLookup.GetString(34122);
 			this.menuStrip.Size = new System.Drawing.Size(1337, 24);
@@ -274,7 +274,7 @@ namespace solneMex
 			// 
 			// fileMenuItem
 			// 
-			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { });
+			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.exportMenuItem, this.closeMenuItem });
 			this.fileMenuItem.Name = AppCore.StringLookup.GetString(34146);
 			this.fileMenuItem.Size = new System.Drawing.Size(37, 20);
 			this.fileMenuItem.Text = AppCore.StringLookup.GetString(34192);
@@ -297,7 +297,7 @@ namespace solneMex
 			// 
 			// toolsMenuItem
 			// 
-			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { });
+			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.helpMenuItem, this.aboutMenuItem });
 			this.toolsMenuItem.Name = AppCore.StringLookup.GetString(34446);
 			this.toolsMenuItem.Size = new System.Drawing.Size(52, 20);
 			this.toolsMenuItem.Text = AppCore.StringLookup.GetString(34494);
@@ -547,7 +547,7 @@ namespace solneMex
 			this.dataGrid.Size = new System.Drawing.Size(564, 537);
 			this.dataGrid.TabIndex = 38;
 			this.dataGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnInboxCellClick);
-			this.dataGrid.Sorted += new System.EventHandler(this.OnGridSorted);
+			this.dataGrid.Sorted += new System.EventHandler(this.DGView_HeaderMouseClick);
 			// 
 			// firstColumn
 			// 
@@ -946,7 +946,7 @@ namespace solneMex
 			this.copyMenuItem.Name = AppCore.StringLookup.GetString(37184);
 			this.copyMenuItem.Size = new System.Drawing.Size(132, 22);
 			this.copyMenuItem.Text = AppCore.StringLookup.GetString(37202);
-			this.copyMenuItem.Click += new System.EventHandler(this.OnCopyClick);
+			this.copyMenuItem.Click += new System.EventHandler(this.OnSaveMessageClick);
 			// 
 			// MainForm
 			// 

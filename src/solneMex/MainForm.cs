@@ -15,6 +15,15 @@ namespace solneMex
 {
 	public partial class MainForm : Form
 	{
+		public MainForm()
+		{
+			this.convertedMessages = new List<Aspose.Email.Mail.MailMessage>();
+			this.folderRecords = new List<FolderInfoClass>();
+			this.emptyFolderPaths = new ArrayList();
+			this.recentPaths = new List<string>();
+			InitializeComponent();
+		}
+
 		private void LoadLicense()
 		{
 			try
@@ -86,7 +95,7 @@ namespace solneMex
 			try
 			{
 				this.LoadLicense();
-				this.statusLabel.Text = string.Empty;
+				this.fourthDetailLabel.Text = string.Empty;
 				this.firstDetailLabel.Text = AppCore.StringLookup.GetString(29292);
 				this.secondDetailLabel.Text = AppCore.StringLookup.GetString(29306);
 				this.thirdDetailLabel.Text = AppCore.StringLookup.GetString(29342);
@@ -415,7 +424,7 @@ namespace solneMex
 				try
 				{
 					this.workerThread.Abort();
-					this.ResetView();
+					this.ResetState();
 					this.convertedMessages.Clear();
 				}
 				catch
@@ -452,6 +461,7 @@ namespace solneMex
 						this.GPSTName = this.OldGPSTName;
 					}
 					this.loadedStorage = PersonalStorage.FromFile(this.GPSTName);
+					this.loadedStorage2 = this.loadedStorage;
 				}
 				string text = folderPath;
 				bool flag3 = text == string.Empty;
@@ -632,7 +642,7 @@ namespace solneMex
 
 		private ToolStrip mainToolStrip;
 
-		private MenuStrip mainMenuStrip;
+		private MenuStrip menuStrip;
 
 		private ToolStripMenuItem fileMenuItem;
 
@@ -650,7 +660,7 @@ namespace solneMex
 
 		private DataGridView dataGrid;
 
-		private WebBrowser previewBrowser;
+		private WebBrowser browser;
 
 		private ToolStripButton exportButton;
 
@@ -702,13 +712,13 @@ namespace solneMex
 
 		private ToolStripButton calendarButton;
 
-		private Label statusLabel;
+		private Label fourthDetailLabel;
 
 		private PictureBox logoPictureBox;
 
 		private PictureBox attachmentIcon;
 
-		private Label captionLabel;
+		private Label attachmentsLabel;
 
 		private Panel filterPanel;
 
@@ -760,17 +770,17 @@ namespace solneMex
 
 		private ToolStripMenuItem exportMenuItem;
 
-		private ToolStripMenuItem optionsMenuItem;
+		private ToolStripMenuItem closeMenuItem;
 
 		private ToolStripMenuItem helpMenuItem;
 
 		private ToolStripMenuItem aboutMenuItem;
 
-		private ContextMenuStrip treeContextMenu;
+		private ContextMenuStrip folderContextMenu;
 
 		private ToolStripMenuItem expandMenuItem;
 
-		private SaveFileDialog saveFileDialog;
+		private SaveFileDialog saveDialog;
 
 		private SaveFileDialog exportDialog2;
 
