@@ -42,6 +42,10 @@ public class ClsValidation
                         {
                             isValidEmail = true;
                         }
+                        else
+                        {
+                            return false;
+                        }
                     }
                 }
                 strID = string.Empty;

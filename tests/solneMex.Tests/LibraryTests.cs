@@ -111,6 +111,7 @@ namespace solneMex.Tests
             Assert.False(ClsValidation.IsValidEmail("a@b@example.com"));
             Assert.False(ClsValidation.IsValidEmail("us er@example.com"));
             Assert.False(ClsValidation.IsValidEmail("user@localhost"));
+            Assert.False(ClsValidation.IsValidEmail("a@b.com;c@dcom"));
             Assert.False(ClsValidation.IsValidEmail(""));
 
             Assert.Equal(true, ClsValidation.IsVaildEmailSeperator("a@b.com;c@d.org"));
