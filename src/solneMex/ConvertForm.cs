@@ -138,6 +138,14 @@ namespace solneMex
 
 		private RadioButton msgFormatRadio;
 
+		public ConvertForm()
+		{
+			this.arr_Selected_Folders_Updated = new List<string>();
+			this.tempDirectory = Path.GetTempPath().TrimEnd('\\', '/');
+			base.FormClosing += this.ConvertForm_FormClosing;
+			this.InitializeComponent();
+		}
+
 		private void ConvertForm_Load(object sender, EventArgs e)
 		{
 			try
@@ -598,7 +606,7 @@ namespace solneMex
 					}
 				}
 				this.exportMode = (this.mailboxRadio.Checked ? "use_pst_folder_structure" : "use_single_folder");
-				this.skipEmptyFolders = this.includeEmptyFoldersCheckBox.Checked;
+				this.skipEmptyFolders = !this.includeEmptyFoldersCheckBox.Checked;
 				bool checked10 = this.selectAllFoldersRadio.Checked;
 				if (checked10)
 				{
@@ -606,6 +614,7 @@ namespace solneMex
 					// whole tree regardless of manual checks.
 					this.CheckAllNodes(this.folderTreeView.Nodes);
 				}
+				this.arr_Selected_Folders_Updated.Clear();
 				this.CollectCheckedFolders(this.folderTreeView);
 				this.pstFilePath = this.SourcePath;
 				this.selectAllFolders = this.selectAllFoldersRadio.Checked;
@@ -663,6 +672,7 @@ namespace solneMex
 									this.mboxWriter = new MboxrdStorageWriter(this.destinationPath, false);
 								}
 								this.ConvertFoldersToMbox(this.sourceStorage.RootFolder.GetSubFolders());
+								this.mboxWriter?.Dispose();
 							}
 							else
 							{
@@ -962,9 +972,10 @@ namespace solneMex
 		private bool IsInsideDestination(string path)
 		{
 			// Both paths end in a separator before the prefix test, so "C:\\Out2\\x" does not
-			// count as inside "C:\\Out". Case is ignored, matching Windows paths.
-			string basePath = Path.GetFullPath(this.destinationPath).TrimEnd('\\') + "\\";
-			string fullPath = Path.GetFullPath(path).TrimEnd('\\') + "\\";
+			// count as inside "C:\\Out". Case is ignored, matching Windows paths. Mono gives full
+			// paths with '/', so both are compared with '\\' separators.
+			string basePath = Path.GetFullPath(this.destinationPath).Replace('/', '\\').TrimEnd('\\') + "\\";
+			string fullPath = Path.GetFullPath(path).Replace('/', '\\').TrimEnd('\\') + "\\";
 			return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
 		}
 
@@ -1561,6 +1572,7 @@ namespace solneMex
 				// The destination is created as a new Unicode-format data file, with the
 				// destination box holding a file path in this mode.
 				this.outputStorage = PersonalStorage.Create(this.destinationPath, FileFormatVersion.Unicode);
+				this.outputStorage.MessageAdded += this.OnMessageAdded;
 				// Folders are created first so that the copy steps below can find their targets by
 				// name.
 				this.CreateFolderStructure(this.inputStorage, this.outputStorage);
@@ -1601,7 +1613,6 @@ namespace solneMex
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 													folderInfo3.AddMapiMessageItem(mapiTask);
-													this.emailCount++;
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 													bool flag6 = num >= 10000;
 													if (flag6)
@@ -1649,7 +1660,6 @@ namespace solneMex
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
 														folderInfo5.AddMapiMessageItem(mapiNote);
-														this.emailCount++;
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 														bool flag10 = num2 >= 10000;
 														if (flag10)
@@ -1697,7 +1707,6 @@ namespace solneMex
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
 															folderInfo7.AddMapiMessageItem(mapiJournal);
-															this.emailCount++;
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 															bool flag14 = num3 >= 10000;
 															if (flag14)
@@ -1744,7 +1753,6 @@ namespace solneMex
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
 																folderInfo8.AddMapiMessageItem(mapiCalendar);
-																this.emailCount++;
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 																bool flag17 = num4 >= 10000;
 																if (flag17)
@@ -1809,7 +1817,6 @@ namespace solneMex
 																	{
 																		MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
 																		subFolder.AddMessage(mapiMessage);
-																		this.emailCount++;
 																		this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 																		num5++;
 																		bool flag20 = num5 >= 10000;
@@ -2152,7 +2159,6 @@ namespace solneMex
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 													folderInfo3.AddMapiMessageItem(mapiTask);
-													this.emailCount++;
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
 													bool flag7 = num2 >= 10000;
 													if (flag7)
@@ -2200,7 +2206,6 @@ namespace solneMex
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
 														folderInfo5.AddMapiMessageItem(mapiNote);
-														this.emailCount++;
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
 														bool flag11 = num3 >= 10000;
 														if (flag11)
@@ -2242,7 +2247,6 @@ namespace solneMex
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
 															folderInfo7.AddMapiMessageItem(mapiJournal);
-															this.emailCount++;
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
 															bool flag15 = num4 >= 10000;
 															if (flag15)
@@ -2286,7 +2290,6 @@ namespace solneMex
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
 																folderInfo8.AddMapiMessageItem(mapiCalendar);
-																this.emailCount++;
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
 																bool flag18 = num5 >= 10000;
 																if (flag18)
@@ -2379,7 +2382,6 @@ namespace solneMex
 															{
 																MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
 																folderInfo.AddMessage(mapiMessage);
-																this.emailCount++;
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
 																bool flag21 = num6 >= 10000;
 																if (flag21)
@@ -2786,21 +2788,21 @@ namespace solneMex
 			this.mhtRadio.Name = "RadioButton11";
 			this.mhtRadio.Size = new Size(129, 17);
 			this.mhtRadio.TabIndex = 11;
-			this.mhtRadio.Text = "Convert PST to MHT";
+			this.mhtRadio.Text = "Convert PST to ICS";
 			this.mhtRadio.UseVisualStyleBackColor = true;
 			this.mboxFormatRadio.AutoSize = true;
 			this.mboxFormatRadio.Location = new Point(176, 88);
 			this.mboxFormatRadio.Name = "RadioButton10";
 			this.mboxFormatRadio.Size = new Size(161, 17);
 			this.mboxFormatRadio.TabIndex = 10;
-			this.mboxFormatRadio.Text = "Convert PST to Mbox Format";
+			this.mboxFormatRadio.Text = "Convert PST to MHT";
 			this.mboxFormatRadio.UseVisualStyleBackColor = true;
 			this.msgFormatRadio.AutoSize = true;
 			this.msgFormatRadio.Location = new Point(18, 88);
 			this.msgFormatRadio.Name = "RadioButton9";
 			this.msgFormatRadio.Size = new Size(144, 17);
 			this.msgFormatRadio.TabIndex = 9;
-			this.msgFormatRadio.Text = "Convert PST to MSG";
+			this.msgFormatRadio.Text = "Convert PST to VCF";
 			this.msgFormatRadio.UseVisualStyleBackColor = true;
 			this.emlRadio.AutoSize = true;
 			this.emlRadio.Checked = true;
@@ -2809,7 +2811,7 @@ namespace solneMex
 			this.emlRadio.Size = new Size(98, 17);
 			this.emlRadio.TabIndex = 8;
 			this.emlRadio.TabStop = true;
-			this.emlRadio.Text = "Convert to EML";
+			this.emlRadio.Text = "Convert to PST";
 			this.emlRadio.UseVisualStyleBackColor = true;
 			this.emlRadio.Click += new EventHandler(this.emlRadio_Click);
 			this.icsRadio.AutoSize = true;
@@ -2817,7 +2819,7 @@ namespace solneMex
 			this.icsRadio.Name = "RadioButton7";
 			this.icsRadio.Size = new Size(124, 17);
 			this.icsRadio.TabIndex = 7;
-			this.icsRadio.Text = "Convert PST to ICS";
+			this.icsRadio.Text = "Convert PST to V-Card";
 			this.icsRadio.UseVisualStyleBackColor = true;
 			this.icsRadio.Click += new EventHandler(this.icsRadio_Click);
 			this.vcardRadio.AutoSize = true;
@@ -2825,7 +2827,7 @@ namespace solneMex
 			this.vcardRadio.Name = "RadioButton5";
 			this.vcardRadio.Size = new Size(147, 17);
 			this.vcardRadio.TabIndex = 5;
-			this.vcardRadio.Text = "Convert PST to V-Card";
+			this.vcardRadio.Text = "Convert PST to MBOX";
 			this.vcardRadio.UseVisualStyleBackColor = true;
 			this.vcardRadio.Click += new EventHandler(this.vcardRadio_Click);
 			this.htmlRadio.AutoSize = true;
@@ -2833,7 +2835,7 @@ namespace solneMex
 			this.htmlRadio.Name = "RadioButton3";
 			this.htmlRadio.Size = new Size(138, 17);
 			this.htmlRadio.TabIndex = 4;
-			this.htmlRadio.Text = "Convert PST to HTML";
+			this.htmlRadio.Text = "Convert PST to MSG";
 			this.htmlRadio.UseVisualStyleBackColor = true;
 			this.htmlRadio.Click += new EventHandler(this.htmlRadio_Click);
 			this.mboxRadio.AutoSize = true;
@@ -2841,7 +2843,7 @@ namespace solneMex
 			this.mboxRadio.Name = "RadioButton4";
 			this.mboxRadio.Size = new Size(146, 17);
 			this.mboxRadio.TabIndex = 3;
-			this.mboxRadio.Text = "Convert PST to MBOX";
+			this.mboxRadio.Text = "Convert PST to MBX";
 			this.mboxRadio.UseVisualStyleBackColor = true;
 			this.mboxRadio.Click += new EventHandler(this.mboxRadio_Click);
 			this.msgRadio.AutoSize = true;
@@ -2849,7 +2851,7 @@ namespace solneMex
 			this.msgRadio.Name = "RadioButton2";
 			this.msgRadio.Size = new Size(136, 17);
 			this.msgRadio.TabIndex = 2;
-			this.msgRadio.Text = "Convert PST to MSG";
+			this.msgRadio.Text = "Convert PST to EML";
 			this.msgRadio.UseVisualStyleBackColor = true;
 			this.msgRadio.Click += new EventHandler(this.msgRadio_Click);
 			this.marqueeProgressBar.Location = new Point(304, 393);

@@ -14,17 +14,18 @@ namespace solneMex.Tests
     {
         public readonly List<string> Texts = new List<string>();
         public DialogResult Answer = DialogResult.OK;
+        private readonly HashSet<Form> closing = new HashSet<Form>();
         private readonly Timer timer = new Timer { Interval = 20 };
 
         public MessageBoxes()
         {
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                // A box may belong to a worker thread, so it is closed on its own thread, once.
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && closing.Add(f)).ToList())
                 {
                     Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = Answer;
-                    box.Close();
+                    box.BeginInvoke((Action)(() => { box.DialogResult = Answer; box.Close(); }));
                 }
             };
             timer.Start();
