@@ -6,8 +6,8 @@ namespace Aspose.Email.Mail
     {
         internal Attachment(string name, byte[] content)
         {
-            Name = name ?? string.Empty;
-            Content = content ?? new byte[0];
+            Name = name;
+            Content = content;
         }
 
         public string Name { get; }

@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using MimeKit;
 
 namespace Aspose.Email.Mail
@@ -30,7 +32,7 @@ namespace Aspose.Email.Mail
         public MailAddressCollection CC { get; } = new MailAddressCollection();
 
         /// <summary>The sending or delivery time; DateTime.MinValue when the message has none.</summary>
-        public DateTime Date { get; internal set; } = DateTime.MinValue;
+        public DateTime Date { get; internal set; }
 
         /// <summary>The plain-text body.</summary>
         public string Body { get; internal set; } = string.Empty;
@@ -38,8 +40,8 @@ namespace Aspose.Email.Mail
         /// <summary>The HTML body, empty when the message has only plain text.</summary>
         public string HtmlBody { get; internal set; } = string.Empty;
 
-        /// <summary>The text of the HTML body with its markup removed.</summary>
-        public string HtmlBodyText => HtmlText.ToText(HtmlBody);
+        /// <summary>The text of the HTML body: its tags removed and its character references decoded.</summary>
+        public string HtmlBodyText => WebUtility.HtmlDecode(Regex.Replace(HtmlBody, "<[^>]*>", string.Empty));
 
         /// <summary>The message's header fields by name (names compare without case).</summary>
         public NameValueCollection Headers { get; } = new NameValueCollection();
@@ -49,10 +51,6 @@ namespace Aspose.Email.Mail
         /// <summary>Reads an .eml file (through MimeKit).</summary>
         public static MailMessage Load(string path, EmlLoadOptions options)
         {
-            if (options == null)
-            {
-                throw new ArgumentNullException(nameof(options));
-            }
             MimeMessage mime = MimeMessage.Load(path);
             MailMessage mail = new MailMessage { Subject = mime.Subject ?? string.Empty };
             MailboxAddress sender = mime.From.Mailboxes.FirstOrDefault();
@@ -62,10 +60,7 @@ namespace Aspose.Email.Mail
             }
             mail.To.AddRange(mime.To.Mailboxes.Select(m => new MailAddress(m.Name, m.Address)));
             mail.CC.AddRange(mime.Cc.Mailboxes.Select(m => new MailAddress(m.Name, m.Address)));
-            if (mime.Headers.Contains(HeaderId.Date))
-            {
-                mail.Date = mime.Date.UtcDateTime;
-            }
+            mail.Date = mime.Date.UtcDateTime;
             mail.Body = mime.TextBody ?? string.Empty;
             mail.HtmlBody = mime.HtmlBody ?? string.Empty;
             foreach (Header header in mime.Headers)
@@ -76,22 +71,15 @@ namespace Aspose.Email.Mail
             {
                 using (MemoryStream content = new MemoryStream())
                 {
-                    string name;
-                    if (entity is MimePart part)
-                    {
-                        part.Content.DecodeTo(content);
-                        name = part.FileName;
-                    }
-                    else if (entity is MessagePart attached)
+                    if (entity is MessagePart attached)
                     {
                         attached.Message.WriteTo(content);
-                        name = attached.ContentDisposition?.FileName ?? attached.Message.Subject + ".eml";
                     }
                     else
                     {
-                        continue;
+                        ((MimePart)entity).Content.DecodeTo(content);
                     }
-                    mail.Attachments.Add(new Attachment(name, content.ToArray()));
+                    mail.Attachments.Add(new Attachment(entity.ContentDisposition.FileName, content.ToArray()));
                 }
             }
             return mail;
@@ -100,10 +88,6 @@ namespace Aspose.Email.Mail
         /// <summary>Writes the message to path in the form the options name.</summary>
         public void Save(string path, SaveOptions options)
         {
-            if (options == null)
-            {
-                throw new ArgumentNullException(nameof(options));
-            }
             switch (options.Format)
             {
                 case SaveOptions.Kind.Eml:

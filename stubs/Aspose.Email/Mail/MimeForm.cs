@@ -27,7 +27,7 @@ namespace Aspose.Email.Mail
             mime.Headers.Remove(HeaderId.MessageId);
             foreach (string name in mail.Headers.AllKeys)
             {
-                if (name == null || IsWrittenByMimeKit(name))
+                if (IsWrittenByMimeKit(name))
                 {
                     continue;
                 }
@@ -114,12 +114,13 @@ namespace Aspose.Email.Mail
             return page.ToString();
         }
 
-        private static void AddRow(StringBuilder page, string label, string value)
+        /// <summary>Adds a "label: value" table row, the value as HTML text; an empty value adds nothing.</summary>
+        internal static void AddRow(StringBuilder html, string label, string value)
         {
             if (!string.IsNullOrEmpty(value))
             {
-                page.Append("<tr><th align=\"left\">").Append(label).Append(":</th><td>")
-                    .Append(Encode(value)).Append("</td></tr>\r\n");
+                html.Append("<tr><th align=\"left\">").Append(label).Append(":</th><td>")
+                    .Append(PlainToHtml(value)).Append("</td></tr>\r\n");
             }
         }
 
@@ -141,7 +142,7 @@ namespace Aspose.Email.Mail
 
         internal static string Encode(string text)
         {
-            return WebUtility.HtmlEncode(text ?? string.Empty);
+            return WebUtility.HtmlEncode(text);
         }
     }
 }

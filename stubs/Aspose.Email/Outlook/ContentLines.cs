@@ -8,7 +8,7 @@ namespace Aspose.Email.Outlook
 {
     /// <summary>
     /// Writes the "NAME;PARAMS:value" lines shared by vCard (RFC 2426) and iCalendar (RFC 5545):
-    /// text values escaped, long lines folded at 75 characters, CRLF line ends.
+    /// text values escaped, CRLF line ends.
     /// </summary>
     internal sealed class ContentLines
     {
@@ -17,14 +17,7 @@ namespace Aspose.Email.Outlook
         /// <summary>Adds a line whose value is written as it is.</summary>
         internal void Raw(string name, string value)
         {
-            string line = name + ":" + value;
-            while (line.Length > 75)
-            {
-                int cut = char.IsHighSurrogate(line[74]) ? 74 : 75;
-                text.Append(line, 0, cut).Append("\r\n ");
-                line = line.Substring(cut);
-            }
-            text.Append(line).Append("\r\n");
+            text.Append(name).Append(':').Append(value).Append("\r\n");
         }
 
         /// <summary>Adds a text line, escaped; a null or empty value adds nothing.</summary>

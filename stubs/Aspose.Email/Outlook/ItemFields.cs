@@ -1,6 +1,5 @@
 // Stand-in for Aspose.Email (paid licence, not served), written from the program's callers.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,36 +25,21 @@ namespace Aspose.Email.Outlook
     {
         internal static ItemKind KindOf(string messageClass)
         {
-            string value = messageClass ?? string.Empty;
-            if (IsClass(value, "IPM.Contact"))
+            switch (messageClass)
             {
-                return ItemKind.Contact;
+                case "IPM.Contact":
+                    return ItemKind.Contact;
+                case "IPM.Appointment":
+                    return ItemKind.Calendar;
+                case "IPM.Task":
+                    return ItemKind.Task;
+                case "IPM.StickyNote":
+                    return ItemKind.Note;
+                case "IPM.Activity":
+                    return ItemKind.Journal;
+                default:
+                    return ItemKind.Mail;
             }
-            if (IsClass(value, "IPM.Appointment"))
-            {
-                return ItemKind.Calendar;
-            }
-            if (IsClass(value, "IPM.Task"))
-            {
-                return ItemKind.Task;
-            }
-            if (IsClass(value, "IPM.StickyNote"))
-            {
-                return ItemKind.Note;
-            }
-            return IsClass(value, "IPM.Activity") ? ItemKind.Journal : ItemKind.Mail;
-        }
-
-        // "IPM.Contact" and its subclasses such as "IPM.Contact.Custom", but not "IPM.ContactX".
-        private static bool IsClass(string value, string messageClass)
-        {
-            return value.Equals(messageClass, StringComparison.OrdinalIgnoreCase)
-                || value.StartsWith(messageClass + ".", StringComparison.OrdinalIgnoreCase);
-        }
-
-        internal static string MessageClass(XElement item)
-        {
-            return (string)item.Attribute("class") ?? "IPM.Note";
         }
 
         internal static string Text(XElement item, string name)
@@ -88,23 +72,16 @@ namespace Aspose.Email.Outlook
             return list;
         }
 
-        /// <summary>The attachments as (name, bytes), the bytes decoded from base64.</summary>
-        internal static IEnumerable<KeyValuePair<string, byte[]>> Attachments(XElement item)
+        /// <summary>The name Outlook shows for an address: the display name, or the address when that is empty.</summary>
+        internal static string ShownName(MailAddress address)
         {
-            return item.Elements("attachment").Select(e => new KeyValuePair<string, byte[]>(
-                (string)e.Attribute("name") ?? string.Empty,
-                Convert.FromBase64String(e.Value.Trim())));
+            return address.DisplayName.Length > 0 ? address.DisplayName : address.Address;
         }
 
-        /// <summary>Display names of the recipients, joined with "; " as Outlook lists them.</summary>
+        /// <summary>The shown names of the recipients, joined with "; " as Outlook lists them.</summary>
         internal static string DisplayNames(MailAddressCollection recipients)
         {
-            return string.Join("; ", recipients.Select(r => r.DisplayName.Length > 0 ? r.DisplayName : r.Address));
-        }
-
-        internal static string Stamp(DateTime time)
-        {
-            return time.ToString("o", CultureInfo.InvariantCulture);
+            return string.Join("; ", recipients.Select(ShownName));
         }
     }
 }

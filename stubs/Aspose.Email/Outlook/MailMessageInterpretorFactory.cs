@@ -1,13 +1,10 @@
 // Stand-in for Aspose.Email (paid licence, not served), written from the program's callers.
-using System;
-using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Globalization;
-using System.Linq;
+using System.IO;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Aspose.Email.Mail;
+using MimeKit;
 
 namespace Aspose.Email.Outlook
 {
@@ -22,10 +19,6 @@ namespace Aspose.Email.Outlook
 
         public MailMessageInterpretor GetIntepretor(string messageClass)
         {
-            if (messageClass == null)
-            {
-                throw new ArgumentNullException(nameof(messageClass));
-            }
             return new MailMessageInterpretor(ItemFields.KindOf(messageClass));
         }
     }
@@ -48,10 +41,6 @@ namespace Aspose.Email.Outlook
 
         public MailMessage Interpret(MapiMessage message)
         {
-            if (message == null)
-            {
-                throw new ArgumentNullException(nameof(message));
-            }
             XElement item = message.Element;
             MailMessage mail = new MailMessage
             {
@@ -63,26 +52,38 @@ namespace Aspose.Email.Outlook
             };
             mail.To.AddRange(ItemFields.Recipients(item, "to"));
             mail.CC.AddRange(ItemFields.Recipients(item, "cc"));
-            ReadHeaders(message.TransportMessageHeaders, mail.Headers);
+            if (message.TransportMessageHeaders != null)
+            {
+                // The header block is read by MimeKit.
+                using (MemoryStream block = new MemoryStream(Encoding.UTF8.GetBytes(message.TransportMessageHeaders)))
+                {
+                    foreach (Header header in HeaderList.Load(block))
+                    {
+                        mail.Headers.Add(header.Field, header.Value);
+                    }
+                }
+            }
             foreach (MapiAttachment attachment in message.Attachments)
             {
                 mail.Attachments.Add(new Attachment(attachment.LongFileName, attachment.Content));
             }
             if (kind != ItemKind.Mail)
             {
-                ShowFields(mail, ItemFieldsOf(item));
+                ShowFields(mail, item);
             }
             return mail;
         }
 
-        private List<KeyValuePair<string, string>> ItemFieldsOf(XElement item)
+        private void ShowFields(MailMessage mail, XElement item)
         {
-            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+            StringBuilder html = new StringBuilder();
+            StringBuilder text = new StringBuilder();
             void Add(string label, string value)
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    fields.Add(new KeyValuePair<string, string>(label, value));
+                    MimeForm.AddRow(html, label, value);
+                    text.Append(label).Append(": ").Append(value).Append("\r\n");
                 }
             }
             if (kind == ItemKind.Contact)
@@ -112,62 +113,14 @@ namespace Aspose.Email.Outlook
                 Add("Start", ItemFields.Date(item, "start")?.ToString("ddd, d MMM yyyy HH:mm", CultureInfo.InvariantCulture));
                 Add("End", ItemFields.Date(item, "end")?.ToString("ddd, d MMM yyyy HH:mm", CultureInfo.InvariantCulture));
             }
-            return fields;
-        }
-
-        private static void ShowFields(MailMessage mail, List<KeyValuePair<string, string>> fields)
-        {
-            StringBuilder html = new StringBuilder();
-            StringBuilder text = new StringBuilder();
-            if (fields.Count > 0)
+            string body = mail.HtmlBody.Trim().Length > 0 ? mail.HtmlBody : MimeForm.PlainToHtml(mail.Body);
+            if (text.Length == 0)
             {
-                html.Append("<table>\r\n");
-                foreach (KeyValuePair<string, string> field in fields)
-                {
-                    html.Append("<tr><th align=\"left\">").Append(MimeForm.Encode(field.Key)).Append(":</th><td>")
-                        .Append(MimeForm.PlainToHtml(field.Value)).Append("</td></tr>\r\n");
-                    text.Append(field.Key).Append(": ").Append(field.Value).Append("\r\n");
-                }
-                html.Append("</table>\r\n");
-                text.Append("\r\n");
-            }
-            html.Append(mail.HtmlBody.Trim().Length > 0 ? mail.HtmlBody : MimeForm.PlainToHtml(mail.Body));
-            mail.HtmlBody = html.ToString();
-            mail.Body = text.Append(mail.Body).ToString();
-        }
-
-        /// <summary>Reads an RFC 5322 header block: "Name: value" lines, folded lines joined.</summary>
-        private static void ReadHeaders(string block, NameValueCollection headers)
-        {
-            if (string.IsNullOrEmpty(block))
-            {
+                mail.HtmlBody = body;
                 return;
             }
-            string name = null;
-            StringBuilder value = new StringBuilder();
-            foreach (string line in block.Replace("\r\n", "\n").Split('\n'))
-            {
-                if (name != null && line.Length > 0 && (line[0] == ' ' || line[0] == '\t'))
-                {
-                    value.Append(' ').Append(line.Trim());
-                    continue;
-                }
-                if (name != null)
-                {
-                    headers.Add(name, value.ToString());
-                }
-                name = null;
-                int colon = line.IndexOf(':');
-                if (colon > 0 && Regex.IsMatch(line.Substring(0, colon), "^[!-9;-~]+$"))
-                {
-                    name = line.Substring(0, colon);
-                    value.Clear().Append(line.Substring(colon + 1).Trim());
-                }
-            }
-            if (name != null)
-            {
-                headers.Add(name, value.ToString());
-            }
+            mail.HtmlBody = "<table>\r\n" + html + "</table>\r\n" + body;
+            mail.Body = text + "\r\n" + mail.Body;
         }
     }
 }

@@ -21,10 +21,6 @@ namespace Aspose.Email.Outlook
         /// <summary>Writes the item as an iCalendar file holding one VEVENT.</summary>
         public void Save(string path, AppointmentSaveFormat format)
         {
-            if (format != AppointmentSaveFormat.Ics)
-            {
-                throw new ArgumentOutOfRangeException(nameof(format));
-            }
             DateTime? start = ItemFields.Date(Element, "start");
             DateTime? end = ItemFields.Date(Element, "end");
             DateTime? stamp = ItemFields.Date(Element, "date") ?? start;
@@ -48,8 +44,7 @@ namespace Aspose.Email.Outlook
             }
             calendar.Text("SUMMARY", Subject);
             calendar.Text("LOCATION", ItemFields.Text(Element, "location"));
-            string body = ItemFields.Text(Element, "body");
-            calendar.Text("DESCRIPTION", string.IsNullOrEmpty(body) ? HtmlText.ToText(ItemFields.Text(Element, "html")) : body);
+            calendar.Text("DESCRIPTION", ItemFields.Text(Element, "body"));
             MailAddress organizer = ItemFields.Sender(Element);
             if (organizer != null)
             {

@@ -1,5 +1,4 @@
 // Stand-in for Aspose.Email (paid licence, not served), written from the program's callers.
-using System;
 using System.Linq;
 using System.Xml.Linq;
 using Aspose.Email.Mail;
@@ -15,17 +14,30 @@ namespace Aspose.Email.Outlook
         internal MapiContact(XElement item)
             : base(item)
         {
-            NameInfo = new MapiContactName(Field("displayName"));
-            ProfessionalInfo = new MapiContactProfession(Field("company"), Field("jobTitle"), Field("department"));
-            PersonalInfo = new MapiContactPersonal(Field("webPage"));
-            ElectronicAddresses = new MapiContactEmails(
-                new MapiContactEmail(Field("email1")),
-                new MapiContactEmail(Field("email2")),
-                new MapiContactEmail(Field("email3")),
-                new MapiContactFax(Field("businessFax")),
-                new MapiContactFax(Field("homeFax")));
-            Telephones = new MapiContactPhones(Field("businessPhone"), Field("businessPhone2"), Field("homePhone"), Field("homePhone2"), Field("mobilePhone"));
-            PhysicalAddresses = new MapiContactAddresses(new MapiContactAddress(item.Element("workAddress")), new MapiContactAddress(item.Element("homeAddress")));
+            NameInfo = new MapiContactName { DisplayName = Field("displayName") };
+            ProfessionalInfo = new MapiContactProfession { CompanyName = Field("company"), Title = Field("jobTitle"), DepartmentName = Field("department") };
+            PersonalInfo = new MapiContactPersonal { BusinessHomePage = Field("webPage") };
+            ElectronicAddresses = new MapiContactEmails
+            {
+                Email1 = new MapiContactEmail { EmailAddress = Field("email1") },
+                Email2 = new MapiContactEmail { EmailAddress = Field("email2") },
+                Email3 = new MapiContactEmail { EmailAddress = Field("email3") },
+                BusinessFax = new MapiContactFax { FaxNumber = Field("businessFax") },
+                HomeFax = new MapiContactFax { FaxNumber = Field("homeFax") }
+            };
+            Telephones = new MapiContactPhones
+            {
+                BusinessTelephoneNumber = Field("businessPhone"),
+                Business2TelephoneNumber = Field("businessPhone2"),
+                HomeTelephoneNumber = Field("homePhone"),
+                Home2TelephoneNumber = Field("homePhone2"),
+                MobileTelephoneNumber = Field("mobilePhone")
+            };
+            PhysicalAddresses = new MapiContactAddresses
+            {
+                WorkAddress = new MapiContactAddress(item.Element("workAddress")),
+                HomeAddress = new MapiContactAddress(item.Element("homeAddress"))
+            };
         }
 
         public MapiContactName NameInfo { get; }
@@ -43,24 +55,19 @@ namespace Aspose.Email.Outlook
         /// <summary>Writes the contact as a vCard 3.0 file.</summary>
         public void Save(string path, ContactSaveFormat format)
         {
-            if (format != ContactSaveFormat.VCard)
-            {
-                throw new ArgumentOutOfRangeException(nameof(format));
-            }
             ContentLines card = new ContentLines();
             card.Raw("BEGIN", "VCARD");
             card.Raw("VERSION", "3.0");
-            card.Raw("FN", ContentLines.Escape(NameInfo.DisplayName ?? Field("subject")));
+            card.Raw("FN", ContentLines.Escape(NameInfo.DisplayName));
             card.Raw("N", ";;;;");
             if (ProfessionalInfo.CompanyName != null || ProfessionalInfo.DepartmentName != null)
             {
                 card.Raw("ORG", ContentLines.Escape(ProfessionalInfo.CompanyName) + ";" + ContentLines.Escape(ProfessionalInfo.DepartmentName));
             }
             card.Text("TITLE", ProfessionalInfo.Title);
-            foreach (MapiContactEmail email in new[] { ElectronicAddresses.Email1, ElectronicAddresses.Email2, ElectronicAddresses.Email3 })
-            {
-                card.Text("EMAIL;TYPE=INTERNET", email.EmailAddress);
-            }
+            card.Text("EMAIL;TYPE=INTERNET", ElectronicAddresses.Email1.EmailAddress);
+            card.Text("EMAIL;TYPE=INTERNET", ElectronicAddresses.Email2.EmailAddress);
+            card.Text("EMAIL;TYPE=INTERNET", ElectronicAddresses.Email3.EmailAddress);
             card.Text("TEL;TYPE=WORK,VOICE", Telephones.BusinessTelephoneNumber);
             card.Text("TEL;TYPE=WORK,VOICE", Telephones.Business2TelephoneNumber);
             card.Text("TEL;TYPE=HOME,VOICE", Telephones.HomeTelephoneNumber);
@@ -95,143 +102,81 @@ namespace Aspose.Email.Outlook
 
     public class MapiContactName
     {
-        internal MapiContactName(string displayName)
-        {
-            DisplayName = displayName;
-        }
-
-        public string DisplayName { get; }
+        public string DisplayName { get; internal set; }
     }
 
     public class MapiContactProfession
     {
-        internal MapiContactProfession(string companyName, string title, string departmentName)
-        {
-            CompanyName = companyName;
-            Title = title;
-            DepartmentName = departmentName;
-        }
-
-        public string CompanyName { get; }
+        public string CompanyName { get; internal set; }
 
         /// <summary>The job title.</summary>
-        public string Title { get; }
+        public string Title { get; internal set; }
 
-        public string DepartmentName { get; }
+        public string DepartmentName { get; internal set; }
     }
 
     public class MapiContactPersonal
     {
-        internal MapiContactPersonal(string businessHomePage)
-        {
-            BusinessHomePage = businessHomePage;
-        }
-
-        public string BusinessHomePage { get; }
+        public string BusinessHomePage { get; internal set; }
     }
 
     public class MapiContactEmails
     {
-        internal MapiContactEmails(MapiContactEmail email1, MapiContactEmail email2, MapiContactEmail email3, MapiContactFax businessFax, MapiContactFax homeFax)
-        {
-            Email1 = email1;
-            Email2 = email2;
-            Email3 = email3;
-            BusinessFax = businessFax;
-            HomeFax = homeFax;
-        }
+        public MapiContactEmail Email1 { get; internal set; }
 
-        public MapiContactEmail Email1 { get; }
+        public MapiContactEmail Email2 { get; internal set; }
 
-        public MapiContactEmail Email2 { get; }
+        public MapiContactEmail Email3 { get; internal set; }
 
-        public MapiContactEmail Email3 { get; }
+        public MapiContactFax BusinessFax { get; internal set; }
 
-        public MapiContactFax BusinessFax { get; }
-
-        public MapiContactFax HomeFax { get; }
+        public MapiContactFax HomeFax { get; internal set; }
     }
 
     public class MapiContactEmail
     {
-        internal MapiContactEmail(string emailAddress)
-        {
-            EmailAddress = emailAddress;
-        }
-
-        public string EmailAddress { get; }
+        public string EmailAddress { get; internal set; }
     }
 
     public class MapiContactFax
     {
-        internal MapiContactFax(string faxNumber)
-        {
-            FaxNumber = faxNumber;
-        }
-
-        public string FaxNumber { get; }
+        public string FaxNumber { get; internal set; }
     }
 
     public class MapiContactPhones
     {
-        internal MapiContactPhones(string business, string business2, string home, string home2, string mobile)
-        {
-            BusinessTelephoneNumber = business;
-            Business2TelephoneNumber = business2;
-            HomeTelephoneNumber = home;
-            Home2TelephoneNumber = home2;
-            MobileTelephoneNumber = mobile;
-        }
+        public string BusinessTelephoneNumber { get; internal set; }
 
-        public string BusinessTelephoneNumber { get; }
+        public string Business2TelephoneNumber { get; internal set; }
 
-        public string Business2TelephoneNumber { get; }
+        public string HomeTelephoneNumber { get; internal set; }
 
-        public string HomeTelephoneNumber { get; }
+        public string Home2TelephoneNumber { get; internal set; }
 
-        public string Home2TelephoneNumber { get; }
-
-        public string MobileTelephoneNumber { get; }
+        public string MobileTelephoneNumber { get; internal set; }
     }
 
     public class MapiContactAddresses
     {
-        internal MapiContactAddresses(MapiContactAddress workAddress, MapiContactAddress homeAddress)
-        {
-            WorkAddress = workAddress;
-            HomeAddress = homeAddress;
-        }
+        public MapiContactAddress WorkAddress { get; internal set; }
 
-        public MapiContactAddress WorkAddress { get; }
-
-        public MapiContactAddress HomeAddress { get; }
+        public MapiContactAddress HomeAddress { get; internal set; }
     }
 
     /// <summary>
     /// A postal address, from a &lt;workAddress&gt; or &lt;homeAddress&gt; element: its attributes
-    /// give the parts, and its text the whole address. With no text, the whole address is the
-    /// parts on lines (street; city, state and postal code; country).
+    /// give the parts, and its text the whole address. Without the element every member is null.
     /// </summary>
     public class MapiContactAddress
     {
         internal MapiContactAddress(XElement address)
         {
-            if (address == null)
-            {
-                return;
-            }
-            Street = (string)address.Attribute("street");
-            City = (string)address.Attribute("city");
-            StateOrProvince = (string)address.Attribute("state");
-            PostalCode = (string)address.Attribute("postalCode");
-            Country = (string)address.Attribute("country");
-            string whole = address.Value.Trim();
-            if (whole.Length == 0)
-            {
-                string town = string.Join(" ", new[] { City, StateOrProvince, PostalCode }.Where(p => !string.IsNullOrEmpty(p)));
-                whole = string.Join("\r\n", new[] { Street, town, Country }.Where(p => !string.IsNullOrEmpty(p)));
-            }
-            Address = whole;
+            Address = address?.Value;
+            Street = (string)address?.Attribute("street");
+            City = (string)address?.Attribute("city");
+            StateOrProvince = (string)address?.Attribute("state");
+            PostalCode = (string)address?.Attribute("postalCode");
+            Country = (string)address?.Attribute("country");
         }
 
         public string Address { get; }

@@ -1,7 +1,6 @@
 // Stand-in for Aspose.Email (paid licence, not served), written from the program's callers.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -27,17 +26,15 @@ namespace Aspose.Email.Outlook
     /// <summary>One item taken out of a storage (PersonalStorage.ExtractMessage).</summary>
     public class MapiMessage : MapiItem
     {
-        private IReadOnlyDictionary<string, MapiProperty> properties;
-
         internal MapiMessage(XElement item)
             : base(item)
         {
-            Attachments = new ReadOnlyCollection<MapiAttachment>(
-                ItemFields.Attachments(item).Select(a => new MapiAttachment(a.Key, a.Value)).ToList());
+            Attachments = item.Elements("attachment")
+                .Select(e => new MapiAttachment((string)e.Attribute("name") ?? string.Empty, Convert.FromBase64String(e.Value))).ToList();
         }
 
         /// <summary>The item's message class, such as IPM.Note or IPM.Contact.</summary>
-        public string MessageClass => ItemFields.MessageClass(Element);
+        public string MessageClass => (string)Element.Attribute("class") ?? "IPM.Note";
 
         /// <summary>The name the item goes by: a contact's display name, otherwise the subject.</summary>
         public string DisplayName => ItemFields.Text(Element, "displayName") ?? ItemFields.Text(Element, "subject") ?? string.Empty;
@@ -49,18 +46,36 @@ namespace Aspose.Email.Outlook
         public string TransportMessageHeaders => ItemFields.Text(Element, "headers");
 
         /// <summary>
-        /// The item's named properties, by tag name: its own fields under their MAPI names
-        /// (PR_SUBJECT, PR_SENDER_NAME, ...) for each field it holds, then every &lt;property&gt;.
+        /// The item's fields under their MAPI names (PR_SUBJECT, PR_SENDER_NAME, ...), by tag name,
+        /// for each field it holds.
         /// </summary>
-        public IReadOnlyDictionary<string, MapiProperty> Properties
+        public Dictionary<string, MapiProperty> Properties
         {
             get
             {
-                if (properties == null)
+                Dictionary<string, MapiProperty> list = new Dictionary<string, MapiProperty>();
+                void Add(string tag, string value)
                 {
-                    properties = ReadProperties();
+                    if (value != null)
+                    {
+                        list[tag] = new MapiProperty(tag, value);
+                    }
                 }
-                return properties;
+                MailAddress sender = ItemFields.Sender(Element);
+                MailAddressCollection to = ItemFields.Recipients(Element, "to");
+                MailAddressCollection cc = ItemFields.Recipients(Element, "cc");
+                Add("PR_MESSAGE_CLASS", MessageClass);
+                Add("PR_SUBJECT", ItemFields.Text(Element, "subject"));
+                Add("PR_SENDER_NAME", sender?.DisplayName);
+                Add("PR_SENDER_EMAIL_ADDRESS", sender?.Address);
+                Add("PR_DISPLAY_TO", to.Count > 0 ? ItemFields.DisplayNames(to) : null);
+                Add("PR_DISPLAY_CC", cc.Count > 0 ? ItemFields.DisplayNames(cc) : null);
+                Add("PR_MESSAGE_DELIVERY_TIME", ItemFields.Text(Element, "date"));
+                Add("PR_TRANSPORT_MESSAGE_HEADERS", TransportMessageHeaders);
+                Add("PR_BODY", ItemFields.Text(Element, "body"));
+                Add("PR_HTML", ItemFields.Text(Element, "html"));
+                Add("PR_ENTRYID", (string)Element.Attribute("id"));
+                return list;
             }
         }
 
@@ -95,37 +110,6 @@ namespace Aspose.Email.Outlook
         {
             MailMessageInterpretorFactory.Instance.GetIntepretor(MessageClass).Interpret(this).Save(path, Mail.SaveOptions.DefaultMsg);
         }
-
-        private IReadOnlyDictionary<string, MapiProperty> ReadProperties()
-        {
-            Dictionary<string, MapiProperty> list = new Dictionary<string, MapiProperty>();
-            void Add(string tag, string value)
-            {
-                if (value != null)
-                {
-                    list[tag] = new MapiProperty(tag, value);
-                }
-            }
-            MailAddress sender = ItemFields.Sender(Element);
-            MailAddressCollection to = ItemFields.Recipients(Element, "to");
-            MailAddressCollection cc = ItemFields.Recipients(Element, "cc");
-            Add("PR_MESSAGE_CLASS", MessageClass);
-            Add("PR_SUBJECT", ItemFields.Text(Element, "subject"));
-            Add("PR_SENDER_NAME", sender?.DisplayName);
-            Add("PR_SENDER_EMAIL_ADDRESS", sender?.Address);
-            Add("PR_DISPLAY_TO", to.Count > 0 ? ItemFields.DisplayNames(to) : null);
-            Add("PR_DISPLAY_CC", cc.Count > 0 ? ItemFields.DisplayNames(cc) : null);
-            Add("PR_MESSAGE_DELIVERY_TIME", ItemFields.Text(Element, "date"));
-            Add("PR_TRANSPORT_MESSAGE_HEADERS", TransportMessageHeaders);
-            Add("PR_BODY", ItemFields.Text(Element, "body"));
-            Add("PR_HTML", ItemFields.Text(Element, "html"));
-            Add("PR_ENTRYID", (string)Element.Attribute("id"));
-            foreach (XElement property in Element.Elements("property"))
-            {
-                Add((string)property.Attribute("name") ?? string.Empty, property.Value);
-            }
-            return new ReadOnlyDictionary<string, MapiProperty>(list);
-        }
     }
 
     /// <summary>One named property of an item; ToString gives its value.</summary>
@@ -150,22 +134,20 @@ namespace Aspose.Email.Outlook
     /// <summary>A file attached to an item: its name and bytes.</summary>
     public class MapiAttachment
     {
-        private readonly byte[] content;
-
         internal MapiAttachment(string longFileName, byte[] content)
         {
             LongFileName = longFileName;
-            this.content = content;
+            Content = content;
         }
 
         public string LongFileName { get; }
 
-        internal byte[] Content => content;
+        internal byte[] Content { get; }
 
         /// <summary>Writes the attachment's bytes to path.</summary>
         public void Save(string path)
         {
-            File.WriteAllBytes(path, content);
+            File.WriteAllBytes(path, Content);
         }
     }
 }

@@ -9,8 +9,7 @@ namespace Aspose.Email.Outlook.Pst
 {
     /// <summary>
     /// A folder of an open storage: a view on its &lt;folder&gt; element (format in
-    /// PersonalStorage.cs). A FolderInfo made with the public constructor belongs to no storage,
-    /// and its members throw InvalidOperationException.
+    /// PersonalStorage.cs). A FolderInfo made with the public constructor belongs to no storage.
     /// </summary>
     public class FolderInfo
     {
@@ -27,29 +26,26 @@ namespace Aspose.Email.Outlook.Pst
             this.element = element;
         }
 
-        public string DisplayName => Read(() => (string)element.Attribute("name") ?? string.Empty);
+        public string DisplayName => (string)element.Attribute("name") ?? string.Empty;
 
         /// <summary>The kind of item the folder holds: IPF.Note (mail, the default), IPF.Contact, ...</summary>
-        public string ContainerClass => Read(() => (string)element.Attribute("class") ?? "IPF.Note");
+        public string ContainerClass => (string)element.Attribute("class") ?? "IPF.Note";
 
         /// <summary>The number of items directly in the folder.</summary>
-        public int ContentCount => Read(() => element.Elements("item").Count());
+        public int ContentCount => element.Elements("item").Count();
 
-        public bool HasSubFolders => Read(() => element.Elements("folder").Any());
+        public bool HasSubFolders => element.Elements("folder").Any();
 
         public FolderInfoCollection GetSubFolders()
         {
-            return Read(() => new FolderInfoCollection(element.Elements("folder").Select(f => new FolderInfo(storage, f)).ToList()));
+            return new FolderInfoCollection(element.Elements("folder").Select(f => new FolderInfo(storage, f)).ToList());
         }
 
         /// <summary>The direct subfolder with this display name (ignoring case), or null.</summary>
         public FolderInfo GetSubFolder(string name)
         {
-            return Read(() =>
-            {
-                XElement folder = FindSubFolder(name);
-                return folder == null ? null : new FolderInfo(storage, folder);
-            });
+            XElement folder = FindSubFolder(name);
+            return folder == null ? null : new FolderInfo(storage, folder);
         }
 
         /// <summary>
@@ -58,11 +54,7 @@ namespace Aspose.Email.Outlook.Pst
         /// </summary>
         public string RetrieveFullPath()
         {
-            return Read(() =>
-            {
-                List<string> names = element.AncestorsAndSelf("folder").Reverse().Skip(1).Select(f => (string)f.Attribute("name") ?? string.Empty).ToList();
-                return names.Count == 0 ? string.Empty : "\\" + string.Join("\\", names);
-            });
+            return string.Concat(element.AncestorsAndSelf("folder").Reverse().Skip(1).Select(f => "\\" + (string)f.Attribute("name")));
         }
 
         /// <summary>All the folder's items, in file order.</summary>
@@ -71,7 +63,7 @@ namespace Aspose.Email.Outlook.Pst
             return GetContents(0, int.MaxValue);
         }
 
-        /// <summary>All the folder's items in one read, whatever the flag (the stand-in always reads whole folders).</summary>
+        /// <summary>All the folder's items, whatever the flag.</summary>
         public MessageInfoCollection GetContents(bool wholeFolder)
         {
             return GetContents();
@@ -80,94 +72,49 @@ namespace Aspose.Email.Outlook.Pst
         /// <summary>Up to count items from position offset (0 = first); past the end gives an empty page.</summary>
         public MessageInfoCollection GetContents(int offset, int count)
         {
-            if (offset < 0 || count < 0)
-            {
-                throw new ArgumentOutOfRangeException(offset < 0 ? nameof(offset) : nameof(count));
-            }
-            return Read(() => new MessageInfoCollection(element.Elements("item").Skip(offset).Take(count).Select(i => new MessageInfo(i)).ToList()));
+            return new MessageInfoCollection(element.Elements("item").Skip(offset).Take(count).Select(i => new MessageInfo(i)).ToList());
         }
 
         /// <summary>Adds a mail folder (IPF.Note) with this name and saves; a name already used here (ignoring case) is refused.</summary>
         public FolderInfo AddSubFolder(string name)
         {
-            return Read(() => AddFolder(name, "IPF.Note"));
+            return AddFolder(name, "IPF.Note");
         }
 
-        /// <summary>Adds a copy of the message, with a new entry id, and saves; raises the storage's MessageAdded.</summary>
+        /// <summary>Adds a copy of the message as AddMapiMessageItem does.</summary>
         public string AddMessage(MapiMessage message)
         {
-            return AddItem(message);
+            return AddMapiMessageItem(message);
         }
 
-        /// <summary>Adds a copy of a typed item (MapiTask, MapiNote, ...) as AddMessage does.</summary>
+        /// <summary>
+        /// Adds a copy of the item (a MapiMessage, MapiTask, MapiNote, ...) with a new entry id,
+        /// saves, and raises the storage's MessageAdded. Gives the new entry id.
+        /// </summary>
         public string AddMapiMessageItem(MapiItem item)
         {
-            return AddItem(item);
+            XElement copy = new XElement(item.Element);
+            element.Add(copy);
+            storage.Added(copy);
+            storage.RaiseMessageAdded(this);
+            return (string)copy.Attribute("id");
         }
 
         internal FolderInfo AddFolder(string name, string containerClass)
         {
-            if (string.IsNullOrEmpty(name) || name.Contains("\\"))
-            {
-                throw new ArgumentException("A folder name must not be empty or hold a backslash.", nameof(name));
-            }
             if (FindSubFolder(name) != null)
             {
                 throw new InvalidOperationException("The folder '" + DisplayName + "' already has a subfolder named '" + name + "'.");
             }
-            XElement folder = new XElement("folder",
-                new XAttribute("name", name), new XAttribute("class", containerClass), new XAttribute("id", PersonalStorage.NewEntryId()));
-            // Folders come before the items of their parent.
-            XElement lastFolder = element.Elements("folder").LastOrDefault();
-            if (lastFolder != null)
-            {
-                lastFolder.AddAfterSelf(folder);
-            }
-            else
-            {
-                element.AddFirst(folder);
-            }
+            XElement folder = new XElement("folder", new XAttribute("name", name), new XAttribute("class", containerClass));
+            element.Add(folder);
             storage.Added(folder);
             return new FolderInfo(storage, folder);
-        }
-
-        private string AddItem(MapiItem source)
-        {
-            if (source == null)
-            {
-                throw new ArgumentNullException(nameof(source));
-            }
-            XElement item = new XElement(source.Element);
-            string id = PersonalStorage.NewEntryId();
-            item.SetAttributeValue("id", id);
-            Read(() =>
-            {
-                element.Add(item);
-                storage.Added(item);
-                return id;
-            });
-            storage.RaiseMessageAdded(this);
-            return id;
         }
 
         private XElement FindSubFolder(string name)
         {
             return element.Elements("folder").FirstOrDefault(f => string.Equals((string)f.Attribute("name"), name, StringComparison.OrdinalIgnoreCase));
-        }
-
-        // Runs an action on the folder's element under the storage's lock, once the storage is
-        // known to be open.
-        private T Read<T>(Func<T> action)
-        {
-            if (storage == null)
-            {
-                throw new InvalidOperationException("This FolderInfo belongs to no storage.");
-            }
-            lock (storage.Sync)
-            {
-                storage.CheckOpen();
-                return action();
-            }
         }
     }
 
@@ -200,7 +147,7 @@ namespace Aspose.Email.Outlook.Pst
             EntryIdString = (string)item.Attribute("id");
             Subject = ItemFields.Text(item, "subject") ?? string.Empty;
             MailAddress sender = ItemFields.Sender(item);
-            SenderRepresentativeName = sender == null ? string.Empty : sender.DisplayName.Length > 0 ? sender.DisplayName : sender.Address;
+            SenderRepresentativeName = sender == null ? string.Empty : ItemFields.ShownName(sender);
             DisplayTo = ItemFields.DisplayNames(ItemFields.Recipients(item, "to"));
         }
 

@@ -16,7 +16,6 @@
 //           <body>Plain text body</body>
 //           <html>&lt;p&gt;HTML body&lt;/p&gt;</html>
 //           <attachment name="notes.txt">aGVsbG8=</attachment>   bytes in base64; repeatable
-//           <property name="PR_IMPORTANCE">1</property>         further named properties
 //         </item>
 //       </folder>
 //     </folder>
@@ -29,18 +28,17 @@
 // jobTitle, department, webPage, email1, email2, email3, businessPhone, businessPhone2,
 // homePhone, homePhone2, mobilePhone, businessFax, homeFax, and
 //   <workAddress street="" city="" state="" postalCode="" country="">whole address</workAddress>
-// and <homeAddress .../> likewise (with no text, the whole address is built from the parts).
+// and <homeAddress .../> likewise.
 // Calendar items (IPM.Appointment) add <location>, <start> and <end> (ISO 8601); the sender is
 // the organizer and the recipients the attendees.
 // Every element and attribute is optional. Folders and items without an id are numbered when
-// the file is opened (8 hex digits, in file order, skipping ids already used); items added
-// later get a new GUID-based id. Changes are saved to the file at once.
+// the file is opened (8 hex digits, in file order, skipping ids already used), and so are the
+// folders and items added later. Changes are saved to the file at once.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using System.Xml.Linq;
 
 namespace Aspose.Email.Outlook.Pst
@@ -75,78 +73,39 @@ namespace Aspose.Email.Outlook.Pst
 
     /// <summary>
     /// A storage file (see the format above) opened in memory. The whole file is read on open;
-    /// every change is written back at once. Members are safe to call from several threads.
-    /// After Dispose every member but Dispose throws ObjectDisposedException.
+    /// every change is written back at once, so nothing is held open.
     /// </summary>
     public sealed class PersonalStorage : IDisposable
     {
         private readonly string path;
         private readonly XDocument document;
-        private readonly Dictionary<string, XElement> byId = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
-        private bool disposed;
+        private readonly Dictionary<string, XElement> byId = new Dictionary<string, XElement>();
+        private int lastNumber;
 
         private PersonalStorage(string path, XDocument document)
         {
             this.path = path;
             this.document = document;
-            XElement root = document.Root;
-            if (root == null || root.Name != "storage" || root.Elements("folder").Count() != 1)
-            {
-                throw new InvalidDataException("'" + path + "' is not a storage file: it needs a <storage> element holding one root <folder>.");
-            }
-            List<XElement> entries = root.Descendants().Where(e => e.Name == "folder" || e.Name == "item").ToList();
+            List<XElement> entries = document.Descendants().Where(e => e.Name == "folder" || e.Name == "item").ToList();
             foreach (XElement entry in entries.Where(e => e.Attribute("id") != null))
             {
                 byId[(string)entry.Attribute("id")] = entry;
             }
-            int number = 0;
             foreach (XElement entry in entries.Where(e => e.Attribute("id") == null))
             {
-                string id;
-                do
-                {
-                    id = (++number).ToString("X8", CultureInfo.InvariantCulture);
-                }
-                while (byId.ContainsKey(id));
-                entry.SetAttributeValue("id", id);
-                byId[id] = entry;
+                Number(entry);
             }
         }
 
         /// <summary>Raised after AddMessage or AddMapiMessageItem on any folder; the sender is that folder.</summary>
         public event EventHandler<MessageAddedEventArgs> MessageAdded;
 
-        internal object Sync { get; } = new object();
-
-        public FolderInfo RootFolder
-        {
-            get
-            {
-                lock (Sync)
-                {
-                    CheckOpen();
-                    return new FolderInfo(this, document.Root.Element("folder"));
-                }
-            }
-        }
+        public FolderInfo RootFolder => new FolderInfo(this, document.Root.Element("folder"));
 
         /// <summary>Opens a storage file.</summary>
         public static PersonalStorage FromFile(string path)
         {
-            if (path == null)
-            {
-                throw new ArgumentNullException(nameof(path));
-            }
-            XDocument document;
-            try
-            {
-                document = XDocument.Load(path);
-            }
-            catch (XmlException ex)
-            {
-                throw new InvalidDataException("'" + path + "' is not a storage file: " + ex.Message, ex);
-            }
-            return new PersonalStorage(path, document);
+            return new PersonalStorage(path, XDocument.Load(path));
         }
 
         /// <summary>
@@ -155,12 +114,8 @@ namespace Aspose.Email.Outlook.Pst
         /// </summary>
         public static PersonalStorage Create(string path, FileFormatVersion version)
         {
-            if (path == null)
-            {
-                throw new ArgumentNullException(nameof(path));
-            }
             XDocument document = new XDocument(new XElement("storage",
-                new XElement("folder", new XAttribute("name", Path.GetFileNameWithoutExtension(path)), new XAttribute("id", NewEntryId()))));
+                new XElement("folder", new XAttribute("name", Path.GetFileNameWithoutExtension(path)))));
             PersonalStorage storage = new PersonalStorage(path, document);
             storage.Save();
             return storage;
@@ -169,13 +124,7 @@ namespace Aspose.Email.Outlook.Pst
         /// <summary>The folder whose entry id this is, or null when no folder has it.</summary>
         public FolderInfo GetFolderById(string entryId)
         {
-            lock (Sync)
-            {
-                CheckOpen();
-                return entryId != null && byId.TryGetValue(entryId, out XElement folder) && folder.Name == "folder"
-                    ? new FolderInfo(this, folder)
-                    : null;
-            }
+            return byId.TryGetValue(entryId, out XElement folder) && folder.Name == "folder" ? new FolderInfo(this, folder) : null;
         }
 
         /// <summary>
@@ -206,56 +155,28 @@ namespace Aspose.Email.Outlook.Pst
                     containerClass = "IPF.Note";
                     break;
             }
-            lock (Sync)
-            {
-                CheckOpen();
-                return new FolderInfo(this, document.Root.Element("folder")).AddFolder(name, containerClass);
-            }
+            return RootFolder.AddFolder(name, containerClass);
         }
 
         public MapiMessage ExtractMessage(MessageInfo messageInfo)
         {
-            if (messageInfo == null)
-            {
-                throw new ArgumentNullException(nameof(messageInfo));
-            }
             return ExtractMessage(messageInfo.EntryIdString);
         }
 
         /// <summary>A copy of the item with this entry id; an unknown id is refused.</summary>
         public MapiMessage ExtractMessage(string entryId)
         {
-            lock (Sync)
-            {
-                CheckOpen();
-                if (entryId == null || !byId.TryGetValue(entryId, out XElement item) || item.Name != "item")
-                {
-                    throw new ArgumentException("No item in '" + path + "' has the entry id '" + entryId + "'.", nameof(entryId));
-                }
-                return new MapiMessage(new XElement(item));
-            }
+            return new MapiMessage(new XElement(byId[entryId]));
         }
 
         public void Dispose()
         {
-            lock (Sync)
-            {
-                disposed = true;
-            }
         }
 
-        internal void CheckOpen()
-        {
-            if (disposed)
-            {
-                throw new ObjectDisposedException(nameof(PersonalStorage), "The storage '" + path + "' has been closed.");
-            }
-        }
-
-        /// <summary>Files an element added to the document under its entry id and saves the file.</summary>
+        /// <summary>Numbers an element added to the document and saves the file.</summary>
         internal void Added(XElement entry)
         {
-            byId[(string)entry.Attribute("id")] = entry;
+            Number(entry);
             Save();
         }
 
@@ -264,9 +185,17 @@ namespace Aspose.Email.Outlook.Pst
             MessageAdded?.Invoke(folder, new MessageAddedEventArgs());
         }
 
-        internal static string NewEntryId()
+        // Gives the entry the next number (8 hex digits) that no entry has as its id.
+        private void Number(XElement entry)
         {
-            return Guid.NewGuid().ToString("N").ToUpperInvariant();
+            string id;
+            do
+            {
+                id = (++lastNumber).ToString("X8", CultureInfo.InvariantCulture);
+            }
+            while (byId.ContainsKey(id));
+            entry.SetAttributeValue("id", id);
+            byId[id] = entry;
         }
 
         private void Save()
