@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using OutlookDataFileViewer;
 using Paths;
 using Xunit;
+using static solneMex.Tests.Members;
 
 namespace solneMex.Tests
 {
@@ -88,7 +88,7 @@ namespace solneMex.Tests
         {
             using (var form = new frmMain())
             {
-                return typeof(frmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                return Call(form, method);
             }
         }
     }

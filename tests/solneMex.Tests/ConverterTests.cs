@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Aspose.Email.Outlook;
 using Aspose.Email.Outlook.Pst;
 using Xunit;
+using static solneMex.Tests.Members;
 
 namespace solneMex.Tests
 {
@@ -178,9 +178,9 @@ namespace solneMex.Tests
             using (var viewer = new MainForm())
             using (var viewerBoxes = new MessageBoxes())
             {
-                typeof(MainForm).GetMethod("OpenStorage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { pst });
+                Call(viewer, "OpenStorage", pst);
                 Assert.Empty(viewerBoxes.Texts);
-                var tree = (TreeView)typeof(MainForm).GetField("folderTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer);
+                var tree = Field<TreeView>(viewer, "folderTree");
                 Assert.NotEmpty(tree.Nodes.Find("\\Inbox\\Work", true));
             }
             using (PersonalStorage copy = PersonalStorage.FromFile(pst))
@@ -232,7 +232,7 @@ namespace solneMex.Tests
                 // Hidden before Convert: the worker thread paints its own message boxes, and Mono's
                 // drawing library can crash when the window paints on the UI thread meanwhile.
                 form.Hide();
-                typeof(ConvertForm).GetMethod("convertButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Field<Button>(form, "convertButton"), EventArgs.Empty });
+                Call(form, "convertButton_Click", Field<Button>(form, "convertButton"), EventArgs.Empty);
                 Thread worker = Field<Thread>(form, "workerThread");
                 for (DateTime end = DateTime.Now.AddSeconds(60); worker != null && worker.IsAlive && DateTime.Now < end;)
                 {
@@ -249,9 +249,6 @@ namespace solneMex.Tests
 
         private static Control Find(Control parent, string text) =>
             parent.Controls.Cast<Control>().Select(c => c.Text == text ? c : Find(c, text)).FirstOrDefault(c => c != null);
-
-        private static T Field<T>(ConvertForm form, string name) =>
-            (T)typeof(ConvertForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         /// <summary>Files and folders (with a trailing slash) under the folder, relative, sorted.</summary>
         private static string[] Written(string folder) =>

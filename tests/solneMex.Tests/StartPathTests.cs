@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 using AUtFrUOMMKNgRhj3ng;
 using OutlookDataFileViewer;
 using Xunit;
+using static solneMex.Tests.Members;
 
 namespace solneMex.Tests
 {
@@ -22,16 +22,6 @@ namespace solneMex.Tests
             FormState.SharedState.SharedDataFileMainForm = null;
             FormState.SharedState.SharedControlPanelForm = null;
             GlobalVariables.StartupStage = 0;
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         [Fact]

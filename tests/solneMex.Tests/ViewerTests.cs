@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AppCore;
 using Xunit;
+using static solneMex.Tests.Members;
 
 namespace solneMex.Tests
 {
@@ -17,7 +17,6 @@ namespace solneMex.Tests
     /// </summary>
     public class ViewerTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
         private readonly string store;
         private readonly MainForm form = new MainForm();
@@ -48,7 +47,6 @@ namespace solneMex.Tests
             Directory.Delete(dir, true);
         }
 
-        private static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
 
         private static void Pump(Func<bool> done)
         {
