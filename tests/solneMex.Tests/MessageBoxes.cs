@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace solneMex.Tests
@@ -24,7 +23,7 @@ namespace solneMex.Tests
                 // A box may belong to a worker thread, so it is closed on its own thread, once.
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && closing.Add(f)).ToList())
                 {
-                    Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    Texts.Add(Members.Field<string>(box, "msgbox_text"));
                     box.BeginInvoke((Action)(() => { box.DialogResult = Answer; box.Close(); }));
                 }
             };
