@@ -17,6 +17,7 @@ namespace solneMex
             int Index = 1;
             foreach (DataGridViewRow row in dataGrid.Rows)
             {
+                row.Cells[0].Value = row.Index.ToString();
                 row.Cells[1].Value = Index.ToString();
                 Index = Index + 1;
             }

@@ -125,6 +125,7 @@ namespace solneMex
 					this.itemCount = -2;
 					this.totalItemCount = 0;
 					this.folderRecords.Clear();
+					this.emptyFolderPaths.Clear();
 					try
 					{
 						this.workerThread.Abort();

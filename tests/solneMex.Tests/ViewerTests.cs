@@ -129,6 +129,36 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void ClickingARowAfterASort_ShowsThatRowsItem()
+        {
+            OpenAndSelectInbox();
+
+            Grid.Sort(Grid.Columns[StringLookup.GetString(31230)], System.ComponentModel.ListSortDirection.Descending);
+            Grid.CurrentCell = Grid.Rows[0].Cells[StringLookup.GetString(31230)];
+
+            Assert.Equal("Lunch", Cell(0, 31230));
+            Assert.Equal("Noon at the cafe", Field<string>(form, "currentBody"));
+        }
+
+        [Fact]
+        public void OpeningASecondStorage_ListsOnlyItsMail()
+        {
+            OpenAndSelectInbox();
+            string second = Path.Combine(dir, "second.ost");
+            File.WriteAllText(second, "<storage><folder name='Personal Folders'><folder name='Sent'>" +
+                "<item><subject>Sent note</subject><body>Done</body></item></folder></folder></storage>");
+            modals.Paths.Enqueue(second);
+
+            Field<ToolStripButton>(form, "openFileButton").PerformClick();
+            Pump(() => Tree.Nodes.Count == 1 && Tree.Nodes[0].Nodes.Count == 1 && Tree.Nodes[0].Nodes[0].Nodes[0].Text == Label("Sent", 1));
+            Field<ToolStripButton>(form, "mailButton").PerformClick();
+            Pump(() => !Field<Thread>(form, "workerThread").IsAlive && Grid.Rows.Count > 0);
+            Application.DoEvents();
+
+            Assert.Equal(new[] { "Sent note" }, Enumerable.Range(0, Grid.Rows.Count).Select(r => Cell(r, 31230)));
+        }
+
+        [Fact]
         public void TypingInTheSearchBox_ShowsOnlyTheMatchingRows()
         {
             OpenAndSelectInbox();
