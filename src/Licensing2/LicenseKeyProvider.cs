@@ -25,7 +25,7 @@ namespace Licensing2
                 this.Settings = settings;
             }
 
-            public override string LicenseKey => key;
+            public override string LicenseKey { get { return key; } }
 
             public override void Dispose()
             {

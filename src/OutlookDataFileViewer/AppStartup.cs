@@ -147,7 +147,7 @@ namespace OutlookDataFileViewer
         public static string DefaultOutputPath;
         public static string ExportFolder;
         public static string BuildVersion;
-        public static string ProductDetails => BuildVersion;
+        public static string ProductDetails { get { return BuildVersion; } }
         public static string MessageCaption;
         public static void SetMessageCaption(string e)
         {

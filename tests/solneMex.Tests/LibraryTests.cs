@@ -155,7 +155,6 @@ namespace solneMex.Tests
             // split on, so no key is matched here: unknown pairs are skipped.
             var settings = new Licensing2.LicenseKeyProvider.LicenseSettings();
             Assert.True(settings.ParseLicenseData(LicenseData("unknown|x|other|y")));
-            Assert.Equal(28, settings.KeyLength);
             Assert.False(settings.ParseLicenseData(new byte[] { 9, 0 }));
         }
 

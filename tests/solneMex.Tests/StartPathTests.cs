@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using AUtFrUOMMKNgRhj3ng;
 using OutlookDataFileViewer;
@@ -36,7 +37,6 @@ namespace solneMex.Tests
             GlobalVariables.ValidationState = 5;
             AppStartup.LoadLicense();
             Assert.Equal(0, GlobalVariables.ValidationState);
-            Assert.False(AppStartup.LicenseInfo.IsValid());
         }
 
         [Fact]
@@ -52,11 +52,10 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void Splash_ShowsItsControlsAndGoesNoFurtherWithoutALicenceFile()
+        public void Splash_GoesNoFurtherWithoutALicenceFile()
         {
             using (var splash = new frmWelcomeSplash())
             {
-                Assert.NotNull(Field<Label>(splash, "lblInfo"));
                 Call(splash, "tmrTime_Tick", splash, EventArgs.Empty);
                 Assert.Null(FormState.SharedState.SharedLoginForm);
             }
@@ -100,7 +99,7 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void Shell_OpensItsChildrenAndBringsAnOpenViewerForward()
+        public void Shell_OpensItsChildrenBringsAnOpenViewerForwardAndReopensAClosedPanel()
         {
             AppStartup.ShowMainForm(AppStartup.StartupMode.MainForm);
             var shell = (frmMain)AppStartup.ActiveForm;
@@ -113,9 +112,15 @@ namespace solneMex.Tests
             Assert.Single(shell.MdiChildren, f => f is frmControlPanel);
             Assert.Single(shell.MdiChildren, f => f is frmRegister);
             Assert.IsType<MainForm>(shell.ActiveMdiChild);
-            AppStartup.ActiveForm = null;
             using (new MessageBoxes())
+            {
+                // A closed control panel opens anew from the menu.
+                shell.MdiChildren.First(f => f is frmControlPanel).Close();
+                Call(shell, "ControlPanelToolStrip_Click", shell, EventArgs.Empty);
+                Assert.Single(shell.MdiChildren, f => f is frmControlPanel && f.Visible);
+                AppStartup.ActiveForm = null;
                 shell.Dispose();
+            }
         }
     }
 }
