@@ -192,10 +192,6 @@ public partial class frmLogin : System.Windows.Forms.Form
                 pb = false;
             }
 
-            if (Operators.CompareString(Strings.Trim(Strings.LCase(txtUserName.Text)), "admin", false) != 0 & Operators.CompareString(Strings.Trim(Strings.LCase(txtUserName.Text)), "admin", false) != 0) {
-                pb = false;
-            }
-
             if (pb)
             {
                 return true;
@@ -231,7 +227,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 startInfo.UseShellExecute = true;
                 startInfo.WindowStyle = ProcessWindowStyle.Maximized;
                 currentProc.StartInfo = startInfo;
-                Process.Start(startInfo);
+                currentProc.Start();
                 currentProc.Dispose();
                 startInfo = null;
             }
@@ -337,11 +333,6 @@ public partial class frmLogin : System.Windows.Forms.Form
     {
 		System.Data.DataTable rsLogin = new System.Data.DataTable();
         try {
-            if (Operators.CompareString(txtUserName.Text, "admin", false) == 0 & Operators.CompareString(txtPassword.Text, "WithGrizzly", false) == 0)
-            {
-                AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = -1;
-            }
-            else
             {
                 string strFind1 = Strings.Trim(txtUserName.Text.Replace("\'", "\'\'"));
                 string strFind2 = Strings.Trim(txtPassword.Text.Replace("\'", "\'\'"));
@@ -357,6 +348,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 else
                 {
                     AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = 0;
+                    UserValidStatus = "";
                 }
 
                 if (Operators.CompareString(UserValidStatus, "", false) != 0)

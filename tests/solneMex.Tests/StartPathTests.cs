@@ -78,6 +78,24 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void Login_TakesEveryNameAndPasswordToTheUserTable()
+        {
+            using (var login = new frmLogin())
+            using (var boxes = new MessageBoxes())
+            {
+                login.txtUserName.Text = "maryam";
+                login.txtPassword.Text = "secret";
+                Assert.True(login.wf_Isvalid());
+                Assert.Empty(boxes.Texts);
+                // The user table needs OLE DB, which Mono lacks: no password opens the shell here.
+                login.txtUserName.Text = "admin";
+                login.txtPassword.Text = "WithGrizzly";
+                Call(login, "CmdOk_Click", login, EventArgs.Empty);
+                Assert.Null(AppStartup.ActiveForm);
+            }
+        }
+
+        [Fact]
         public void Expired_CountsDownThenContinueOpensTheShell()
         {
             AppStartup.LoadLicense();
