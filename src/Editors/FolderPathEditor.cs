@@ -22,25 +22,24 @@ namespace Editors
 		{
 			if (FormState.SharedState.SharedFirstText == "VSS")
 			{
-				FolderBrowserDialog f = new FolderBrowserDialog();
-				if (!(value == null)) {
-					f.ShowDialog();
-				}
-				if (!string.Equals(f.SelectedPath, ""))
+				using (FolderBrowserDialog f = new FolderBrowserDialog())
 				{
-					return f.SelectedPath;
+					f.ShowDialog();
+					if (!string.Equals(f.SelectedPath, ""))
+					{
+						return f.SelectedPath;
+					}
 				}
 			}
 			else if (FormState.SharedState.SharedFirstText == "DMS")
 			{
-				FolderBrowserDialog f = new FolderBrowserDialog();
-				if (!(value == null))
+				using (FolderBrowserDialog f = new FolderBrowserDialog())
 				{
 					f.ShowDialog();
-				}
-				if (!string.Equals(f.SelectedPath, ""))
-				{
-					return f.SelectedPath;
+					if (!string.Equals(f.SelectedPath, ""))
+					{
+						return f.SelectedPath;
+					}
 				}
 			}
 			return base.EditValue(context, provider, value);

@@ -158,6 +158,20 @@ namespace solneMex.Tests
             Assert.False(settings.ParseLicenseData(new byte[] { 9, 0 }));
         }
 
+        [Fact]
+        public void FolderPathEditor_OffersTheFolderDialogForAnUnsetPath()
+        {
+            FormState.SharedState.SharedFirstText = "DMS";
+            bool shown = false;
+            using (var modals = new Modals())
+            {
+                modals.Actions["DialogForm"] = form => { shown = true; form.Close(); };
+                Assert.Null(new Editors.FolderPathEditor().EditValue(null, null, null));
+            }
+            Assert.True(shown);
+            FormState.SharedState.SharedFirstText = null;
+        }
+
         /// <summary>A length-prefixed signature block, then the pairs as UTF-16 text.</summary>
         private static byte[] LicenseData(string text)
         {
