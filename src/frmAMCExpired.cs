@@ -268,7 +268,7 @@ public partial class frmAMCExpired
                 // handler rather than run as an executable.
                 var startInfo = new ProcessStartInfo {FileName = target, UseShellExecute = true, WindowStyle = ProcessWindowStyle.Maximized};
                 process.StartInfo = startInfo;
-                Process.Start(startInfo);
+                process.Start();
                 process?.Dispose();
                 startInfo = null;
             }
