@@ -273,7 +273,7 @@ public partial class frmMain
             si.UseShellExecute = true;
             si.WindowStyle = ProcessWindowStyle.Maximized;
             p.StartInfo = si;
-            Process.Start(si);
+            p.Start();
             p.Dispose();
             si = null;
         }
