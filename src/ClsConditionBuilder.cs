@@ -226,10 +226,9 @@ public class ClsConditionBuilder
                     // the base query, such as inside a subquery or a quoted literal.
                     if (Strings.InStr(BaseQuery, "WHERE", Microsoft.VisualBasic.CompareMethod.Binary) > 0)
                     {
-                        // The trimmed text starts with "AND" and is appended with no separator.
-                        // Any space between the base query and the conditions must come from the
-                        // base query itself.
-                        return BaseQuery + Strings.Trim(sb.ToString());
+                        // The trimmed text starts with "AND" and is appended after one space, so
+                        // a base query ending with or without spaces joins the same way.
+                        return Strings.RTrim(BaseQuery) + " " + Strings.Trim(sb.ToString());
                     }
                     else
                     {

@@ -39,7 +39,7 @@ namespace solneMex.Tests
                 + " AND Age >= 5 AND Age NOT BETWEEN 1 AND 3 AND Sent BETWEEN #03/05/2024# AND #04/01/2024#"
                 + " AND At < '02:05:09 PM' AND Read <> True", b.GetQuery());
 
-            var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1 " };
+            var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
             where.Add("Age", Op.Equals, Dt.NumericType, 5);
             Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5", where.GetQuery());
         }
