@@ -147,8 +147,9 @@ public class ClsConditionBuilder
             objnewrow["FieldName"] = FieldName;
             objnewrow["CompOperator"] = comparisionoperator;
             objnewrow["ConditionDatatype"] = ConditonDatatype;
-            objnewrow["Condition1"] = RuntimeHelpers.GetObjectValue(condition1);
-            objnewrow["Condition2"] = RuntimeHelpers.GetObjectValue(condition2);
+            // Numbers are stored in invariant form, the form NumericValue reads them back in.
+            objnewrow["Condition1"] = ConditonDatatype == DataType.NumericType ? Convert.ToString(condition1, CultureInfo.InvariantCulture) : RuntimeHelpers.GetObjectValue(condition1);
+            objnewrow["Condition2"] = ConditonDatatype == DataType.NumericType ? Convert.ToString(condition2, CultureInfo.InvariantCulture) : RuntimeHelpers.GetObjectValue(condition2);
             objnewrow["UseHashChar"] = DateWithHash;
             objds.Rows.Add(objnewrow);
         }
@@ -185,8 +186,8 @@ public class ClsConditionBuilder
             objds.Columns["ConditionDatatype"].DataType = typeof(DataType);
             objds.Columns.Add().ColumnName = "Condition1";
             // Condition values are stored as text. Dates and numbers pass through a string form
-            // before ProcessToConditions converts them back with ToDate or validates them with
-            // NumericValue.
+            // (numbers the invariant one) before ProcessToConditions converts them back with
+            // ToDate or validates them with NumericValue.
             objds.Columns["Condition1"].DataType = typeof(string);
             objds.Columns["Condition1"].DefaultValue = "";
             objds.Columns.Add().ColumnName = "Condition2";

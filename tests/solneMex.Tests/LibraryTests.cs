@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using AUtFrUOMMKNgRhj3ng;
@@ -39,9 +40,20 @@ namespace solneMex.Tests
                 + " AND Age >= 5 AND Age NOT BETWEEN 1 AND 3 AND Sent BETWEEN #03/05/2024# AND #04/01/2024#"
                 + " AND At < '02:05:09 PM' AND Read <> True", b.GetQuery());
 
-            var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
-            where.Add("Age", Op.Equals, Dt.NumericType, 5);
-            Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5", where.GetQuery());
+            // A comma-decimal culture still writes points.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
+                where.Add("Age", Op.Equals, Dt.NumericType, 5);
+                where.Add("Price", Op.Between, Dt.NumericType, 1.5, 2.25);
+                Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25", where.GetQuery());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
