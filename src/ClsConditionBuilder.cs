@@ -294,8 +294,9 @@ public class ClsConditionBuilder
                             case DataType.DateType:
                                 {
                                     // Dates are written month first with a two-digit month and day
-                                    // and a four-digit year. Any time of day is dropped.
-                                    retStr = " = " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    // and a four-digit year, with slashes whatever the culture. Any
+                                    // time of day is dropped.
+                                    retStr = " = " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
@@ -310,9 +311,10 @@ public class ClsConditionBuilder
 
                             case DataType.TimeType:
                                 {
-                                    // Times use the 12-hour clock with an AM/PM marker and no date
-                                    // part. For example, 14:05:09 becomes 02:05:09 PM.
-                                    retStr = " = " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    // Times use the 12-hour clock with an AM/PM marker whatever the
+                                    // culture, and no date part. For example, 14:05:09 becomes
+                                    // 02:05:09 PM.
+                                    retStr = " = " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -338,7 +340,7 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " <> " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    retStr = " <> " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
@@ -350,7 +352,7 @@ public class ClsConditionBuilder
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " <> " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    retStr = " <> " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -370,13 +372,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " > " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    retStr = " > " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " > " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    retStr = " > " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -396,13 +398,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " < " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    retStr = " < " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " < " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    retStr = " < " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -424,13 +426,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "MM/dd/yyyy") + myHash;
+                                    retStr = " BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "hh:mm:ss tt") + myHash;
+                                    retStr = " BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -482,13 +484,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " >= " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    retStr = " >= " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " >= " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    retStr = " >= " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -508,13 +510,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " <= " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash;
+                                    retStr = " <= " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " <= " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash;
+                                    retStr = " <= " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }
@@ -566,13 +568,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " NOT BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "MM/dd/yyyy") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "MM/dd/yyyy") + myHash;
+                                    retStr = " NOT BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " NOT BETWEEN " + myHash + Strings.Format(Conversions.ToDate(cond1), "hh:mm:ss tt") + myHash + " AND " + myHash + Strings.Format(Conversions.ToDate(cond2), "hh:mm:ss tt") + myHash;
+                                    retStr = " NOT BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
                                     break;
                                 }
                         }

@@ -40,7 +40,7 @@ namespace solneMex.Tests
                 + " AND Age >= 5 AND Age NOT BETWEEN 1 AND 3 AND Sent BETWEEN #03/05/2024# AND #04/01/2024#"
                 + " AND At < '02:05:09 PM' AND Read <> True", b.GetQuery());
 
-            // A comma-decimal culture still writes points.
+            // A comma-decimal culture still writes points, slashes and an AM/PM marker.
             CultureInfo culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
@@ -48,7 +48,10 @@ namespace solneMex.Tests
                 var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
                 where.Add("Age", Op.Equals, Dt.NumericType, 5);
                 where.Add("Price", Op.Between, Dt.NumericType, 1.5, 2.25);
-                Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25", where.GetQuery());
+                where.Add("Sent", Op.GreaterThan, Dt.DateType, new DateTime(2024, 3, 5));
+                where.Add("At", Op.Equals, Dt.TimeType, new DateTime(2024, 3, 5, 14, 5, 9), null, false);
+                Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25"
+                    + " AND Sent > #03/05/2024# AND At = '02:05:09 PM'", where.GetQuery());
             }
             finally
             {
