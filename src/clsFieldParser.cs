@@ -49,7 +49,7 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
         
         return functionReturnValue;
     }
@@ -64,7 +64,7 @@ public class ClsFieldParser {
         if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
 
         return functionReturnValue;
     }
@@ -80,9 +80,9 @@ public class ClsFieldParser {
             else
                 TrueCond = true;
 
-            // Concatenating a bool writes "True" or "False", not 1 or 0. For example, ("Flag",
-            // true) gives "ISNULL(Flag,True)".
-            functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
+            // The bool is written as the bit literal 1 or 0. For example, ("Flag", true) gives
+            // "ISNULL(Flag,1)".
+            functionReturnValue = "ISNULL(" + Fieldname + "," + (TrueCond ? 1 : 0) + ")";
         }
         else
         {
@@ -91,7 +91,7 @@ public class ClsFieldParser {
             else
                 TrueCond = true;
 
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + (TrueCond ? 1 : 0) + ")";
         }
 
         return functionReturnValue;
@@ -269,8 +269,7 @@ public class ClsFieldParser {
         return functionReturnValue;
     }
     /// <summary>
-    /// SQL Server compares against 1 or 0, while the other dialect gets the bool text. For example,
-    /// ("Read", true, Equals) gives "Read = 1" on SQL Server and "Read = True" otherwise.
+    /// Both dialects compare against 1 or 0. For example, ("Read", true, Equals) gives "Read = 1".
     /// </summary>
     public static string FieldIsBoolean(string Fieldname, bool Condition, ClsFieldParser.ComparisionOperator comparisionoperator)
     {
@@ -297,9 +296,9 @@ public class ClsFieldParser {
         else
         {
             if (comparisionoperator == ClsFieldParser.ComparisionOperator.Equals)
-                functionReturnValue = Fieldname + " = " + Condition;
+                functionReturnValue = Fieldname + " = " + (Condition ? 1 : 0);
             else
-                functionReturnValue = Fieldname + " <> " + Condition;
+                functionReturnValue = Fieldname + " <> " + (Condition ? 1 : 0);
         }
 
         return functionReturnValue;

@@ -90,7 +90,7 @@ namespace solneMex.Tests
             GlobalVariables.ValidationState = 3;
             Assert.Equal(new[]
             {
-                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,True)", "CONVERT(VARCHAR,CONVERT(DATE,Sent,105),/)",
+                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "CONVERT(VARCHAR,CONVERT(DATE,Sent,105),/)",
                 "CONVERT(VARCHAR,CONVERT(TIME,At,108),:)", "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
                 "DATEPART(month,Sent)", "DateName(Month, Sent)", "Read = 1",
             }, expressions());
@@ -99,9 +99,9 @@ namespace solneMex.Tests
             GlobalVariables.StartupStage = 0;
             Assert.Equal(new[]
             {
-                "NVL(Qty,NULL_VALUE,Qty)", "NVL(Qty,0,Qty)", "NVL(Flag,True,Flag)", "TO_CHAR(Sent,'DD/MM/YYYY')",
+                "NVL(Qty,NULL_VALUE)", "NVL(Qty,0)", "NVL(Flag,1)", "TO_CHAR(Sent,'DD/MM/YYYY')",
                 "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
-                "EXTRACT(month,Sent)", "To_Char(Sent, False)", "Read = True",
+                "EXTRACT(month,Sent)", "To_Char(Sent, False)", "Read = 1",
             }, expressions());
         }
 
