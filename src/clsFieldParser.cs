@@ -98,9 +98,9 @@ public class ClsFieldParser {
     }
 
     /// <summary>
-    /// The separator is placed as the CONVERT style argument on SQL Server, but inside the TO_CHAR
-    /// mask on Oracle. For example, ("Sent", ddMMyyyy, "/") gives "TO_CHAR(Sent,'DD/MM/YYYY')" on
-    /// Oracle. An enum value not listed leaves the result null.
+    /// The separator replaces the one the CONVERT style writes on SQL Server, and goes inside the
+    /// TO_CHAR mask on Oracle. For example, ("Sent", ddMMyyyy, "/") gives
+    /// "TO_CHAR(Sent,'DD/MM/YYYY')" on Oracle. An enum value not listed leaves the result null.
     /// </summary>
     public static string FormatDateField(string Fieldname, dateformat dateformat, string seperator)
     {
@@ -108,26 +108,27 @@ public class ClsFieldParser {
 
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)  //MS SQL
         {
-            // Styles 105, 112 and 113 are SQL Server CONVERT style codes. Several formats share
-            // one code, so their output is identical on this branch.
+            // The outer CONVERT style gives each format's field order (103 dd/mm/yyyy, 3 dd/mm/yy,
+            // 111 yyyy/mm/dd, 11 yy/mm/dd, 6 dd mon yy, 106 dd mon yyyy); REPLACE puts in the
+            // separator.
             switch (dateformat) {
                 case ClsFieldParser.dateformat.ddMMyyyy:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),103),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMyy: 
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),3),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.yyyyMMdd:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112),111),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.yyMMdd: 
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112),11),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyy:   
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",113)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",113),6),' ','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyyyy:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),106),' ','" + seperator + "')";
                     break;
             }
         }
@@ -139,7 +140,7 @@ public class ClsFieldParser {
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YYYY')";
                     break;
                 case ClsFieldParser.dateformat.ddMMyy: 
-                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YYYY')";
+                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YY')";
                     break;
                 case ClsFieldParser.dateformat.yyyyMMdd: 
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'YYYY" + seperator + "MM" + seperator + "DD')"; 
@@ -148,7 +149,7 @@ public class ClsFieldParser {
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'YY" + seperator + "MM" + seperator + "DD')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyy: 
-                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YYYY')";
+                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YY')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyyyy:
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YYYY')";
@@ -185,10 +186,10 @@ public class ClsFieldParser {
             switch(timeformat)
             {
                 case ClsFieldParser.TimeFormat.hhmmss:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(TIME," + Fieldname + ",108)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(TIME," + Fieldname + ",108),108),':','" + seperator + "')";
                     break;
                 case ClsFieldParser.TimeFormat.hhmm: 
-                    functionReturnValue = "CONVERT(VARCHAR(5)," + Fieldname + ",108)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR(5)," + Fieldname + ",108),':','" + seperator + "')";
                     break;
             }
         }

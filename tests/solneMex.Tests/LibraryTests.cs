@@ -81,7 +81,7 @@ namespace solneMex.Tests
             {
                 ClsFieldParser.FieldIsNull("Qty", ""), ClsFieldParser.FieldIsNull("Qty", 0), ClsFieldParser.FieldIsNull("Flag", true),
                 ClsFieldParser.FormatDateField("Sent", ClsFieldParser.dateformat.ddMMyyyy, "/"),
-                ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"),
+                ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"), ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmm, ":"),
                 ClsFieldParser.ConvertToString("Id"), ClsFieldParser.ConvertToString("Subject", 50), ClsFieldParser.ConvertToInteger("Size"),
                 ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"), (string)ClsFieldParser.GetMonthname("Sent"),
                 ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
@@ -90,8 +90,9 @@ namespace solneMex.Tests
             GlobalVariables.ValidationState = 3;
             Assert.Equal(new[]
             {
-                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "CONVERT(VARCHAR,CONVERT(DATE,Sent,105),/)",
-                "CONVERT(VARCHAR,CONVERT(TIME,At,108),:)", "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
+                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "REPLACE(CONVERT(VARCHAR,CONVERT(DATE,Sent,105),103),'/','/')",
+                "REPLACE(CONVERT(VARCHAR,CONVERT(TIME,At,108),108),':',':')", "REPLACE(CONVERT(VARCHAR(5),At,108),':',':')",
+                "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
                 "DATEPART(month,Sent)", "DateName(Month, Sent)", "Read = 1",
             }, expressions());
 
@@ -100,7 +101,7 @@ namespace solneMex.Tests
             Assert.Equal(new[]
             {
                 "NVL(Qty,NULL_VALUE)", "NVL(Qty,0)", "NVL(Flag,1)", "TO_CHAR(Sent,'DD/MM/YYYY')",
-                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
+                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(At,'HH24:MI')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
                 "EXTRACT(month,Sent)", "To_Char(Sent, False)", "Read = 1",
             }, expressions());
         }
