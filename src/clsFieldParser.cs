@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using AUtFrUOMMKNgRhj3ng;
 
 /// <summary>
@@ -210,17 +211,34 @@ public class ClsFieldParser {
         return functionReturnValue;
     }
     /// <summary>
-    /// Convert.ToString(double) uses the current culture. A fractional count such as 1.5 may
-    /// therefore be written with a comma, depending on the machine's settings.
+    /// The count is written in invariant form, so a fractional count such as 1.5 keeps its point.
+    /// On Oracle, years and months go through ADD_MONTHS, weeks add days and the smaller
+    /// intervals add a NUMTODSINTERVAL.
     /// </summary>
     public static string DbDateAdd(DateInterval dateinterval, double number, string value)
     {
         string functionReturnValue = "";
 
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
-            functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
+            functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number, CultureInfo.InvariantCulture) + "," + value + ")";
         else
-            functionReturnValue = "ADD_MONTHS(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
+        {
+            switch (dateinterval)
+            {
+                case DateInterval.year:
+                    functionReturnValue = "ADD_MONTHS(" + value + "," + Convert.ToString(number * 12, CultureInfo.InvariantCulture) + ")";
+                    break;
+                case DateInterval.month:
+                    functionReturnValue = "ADD_MONTHS(" + value + "," + Convert.ToString(number, CultureInfo.InvariantCulture) + ")";
+                    break;
+                case DateInterval.week:
+                    functionReturnValue = "(" + value + " + " + Convert.ToString(number * 7, CultureInfo.InvariantCulture) + ")";
+                    break;
+                default:
+                    functionReturnValue = "(" + value + " + NUMTODSINTERVAL(" + Convert.ToString(number, CultureInfo.InvariantCulture) + ",'" + ParseDateInterval(dateinterval) + "'))";
+                    break;
+            }
+        }
 
         return functionReturnValue;
     }
@@ -231,13 +249,13 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEPART(" + ParseDateInterval(dateinterval) + "," + value + ")";
         else
-            functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + "," + value + ")";
+            functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + " FROM " + value + ")";
 
         return functionReturnValue;
     }
     /// <summary>
-    /// Only year, month and day are mapped. Every other DateInterval value yields an empty string,
-    /// not null.
+    /// Gives the datepart name that SQL Server's DATEADD and DATEPART and Oracle's EXTRACT and
+    /// NUMTODSINTERVAL take. A value outside the enum yields an empty string, not null.
     /// </summary>
     public static string ParseDateInterval(DateInterval dateinterval)
     {
@@ -252,6 +270,18 @@ public class ClsFieldParser {
                 break;
             case DateInterval.day:
                 functionReturnValue = "day";
+                break;
+            case DateInterval.week:
+                functionReturnValue = "week";
+                break;
+            case DateInterval.hour:
+                functionReturnValue = "hour";
+                break;
+            case DateInterval.minute:
+                functionReturnValue = "minute";
+                break;
+            case DateInterval.seconds:
+                functionReturnValue = "second";
                 break;
         }
         return functionReturnValue;

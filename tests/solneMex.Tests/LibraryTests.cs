@@ -41,17 +41,26 @@ namespace solneMex.Tests
                 + " AND At < '02:05:09 PM' AND Read <> True", b.GetQuery());
 
             // A comma-decimal culture still writes points, slashes and an AM/PM marker.
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-            try
+            Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25"
+                + " AND Sent > #03/05/2024# AND At = '02:05:09 PM'", InGerman(() =>
             {
                 var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
                 where.Add("Age", Op.Equals, Dt.NumericType, 5);
                 where.Add("Price", Op.Between, Dt.NumericType, 1.5, 2.25);
                 where.Add("Sent", Op.GreaterThan, Dt.DateType, new DateTime(2024, 3, 5));
                 where.Add("At", Op.Equals, Dt.TimeType, new DateTime(2024, 3, 5, 14, 5, 9), null, false);
-                Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25"
-                    + " AND Sent > #03/05/2024# AND At = '02:05:09 PM'", where.GetQuery());
+                return where.GetQuery();
+            }));
+        }
+
+        /// <summary>Runs f under a comma-decimal culture.</summary>
+        private static T InGerman<T>(Func<T> f)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                return f();
             }
             finally
             {
@@ -83,7 +92,9 @@ namespace solneMex.Tests
                 ClsFieldParser.FormatDateField("Sent", ClsFieldParser.dateformat.ddMMyyyy, "/"),
                 ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"), ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmm, ":"),
                 ClsFieldParser.ConvertToString("Id"), ClsFieldParser.ConvertToString("Subject", 50), ClsFieldParser.ConvertToInteger("Size"),
-                ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"), (string)ClsFieldParser.GetMonthname("Sent"),
+                ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"),
+                ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.hour, 1.5, "Sent"), ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.year, 1, "Sent"),
+                (string)ClsFieldParser.GetMonthname("Sent"),
                 ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
             };
 
@@ -93,8 +104,8 @@ namespace solneMex.Tests
                 "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "REPLACE(CONVERT(VARCHAR,CONVERT(DATE,Sent,105),103),'/','/')",
                 "REPLACE(CONVERT(VARCHAR,CONVERT(TIME,At,108),108),':',':')", "REPLACE(CONVERT(VARCHAR(5),At,108),':',':')",
                 "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
-                "DATEPART(month,Sent)", "DateName(Month, Sent)", "Read = 1",
-            }, expressions());
+                "DATEPART(month,Sent)", "DATEADD(hour,1.5,Sent)", "DATEADD(year,1,Sent)", "DateName(Month, Sent)", "Read = 1",
+            }, InGerman(expressions));
 
             GlobalVariables.ValidationState = 0;
             GlobalVariables.StartupStage = 0;
@@ -102,7 +113,7 @@ namespace solneMex.Tests
             {
                 "NVL(Qty,NULL_VALUE)", "NVL(Qty,0)", "NVL(Flag,1)", "TO_CHAR(Sent,'DD/MM/YYYY')",
                 "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(At,'HH24:MI')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
-                "EXTRACT(month,Sent)", "To_Char(Sent, False)", "Read = 1",
+                "EXTRACT(month FROM Sent)", "(Sent + NUMTODSINTERVAL(1.5,'hour'))", "ADD_MONTHS(Sent,12)", "To_Char(Sent, False)", "Read = 1",
             }, expressions());
         }
 
