@@ -288,7 +288,7 @@ public class ClsFieldParser {
     }
     /// <summary>
     /// Returns the fragment typed as object, so callers must convert it to a string. Shortname
-    /// affects only the Oracle branch, where it is written as "True" or "False".
+    /// affects only the Oracle branch, where it picks the abbreviated month mask.
     /// </summary>
     public static object GetMonthname(string Fieldname, bool Shortname = false)
     {
@@ -296,7 +296,7 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DateName(Month, " + Fieldname + ")";
         else
-            functionReturnValue = "To_Char(" + Fieldname + ", " + Convert.ToString(Shortname) + ")";
+            functionReturnValue = "To_Char(" + Fieldname + ", '" + (Shortname ? "Mon" : "FMMonth") + "')";
         return functionReturnValue;
     }
     /// <summary>
@@ -366,14 +366,14 @@ public class ClsFieldParser {
     }
     /// <summary>
     /// Precision and scale are used only on the SQL Server branch, comma-separated inside the type,
-    /// as in "NVARCHAR(10,2)" for (10, 2).
+    /// as in "NUMERIC(10,2)" for (10, 2).
     /// </summary>
     public static string ConvertToNumber(string Fieldname, int fldPrecision, int fldScale)
     {
         string functionReturnValue = null;
 
         if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
-            functionReturnValue = "CAST(" + Fieldname + " AS NVARCHAR(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
+            functionReturnValue = "CAST(" + Fieldname + " AS NUMERIC(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
         return functionReturnValue;

@@ -92,10 +92,9 @@ namespace solneMex.Tests
                 ClsFieldParser.FormatDateField("Sent", ClsFieldParser.dateformat.ddMMyyyy, "/"),
                 ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"), ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmm, ":"),
                 ClsFieldParser.ConvertToString("Id"), ClsFieldParser.ConvertToString("Subject", 50), ClsFieldParser.ConvertToInteger("Size"),
-                ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"),
+                ClsFieldParser.ConvertToNumber("Price", 10, 2), ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"),
                 ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.hour, 1.5, "Sent"), ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.year, 1, "Sent"),
-                (string)ClsFieldParser.GetMonthname("Sent"),
-                ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
+                (string)ClsFieldParser.GetMonthname("Sent"), ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
             };
 
             GlobalVariables.ValidationState = 3;
@@ -103,7 +102,7 @@ namespace solneMex.Tests
             {
                 "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "REPLACE(CONVERT(VARCHAR,CONVERT(DATE,Sent,105),103),'/','/')",
                 "REPLACE(CONVERT(VARCHAR,CONVERT(TIME,At,108),108),':',':')", "REPLACE(CONVERT(VARCHAR(5),At,108),':',':')",
-                "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
+                "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)", "CAST(Price AS NUMERIC(10,2))",
                 "DATEPART(month,Sent)", "DATEADD(hour,1.5,Sent)", "DATEADD(year,1,Sent)", "DateName(Month, Sent)", "Read = 1",
             }, InGerman(expressions));
 
@@ -112,8 +111,8 @@ namespace solneMex.Tests
             Assert.Equal(new[]
             {
                 "NVL(Qty,NULL_VALUE)", "NVL(Qty,0)", "NVL(Flag,1)", "TO_CHAR(Sent,'DD/MM/YYYY')",
-                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(At,'HH24:MI')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
-                "EXTRACT(month FROM Sent)", "(Sent + NUMTODSINTERVAL(1.5,'hour'))", "ADD_MONTHS(Sent,12)", "To_Char(Sent, False)", "Read = 1",
+                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(At,'HH24:MI')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)", "TO_NUMBER(Price)",
+                "EXTRACT(month FROM Sent)", "(Sent + NUMTODSINTERVAL(1.5,'hour'))", "ADD_MONTHS(Sent,12)", "To_Char(Sent, 'FMMonth')", "Read = 1",
             }, expressions());
         }
 
