@@ -381,7 +381,8 @@ public class ClsFieldParser {
     /// <summary>
     /// On SQL Server the datepart abbreviations are ss, mi, hh, dd, wk, mm and yy. DATEDIFF counts
     /// boundaries crossed from dateField1 to dateField2, so a later dateField2 gives a positive
-    /// result. An unmatched interval returns null.
+    /// result; the Oracle forms truncate both dates to the interval and subtract them to the same
+    /// count. An unmatched interval returns null.
     /// </summary>
     public static string datediffformat(ClsFieldParser.DateInterval interval, string dateField1, string dateField2)
     {
@@ -419,25 +420,27 @@ public class ClsFieldParser {
             switch(interval)
             {
                 case ClsFieldParser.DateInterval.seconds:
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((" + dateField2 + " - " + dateField1 + ") * 86400)";
                     break; 
                 case ClsFieldParser.DateInterval.minute:
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((TRUNC(" + dateField2 + ",'MI') - TRUNC(" + dateField1 + ",'MI')) * 1440)";
                     break;
                 case ClsFieldParser.DateInterval.hour:                      
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((TRUNC(" + dateField2 + ",'HH24') - TRUNC(" + dateField1 + ",'HH24')) * 24)";
                     break;
                 case ClsFieldParser.DateInterval.day:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "(TRUNC(" + dateField2 + ") - TRUNC(" + dateField1 + "))";
                     break;
                 case ClsFieldParser.DateInterval.week:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    // Monday-based ISO weeks of the day after each date count the Sundays crossed,
+                    // as datediff(wk) does.
+                    functionReturnValue = "((TRUNC(" + dateField2 + " + 1,'IW') - TRUNC(" + dateField1 + " + 1,'IW')) / 7)";
                     break;
                 case ClsFieldParser.DateInterval.month:
-                    functionReturnValue = "MONTHS_BETWEEN(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "MONTHS_BETWEEN(TRUNC(" + dateField2 + ",'MM'),TRUNC(" + dateField1 + ",'MM'))";
                     break;
                 case ClsFieldParser.DateInterval.year:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "(EXTRACT(YEAR FROM " + dateField2 + ") - EXTRACT(YEAR FROM " + dateField1 + "))";
                     break;
             }
         }

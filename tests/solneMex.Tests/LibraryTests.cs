@@ -116,6 +116,21 @@ namespace solneMex.Tests
             }, expressions());
         }
 
+        [Theory]
+        [InlineData(ClsFieldParser.DateInterval.seconds, "ROUND((B - A) * 86400)")]
+        [InlineData(ClsFieldParser.DateInterval.minute, "ROUND((TRUNC(B,'MI') - TRUNC(A,'MI')) * 1440)")]
+        [InlineData(ClsFieldParser.DateInterval.hour, "ROUND((TRUNC(B,'HH24') - TRUNC(A,'HH24')) * 24)")]
+        [InlineData(ClsFieldParser.DateInterval.day, "(TRUNC(B) - TRUNC(A))")]
+        [InlineData(ClsFieldParser.DateInterval.week, "((TRUNC(B + 1,'IW') - TRUNC(A + 1,'IW')) / 7)")]
+        [InlineData(ClsFieldParser.DateInterval.month, "MONTHS_BETWEEN(TRUNC(B,'MM'),TRUNC(A,'MM'))")]
+        [InlineData(ClsFieldParser.DateInterval.year, "(EXTRACT(YEAR FROM B) - EXTRACT(YEAR FROM A))")]
+        public void FieldParser_DateDiffOnOracleSubtractsTheEarlierDate(ClsFieldParser.DateInterval interval, string expected)
+        {
+            GlobalVariables.ValidationState = 0;
+            GlobalVariables.StartupStage = 0;
+            Assert.Equal(expected, ClsFieldParser.datediffformat(interval, "A", "B"));
+        }
+
         [Fact]
         public void ValueParser_WritesBooleansForTheDialect()
         {
