@@ -325,10 +325,13 @@ public class clsDataStore
             {
                 try
                 {
-                    // Commit must come before disposal. Disposing the connection also closes it.
+                    // Commit must come before disposal. Disposing the connection also closes it, and
+                    // clearing both fields sends later statement calls back to their own connections.
                     dbTran.Commit();
                     dbTran.Dispose();
                     dbConn.Dispose();
+                    dbConn = null;
+                    dbTran = null;
                 }
                 catch (Exception ex)
                 {
