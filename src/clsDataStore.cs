@@ -712,19 +712,14 @@ public class clsDataStore
                         // row.
                         foreach (DataRow drParameters in dtParameters.Rows)
                         {
-                            NewLateBinding.LateSet(dbCmd.Parameters, null, "Add", new object[] { drParameters["ParameterName"], drParameters["ParameterValue"] }, null, null);
+                            System.Data.Common.DbParameter dbParam = dbCmd.CreateParameter();
+                            dbParam.ParameterName = Conversions.ToString(drParameters["ParameterName"]);
+                            dbParam.Value = drParameters["ParameterValue"];
+                            dbCmd.Parameters.Add(dbParam);
                         }
                     }
                     dbDA.SelectCommand = dbCmd;
                     dbDA.Fill(FillTable);
-                    // A connection this call opened is closed before returning. A transaction
-                    // connection stays open.
-                    if (blnClose)
-                    {
-                        dbConn.Close();
-                        dbConn.Dispose();
-                        dbConn = null;
-                    }
                     return FillTable;
                 }
                 catch (Exception ex)
@@ -733,6 +728,14 @@ public class clsDataStore
                 }
                 finally
                 {
+                    // A connection this call opened is closed, whether Fill succeeded or threw. A
+                    // transaction connection stays open.
+                    if (blnClose)
+                    {
+                        dbConn.Close();
+                        dbConn.Dispose();
+                        dbConn = null;
+                    }
                     dbDA.Dispose();
                     dbCmd.Dispose();
                     // The parameter table is dropped after every call, whether Fill succeeded or
