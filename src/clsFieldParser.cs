@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using AUtFrUOMMKNgRhj3ng;
 
 /// <summary>
@@ -49,7 +50,7 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
         
         return functionReturnValue;
     }
@@ -64,7 +65,7 @@ public class ClsFieldParser {
         if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
 
         return functionReturnValue;
     }
@@ -80,9 +81,9 @@ public class ClsFieldParser {
             else
                 TrueCond = true;
 
-            // Concatenating a bool writes "True" or "False", not 1 or 0. For example, ("Flag",
-            // true) gives "ISNULL(Flag,True)".
-            functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
+            // The bool is written as the bit literal 1 or 0. For example, ("Flag", true) gives
+            // "ISNULL(Flag,1)".
+            functionReturnValue = "ISNULL(" + Fieldname + "," + (TrueCond ? 1 : 0) + ")";
         }
         else
         {
@@ -91,16 +92,16 @@ public class ClsFieldParser {
             else
                 TrueCond = true;
 
-            functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + "," + Fieldname + ")";
+            functionReturnValue = "NVL(" + Fieldname + "," + (TrueCond ? 1 : 0) + ")";
         }
 
         return functionReturnValue;
     }
 
     /// <summary>
-    /// The separator is placed as the CONVERT style argument on SQL Server, but inside the TO_CHAR
-    /// mask on Oracle. For example, ("Sent", ddMMyyyy, "/") gives "TO_CHAR(Sent,'DD/MM/YYYY')" on
-    /// Oracle. An enum value not listed leaves the result null.
+    /// The separator replaces the one the CONVERT style writes on SQL Server, and goes inside the
+    /// TO_CHAR mask on Oracle. For example, ("Sent", ddMMyyyy, "/") gives
+    /// "TO_CHAR(Sent,'DD/MM/YYYY')" on Oracle. An enum value not listed leaves the result null.
     /// </summary>
     public static string FormatDateField(string Fieldname, dateformat dateformat, string seperator)
     {
@@ -108,26 +109,27 @@ public class ClsFieldParser {
 
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)  //MS SQL
         {
-            // Styles 105, 112 and 113 are SQL Server CONVERT style codes. Several formats share
-            // one code, so their output is identical on this branch.
+            // The outer CONVERT style gives each format's field order (103 dd/mm/yyyy, 3 dd/mm/yy,
+            // 111 yyyy/mm/dd, 11 yy/mm/dd, 6 dd mon yy, 106 dd mon yyyy); REPLACE puts in the
+            // separator.
             switch (dateformat) {
                 case ClsFieldParser.dateformat.ddMMyyyy:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),103),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMyy: 
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),3),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.yyyyMMdd:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112),111),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.yyMMdd: 
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",112),11),'/','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyy:   
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",113)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",113),6),' ','" + seperator + "')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyyyy:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(DATE," + Fieldname + ",105),106),' ','" + seperator + "')";
                     break;
             }
         }
@@ -139,7 +141,7 @@ public class ClsFieldParser {
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YYYY')";
                     break;
                 case ClsFieldParser.dateformat.ddMMyy: 
-                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YYYY')";
+                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MM" + seperator + "YY')";
                     break;
                 case ClsFieldParser.dateformat.yyyyMMdd: 
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'YYYY" + seperator + "MM" + seperator + "DD')"; 
@@ -148,7 +150,7 @@ public class ClsFieldParser {
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'YY" + seperator + "MM" + seperator + "DD')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyy: 
-                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YYYY')";
+                    functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YY')";
                     break;
                 case ClsFieldParser.dateformat.ddMMMyyyy:
                     functionReturnValue = "TO_CHAR(" + Fieldname + ",'DD" + seperator + "MON" + seperator + "YYYY')";
@@ -185,10 +187,10 @@ public class ClsFieldParser {
             switch(timeformat)
             {
                 case ClsFieldParser.TimeFormat.hhmmss:
-                    functionReturnValue = "CONVERT(VARCHAR,CONVERT(TIME," + Fieldname + ",108)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR,CONVERT(TIME," + Fieldname + ",108),108),':','" + seperator + "')";
                     break;
                 case ClsFieldParser.TimeFormat.hhmm: 
-                    functionReturnValue = "CONVERT(VARCHAR(5)," + Fieldname + ",108)," + seperator + ")";
+                    functionReturnValue = "REPLACE(CONVERT(VARCHAR(5)," + Fieldname + ",108),':','" + seperator + "')";
                     break;
             }
         }
@@ -209,17 +211,34 @@ public class ClsFieldParser {
         return functionReturnValue;
     }
     /// <summary>
-    /// Convert.ToString(double) uses the current culture. A fractional count such as 1.5 may
-    /// therefore be written with a comma, depending on the machine's settings.
+    /// The count is written in invariant form, so a fractional count such as 1.5 keeps its point.
+    /// On Oracle, years and months go through ADD_MONTHS, weeks add days and the smaller
+    /// intervals add a NUMTODSINTERVAL.
     /// </summary>
     public static string DbDateAdd(DateInterval dateinterval, double number, string value)
     {
         string functionReturnValue = "";
 
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
-            functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
+            functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number, CultureInfo.InvariantCulture) + "," + value + ")";
         else
-            functionReturnValue = "ADD_MONTHS(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number) + "," + value + ")";
+        {
+            switch (dateinterval)
+            {
+                case DateInterval.year:
+                    functionReturnValue = "ADD_MONTHS(" + value + "," + Convert.ToString(number * 12, CultureInfo.InvariantCulture) + ")";
+                    break;
+                case DateInterval.month:
+                    functionReturnValue = "ADD_MONTHS(" + value + "," + Convert.ToString(number, CultureInfo.InvariantCulture) + ")";
+                    break;
+                case DateInterval.week:
+                    functionReturnValue = "(" + value + " + " + Convert.ToString(number * 7, CultureInfo.InvariantCulture) + ")";
+                    break;
+                default:
+                    functionReturnValue = "(" + value + " + NUMTODSINTERVAL(" + Convert.ToString(number, CultureInfo.InvariantCulture) + ",'" + ParseDateInterval(dateinterval) + "'))";
+                    break;
+            }
+        }
 
         return functionReturnValue;
     }
@@ -230,13 +249,13 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEPART(" + ParseDateInterval(dateinterval) + "," + value + ")";
         else
-            functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + "," + value + ")";
+            functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + " FROM " + value + ")";
 
         return functionReturnValue;
     }
     /// <summary>
-    /// Only year, month and day are mapped. Every other DateInterval value yields an empty string,
-    /// not null.
+    /// Gives the datepart name that SQL Server's DATEADD and DATEPART and Oracle's EXTRACT and
+    /// NUMTODSINTERVAL take. A value outside the enum yields an empty string, not null.
     /// </summary>
     public static string ParseDateInterval(DateInterval dateinterval)
     {
@@ -252,12 +271,24 @@ public class ClsFieldParser {
             case DateInterval.day:
                 functionReturnValue = "day";
                 break;
+            case DateInterval.week:
+                functionReturnValue = "week";
+                break;
+            case DateInterval.hour:
+                functionReturnValue = "hour";
+                break;
+            case DateInterval.minute:
+                functionReturnValue = "minute";
+                break;
+            case DateInterval.seconds:
+                functionReturnValue = "second";
+                break;
         }
         return functionReturnValue;
     }
     /// <summary>
     /// Returns the fragment typed as object, so callers must convert it to a string. Shortname
-    /// affects only the Oracle branch, where it is written as "True" or "False".
+    /// affects only the Oracle branch, where it picks the abbreviated month mask.
     /// </summary>
     public static object GetMonthname(string Fieldname, bool Shortname = false)
     {
@@ -265,12 +296,11 @@ public class ClsFieldParser {
         if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DateName(Month, " + Fieldname + ")";
         else
-            functionReturnValue = "To_Char(" + Fieldname + ", " + Convert.ToString(Shortname) + ")";
+            functionReturnValue = "To_Char(" + Fieldname + ", '" + (Shortname ? "Mon" : "FMMonth") + "')";
         return functionReturnValue;
     }
     /// <summary>
-    /// SQL Server compares against 1 or 0, while the other dialect gets the bool text. For example,
-    /// ("Read", true, Equals) gives "Read = 1" on SQL Server and "Read = True" otherwise.
+    /// Both dialects compare against 1 or 0. For example, ("Read", true, Equals) gives "Read = 1".
     /// </summary>
     public static string FieldIsBoolean(string Fieldname, bool Condition, ClsFieldParser.ComparisionOperator comparisionoperator)
     {
@@ -297,9 +327,9 @@ public class ClsFieldParser {
         else
         {
             if (comparisionoperator == ClsFieldParser.ComparisionOperator.Equals)
-                functionReturnValue = Fieldname + " = " + Condition;
+                functionReturnValue = Fieldname + " = " + (Condition ? 1 : 0);
             else
-                functionReturnValue = Fieldname + " <> " + Condition;
+                functionReturnValue = Fieldname + " <> " + (Condition ? 1 : 0);
         }
 
         return functionReturnValue;
@@ -336,14 +366,14 @@ public class ClsFieldParser {
     }
     /// <summary>
     /// Precision and scale are used only on the SQL Server branch, comma-separated inside the type,
-    /// as in "NVARCHAR(10,2)" for (10, 2).
+    /// as in "NUMERIC(10,2)" for (10, 2).
     /// </summary>
     public static string ConvertToNumber(string Fieldname, int fldPrecision, int fldScale)
     {
         string functionReturnValue = null;
 
         if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
-            functionReturnValue = "CAST(" + Fieldname + " AS NVARCHAR(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
+            functionReturnValue = "CAST(" + Fieldname + " AS NUMERIC(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
         return functionReturnValue;
@@ -351,7 +381,8 @@ public class ClsFieldParser {
     /// <summary>
     /// On SQL Server the datepart abbreviations are ss, mi, hh, dd, wk, mm and yy. DATEDIFF counts
     /// boundaries crossed from dateField1 to dateField2, so a later dateField2 gives a positive
-    /// result. An unmatched interval returns null.
+    /// result; the Oracle forms truncate both dates to the interval and subtract them to the same
+    /// count. An unmatched interval returns null.
     /// </summary>
     public static string datediffformat(ClsFieldParser.DateInterval interval, string dateField1, string dateField2)
     {
@@ -389,25 +420,27 @@ public class ClsFieldParser {
             switch(interval)
             {
                 case ClsFieldParser.DateInterval.seconds:
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((" + dateField2 + " - " + dateField1 + ") * 86400)";
                     break; 
                 case ClsFieldParser.DateInterval.minute:
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((TRUNC(" + dateField2 + ",'MI') - TRUNC(" + dateField1 + ",'MI')) * 1440)";
                     break;
                 case ClsFieldParser.DateInterval.hour:                      
-                    functionReturnValue = "((TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "ROUND((TRUNC(" + dateField2 + ",'HH24') - TRUNC(" + dateField1 + ",'HH24')) * 24)";
                     break;
                 case ClsFieldParser.DateInterval.day:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "(TRUNC(" + dateField2 + ") - TRUNC(" + dateField1 + "))";
                     break;
                 case ClsFieldParser.DateInterval.week:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    // Monday-based ISO weeks of the day after each date count the Sundays crossed,
+                    // as datediff(wk) does.
+                    functionReturnValue = "((TRUNC(" + dateField2 + " + 1,'IW') - TRUNC(" + dateField1 + " + 1,'IW')) / 7)";
                     break;
                 case ClsFieldParser.DateInterval.month:
-                    functionReturnValue = "MONTHS_BETWEEN(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "MONTHS_BETWEEN(TRUNC(" + dateField2 + ",'MM'),TRUNC(" + dateField1 + ",'MM'))";
                     break;
                 case ClsFieldParser.DateInterval.year:
-                    functionReturnValue = "(TO_DATE(TO_CHAR(" + dateField1 + "," + dateField2 + ")";
+                    functionReturnValue = "(EXTRACT(YEAR FROM " + dateField2 + ") - EXTRACT(YEAR FROM " + dateField1 + "))";
                     break;
             }
         }

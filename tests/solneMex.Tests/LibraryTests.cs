@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using AUtFrUOMMKNgRhj3ng;
@@ -39,9 +40,32 @@ namespace solneMex.Tests
                 + " AND Age >= 5 AND Age NOT BETWEEN 1 AND 3 AND Sent BETWEEN #03/05/2024# AND #04/01/2024#"
                 + " AND At < '02:05:09 PM' AND Read <> True", b.GetQuery());
 
-            var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1 " };
-            where.Add("Age", Op.Equals, Dt.NumericType, 5);
-            Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5", where.GetQuery());
+            // A comma-decimal culture still writes points, slashes and an AM/PM marker.
+            Assert.Equal("SELECT * FROM T WHERE A = 1 AND Age = 5 AND Price BETWEEN 1.5 AND 2.25"
+                + " AND Sent > #03/05/2024# AND At = '02:05:09 PM'", InGerman(() =>
+            {
+                var where = new ClsConditionBuilder { BaseQuery = "SELECT * FROM T WHERE A = 1" };
+                where.Add("Age", Op.Equals, Dt.NumericType, 5);
+                where.Add("Price", Op.Between, Dt.NumericType, 1.5, 2.25);
+                where.Add("Sent", Op.GreaterThan, Dt.DateType, new DateTime(2024, 3, 5));
+                where.Add("At", Op.Equals, Dt.TimeType, new DateTime(2024, 3, 5, 14, 5, 9), null, false);
+                return where.GetQuery();
+            }));
+        }
+
+        /// <summary>Runs f under a comma-decimal culture.</summary>
+        private static T InGerman<T>(Func<T> f)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                return f();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -66,28 +90,45 @@ namespace solneMex.Tests
             {
                 ClsFieldParser.FieldIsNull("Qty", ""), ClsFieldParser.FieldIsNull("Qty", 0), ClsFieldParser.FieldIsNull("Flag", true),
                 ClsFieldParser.FormatDateField("Sent", ClsFieldParser.dateformat.ddMMyyyy, "/"),
-                ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"),
+                ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmmss, ":"), ClsFieldParser.FormatTimeField("At", ClsFieldParser.TimeFormat.hhmm, ":"),
                 ClsFieldParser.ConvertToString("Id"), ClsFieldParser.ConvertToString("Subject", 50), ClsFieldParser.ConvertToInteger("Size"),
-                ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"), (string)ClsFieldParser.GetMonthname("Sent"),
-                ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
+                ClsFieldParser.ConvertToNumber("Price", 10, 2), ClsFieldParser.DbDatePart(ClsFieldParser.DateInterval.month, "Sent"),
+                ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.hour, 1.5, "Sent"), ClsFieldParser.DbDateAdd(ClsFieldParser.DateInterval.year, 1, "Sent"),
+                (string)ClsFieldParser.GetMonthname("Sent"), ClsFieldParser.FieldIsBoolean("Read", true, ClsFieldParser.ComparisionOperator.Equals),
             };
 
             GlobalVariables.ValidationState = 3;
             Assert.Equal(new[]
             {
-                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,True)", "CONVERT(VARCHAR,CONVERT(DATE,Sent,105),/)",
-                "CONVERT(VARCHAR,CONVERT(TIME,At,108),:)", "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)",
-                "DATEPART(month,Sent)", "DateName(Month, Sent)", "Read = 1",
-            }, expressions());
+                "ISNULL(Qty,NULL_VALUE)", "ISNULL(Qty,0)", "ISNULL(Flag,1)", "REPLACE(CONVERT(VARCHAR,CONVERT(DATE,Sent,105),103),'/','/')",
+                "REPLACE(CONVERT(VARCHAR,CONVERT(TIME,At,108),108),':',':')", "REPLACE(CONVERT(VARCHAR(5),At,108),':',':')",
+                "CONVERT(NVARCHAR,Id)", "CAST(Subject AS NVARCHAR(50))", "CAST(Size AS INT)", "CAST(Price AS NUMERIC(10,2))",
+                "DATEPART(month,Sent)", "DATEADD(hour,1.5,Sent)", "DATEADD(year,1,Sent)", "DateName(Month, Sent)", "Read = 1",
+            }, InGerman(expressions));
 
             GlobalVariables.ValidationState = 0;
             GlobalVariables.StartupStage = 0;
             Assert.Equal(new[]
             {
-                "NVL(Qty,NULL_VALUE,Qty)", "NVL(Qty,0,Qty)", "NVL(Flag,True,Flag)", "TO_CHAR(Sent,'DD/MM/YYYY')",
-                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)",
-                "EXTRACT(month,Sent)", "To_Char(Sent, False)", "Read = True",
+                "NVL(Qty,NULL_VALUE)", "NVL(Qty,0)", "NVL(Flag,1)", "TO_CHAR(Sent,'DD/MM/YYYY')",
+                "TO_CHAR(At,'HH24:MI:SS')", "TO_CHAR(At,'HH24:MI')", "TO_CHAR(Id)", "TO_CHAR(Subject)", "TO_NUMBER(Size)", "TO_NUMBER(Price)",
+                "EXTRACT(month FROM Sent)", "(Sent + NUMTODSINTERVAL(1.5,'hour'))", "ADD_MONTHS(Sent,12)", "To_Char(Sent, 'FMMonth')", "Read = 1",
             }, expressions());
+        }
+
+        [Theory]
+        [InlineData(ClsFieldParser.DateInterval.seconds, "ROUND((B - A) * 86400)")]
+        [InlineData(ClsFieldParser.DateInterval.minute, "ROUND((TRUNC(B,'MI') - TRUNC(A,'MI')) * 1440)")]
+        [InlineData(ClsFieldParser.DateInterval.hour, "ROUND((TRUNC(B,'HH24') - TRUNC(A,'HH24')) * 24)")]
+        [InlineData(ClsFieldParser.DateInterval.day, "(TRUNC(B) - TRUNC(A))")]
+        [InlineData(ClsFieldParser.DateInterval.week, "((TRUNC(B + 1,'IW') - TRUNC(A + 1,'IW')) / 7)")]
+        [InlineData(ClsFieldParser.DateInterval.month, "MONTHS_BETWEEN(TRUNC(B,'MM'),TRUNC(A,'MM'))")]
+        [InlineData(ClsFieldParser.DateInterval.year, "(EXTRACT(YEAR FROM B) - EXTRACT(YEAR FROM A))")]
+        public void FieldParser_DateDiffOnOracleSubtractsTheEarlierDate(ClsFieldParser.DateInterval interval, string expected)
+        {
+            GlobalVariables.ValidationState = 0;
+            GlobalVariables.StartupStage = 0;
+            Assert.Equal(expected, ClsFieldParser.datediffformat(interval, "A", "B"));
         }
 
         [Fact]
