@@ -529,6 +529,13 @@ namespace solneMex
 
 		private void convertButton_Click(object sender, EventArgs e)
 		{
+			// A click while a conversion runs is ignored: the worker owns the storage, counters and
+			// writers until it ends.
+			bool flag = this.workerThread != null && this.workerThread.IsAlive;
+			if (flag)
+			{
+				return;
+			}
 			bool flag2 = this.destinationTextBox.Text.Trim() == string.Empty;
 			if (flag2)
 			{

@@ -124,6 +124,8 @@ namespace solneMex.Tests
             });
 
             Assert.Empty(Written(output));
+            // The mailbox file is closed once the run ends.
+            using (new FileStream(mailbox, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             string mbox = File.ReadAllText(mailbox);
             Assert.Equal(4, mbox.Split('\n').Count(line => line.StartsWith("From ")));
             AssertHas(mbox, "Subject: Quarterly plan", "plan bytes", "Subject: Work item", "Full Name: Dana Poe", "Subject: Review\n", "Location: Room 4");
@@ -200,6 +202,24 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void ConvertAgain_IsIgnoredWhileARunWorks_ThenTakesOnlyTheFoldersCheckedNow()
+        {
+            string first = Path.Combine(root, "first");
+            Convert("Convert PST to EML", output, form =>
+            {
+                Field<TextBox>(form, "destinationTextBox").Text = first;
+                form.Hide();
+                Call(form, "convertButton_Click", null, EventArgs.Empty);
+                Run(form);
+                Field<TreeView>(form, "folderTreeView").Nodes.Find("\\Inbox\\Work", true)[0].Checked = false;
+            }, "\\Inbox", "\\Inbox\\Work");
+
+            Assert.Equal(new[] { "Inbox/", "Inbox/Quarterly plan1.eml", "Inbox/Work/", "Inbox/Work/Work item2.eml" }, Written(first));
+            Assert.Equal(new[] { "Inbox/", "Inbox/Quarterly plan1.eml" }, Written(output));
+            Assert.Equal(new[] { Done, Done }, FirstLines(boxes));
+        }
+
+        [Fact]
         public void EmptyDestination_IsRefused()
         {
             ConvertForm form = Convert("Convert PST to EML", " ", "\\Inbox");
@@ -232,17 +252,23 @@ namespace solneMex.Tests
                 // Hidden before Convert: the worker thread paints its own message boxes, and Mono's
                 // drawing library can crash when the window paints on the UI thread meanwhile.
                 form.Hide();
-                Call(form, "convertButton_Click", Field<Button>(form, "convertButton"), EventArgs.Empty);
-                Thread worker = Field<Thread>(form, "workerThread");
-                for (DateTime end = DateTime.Now.AddSeconds(60); worker != null && worker.IsAlive && DateTime.Now < end;)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                Assert.False(worker != null && worker.IsAlive, "the conversion did not finish");
+                Run(form);
                 boxes = shown.Texts;
                 return form;
             }
+        }
+
+        /// <summary>Clicks Convert and waits until the form's worker thread is done.</summary>
+        private static void Run(ConvertForm form)
+        {
+            Call(form, "convertButton_Click", Field<Button>(form, "convertButton"), EventArgs.Empty);
+            Thread worker = Field<Thread>(form, "workerThread");
+            for (DateTime end = DateTime.Now.AddSeconds(60); worker != null && worker.IsAlive && DateTime.Now < end;)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.False(worker != null && worker.IsAlive, "the conversion did not finish");
         }
 
         private static string[] FirstLines(IEnumerable<string> texts) => texts.Select(t => t.Split('\r', '\n')[0]).ToArray();
