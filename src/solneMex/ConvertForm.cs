@@ -635,6 +635,7 @@ namespace solneMex
 
 		private void RunConversion()
 		{
+			string failure = null;
 			try
 			{
 				try
@@ -657,6 +658,7 @@ namespace solneMex
 						}
 						catch (Exception ex)
 						{
+							throw;
 						}
 					}
 					else
@@ -704,11 +706,20 @@ namespace solneMex
 				}
 				catch (Exception ex2)
 				{
+					// A storage that can't be opened, walked or written is reported in place of
+					// the completion box, and its message stays in the status line.
+					failure = ex2.Message;
+					MessageBox.Show(failure);
 				}
 			}
 			finally
 			{
 				this.ShowMessage(-2, string.Empty);
+				bool flag4 = failure != null;
+				if (flag4)
+				{
+					this.SetStatusText(failure);
+				}
 				// Ends the worker thread itself once its work and the final status update are
 				// done, unless it has already stopped.
 				bool flag3 = !(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped);
@@ -1883,6 +1894,7 @@ namespace solneMex
 			}
 			catch (Exception ex16)
 			{
+				throw;
 			}
 		}
 		private void ShowPreparing()

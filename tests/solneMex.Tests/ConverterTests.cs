@@ -219,6 +219,22 @@ namespace solneMex.Tests
             Assert.Equal(new[] { Done, Done }, FirstLines(boxes));
         }
 
+        /// <summary>A source that is no storage; a new storage asked for where a folder is.</summary>
+        [Theory]
+        [InlineData("Convert PST to EML", true)]
+        [InlineData("Convert to PST", false)]
+        public void AFailedRun_ShowsItsError_NotCompletion(string label, bool corruptSource)
+        {
+            if (corruptSource)
+            {
+                File.WriteAllText(source, "not a storage");
+            }
+            Convert(label, output, "\\Inbox");
+
+            Assert.NotEqual(Done, FirstLines(boxes).Single());
+            Assert.Equal(boxes[0], statuses.Last());
+        }
+
         [Fact]
         public void EmptyDestination_IsRefused()
         {
