@@ -1332,9 +1332,9 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						// Only appointment folders are exported. All calendar files land flat in
-						// the destination, not in mirrored folders.
-						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment";
+						// Only checked appointment folders are exported. All calendar files land
+						// flat in the destination, not in mirrored folders.
+						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
 						if (flag2)
 						{
 							this.ExportCalendarFolder(folderInfo);
@@ -1465,7 +1465,7 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						try
 						{
-							bool flag2 = folderInfo.ContainerClass == "IPF.Contact";
+							bool flag2 = folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
 							if (flag2)
 							{
 								this.ExportContactFolder(folderInfo);

@@ -133,9 +133,9 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void VCard_ContactsOfTheStorage()
+        public void VCard_ContactsOfTheCheckedFolders()
         {
-            Convert("Convert PST to V-Card", output);
+            Convert("Convert PST to V-Card", output, "\\Contacts");
 
             Assert.Equal(new[] { "Dana Poe0.vcf" }, Written(output));
             AssertHas(Read(output, "Dana Poe0.vcf"), "BEGIN:VCARD", "FN:Dana Poe", "EMAIL;TYPE=INTERNET:dana@example.com", "TEL;TYPE=CELL,VOICE:555-0101", "END:VCARD");
@@ -160,12 +160,22 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void Ics_CalendarItemsOfTheStorage()
+        public void Ics_CalendarItemsOfTheCheckedFolders()
         {
-            Convert("Convert PST to ICS", output);
+            Convert("Convert PST to ICS", output, "\\Calendar");
 
             Assert.Equal(new[] { "Review0.ics" }, Written(output));
             AssertHas(Read(output, "Review0.ics"), "BEGIN:VEVENT", "SUMMARY:Review", "LOCATION:Room 4", "DTSTART:20240402T100000Z", "DTEND:20240402T110000Z");
+        }
+
+        [Theory]
+        [InlineData("Convert PST to V-Card")]
+        [InlineData("Convert PST to ICS")]
+        public void VCardAndIcs_LeaveUncheckedFoldersOut(string label)
+        {
+            Convert(label, output, "\\Inbox");
+
+            Assert.Empty(Written(output));
         }
 
         [Fact]
