@@ -2296,9 +2296,9 @@ namespace solneMex
 												if (flag17)
 												{
 													MessageInfoCollection contents4 = matcher.From_Folder.GetContents(true);
-													// The calendar target is looked up at the top level
-													// by the source folder's own name.
-													FolderInfo folderInfo8 = this.outputStorage.RootFolder.GetSubFolder(matcher.From_Folder.DisplayName);
+													// The calendar target is the same-named folder matched
+													// above at this level, as for mail.
+													FolderInfo folderInfo8 = folderInfo;
 													int num5 = 0;
 													using (IEnumerator<MessageInfo> enumerator4 = contents4.GetEnumerator())
 													{

@@ -212,6 +212,20 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void Pst_ANestedCalendarKeepsItsAppointments()
+        {
+            File.WriteAllText(source, "<storage><folder name='Personal Folders'><folder name='Inbox'><folder name='Meetings' class='IPF.Appointment'>" +
+                "<item class='IPM.Appointment'><subject>Standup</subject></item></folder></folder></folder></storage>");
+            string pst = Path.Combine(root, "copy.pst");
+            Convert("Convert to PST", pst, SelectAll);
+
+            using (PersonalStorage copy = PersonalStorage.FromFile(pst))
+            {
+                Assert.Equal("Standup", copy.RootFolder.GetSubFolder("Inbox").GetSubFolder("Meetings").GetContents().Single().Subject);
+            }
+        }
+
+        [Fact]
         public void ConvertAgain_IsIgnoredWhileARunWorks_ThenTakesOnlyTheFoldersCheckedNow()
         {
             string first = Path.Combine(root, "first");
