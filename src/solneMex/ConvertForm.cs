@@ -501,7 +501,7 @@ namespace solneMex
 
 		private void htmlRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to V-Card (.vcf) format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to MSG format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -2497,7 +2497,7 @@ namespace solneMex
 
 		private void emlRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "The selected folders will be converted from PST to EML, MSG, MBOX, MHT and VCF files sorted by folders and named by subject.Also conversion of PST file to RFC MBOX outputs multiple Mbox file as per the respective folder name. If the subject contains spaces, they will be replaced with underscore.";
+			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -2889,7 +2889,7 @@ namespace solneMex
 			this.wizardMessageLabel.Name = "WizardMessageLabel";
 			this.wizardMessageLabel.Size = new Size(428, 30);
 			this.wizardMessageLabel.TabIndex = 49;
-			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG format.\r\nOriginal folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file.\r\nOriginal folder structure will remain.";
 			this.aboutLabel.AutoSize = true;
 			this.aboutLabel.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.aboutLabel.ForeColor = Color.Brown;

@@ -260,6 +260,21 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void OptionDescriptions_NameWhatTheOptionWrites()
+        {
+            using (var form = new ConvertForm { SourcePath = source, arr_Selected_Folders = new List<string>() })
+            {
+                form.Show();
+                Label description = Field<Label>(form, "wizardMessageLabel");
+                Assert.DoesNotContain("EML", description.Text);
+                ((RadioButton)Find(form, "Convert PST to MSG")).PerformClick();
+                Assert.Contains("to MSG format", description.Text);
+                ((RadioButton)Find(form, "Convert to PST")).PerformClick();
+                Assert.DoesNotContain("EML", description.Text);
+            }
+        }
+
+        [Fact]
         public void EmptyDestination_IsRefused()
         {
             ConvertForm form = Convert("Convert PST to EML", " ", "\\Inbox");
