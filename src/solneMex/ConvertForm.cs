@@ -1317,6 +1317,12 @@ namespace solneMex
 				catch (Exception ex6)
 				{
 				}
+				finally
+				{
+					// An empty or unreadable folder skips the dispose above, so its writer is also
+					// closed here.
+					mboxrdStorageWriter?.Dispose();
+				}
 			}
 			catch (Exception ex7)
 			{
