@@ -16,9 +16,12 @@ namespace solneMex
 			// true.
 			if (AppCore.StringLookup.X1iCiFZiXr(436))
 			{
+				// With no selected row there is nothing to save, so no file is asked for.
+				if (dataGrid.SelectedRows.Count == 0)
+				{
+					return;
+				}
 				DialogResult dialogResult = saveDialog.ShowDialog();
-				// SelectedRows[0] is read even after a cancelled dialog, so with no selected row
-				// this throws before the Cancel check and escapes the handler.
 				int index = dataGrid.SelectedRows[0].Index;
 				bool flag = (dialogResult != DialogResult.Cancel);
 				if (flag)

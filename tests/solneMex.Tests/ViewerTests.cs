@@ -209,6 +209,16 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void SavingACalendarItemWithNoRowSelected_AsksForNoFileAndThrowsNothing()
+        {
+            modals.Paths.Enqueue(Path.Combine(dir, "item.ics"));
+
+            Call(form, "SaveCalendarAsIcs", null, EventArgs.Empty);
+
+            Assert.Single(modals.Paths);
+        }
+
+        [Fact]
         public void ThePicker_RefusesAFileThatIsNotOst()
         {
             string text = Path.Combine(dir, "notes.txt");
