@@ -39,13 +39,14 @@ namespace solneMex
 						{
 						}
 						// The cast fails for any selected message that is not a calendar item, and
-						// the outer catch then hides it with no message shown.
+						// the catch below then shows the failure message.
 						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString()).ToMapiMessageItem();
 						mapiCalendar.Save(saveDialog.FileName, Aspose.Email.Mail.AppointmentSaveFormat.Ics);
 						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
 					}
 					catch
 					{
+						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33332));
 					}
 				}
 			}
