@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Windows;
 using System.Windows.Forms;
@@ -69,7 +70,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31730) +
-                                   Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30358)].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30358)].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -87,7 +88,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31784) +
-                                   Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30378)].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30378)].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -105,7 +106,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31808) +
-                                   Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30396)].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30396)].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -124,7 +125,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31828) +
-                                   Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30410)].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30410)].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -142,7 +143,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31856) +
-                                   Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30430)].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[AppCore.StringLookup.GetString(30430)].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -160,7 +161,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31898) +
-                                   Convert.ToString(row.Cells[6].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[6].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -178,7 +179,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31940) +
-                                   Convert.ToString(row.Cells[7].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[7].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -196,7 +197,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(31984) +
-                                   Convert.ToString(row.Cells[8].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[8].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -214,7 +215,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32016) +
-                                   Convert.ToString(row.Cells[9].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[9].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -232,7 +233,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32052) +
-                                   Convert.ToString(row.Cells[10].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[10].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -250,7 +251,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32088) +
-                                   Convert.ToString(row.Cells[11].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[11].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -268,7 +269,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32120) +
-                                   Convert.ToString(row.Cells[12].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[12].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -286,7 +287,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32164) +
-                                   Convert.ToString(row.Cells[13].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[13].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -304,7 +305,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32198) +
-                                   Convert.ToString(row.Cells[14].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[14].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -322,7 +323,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32248) +
-                                   Convert.ToString(row.Cells[15].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[15].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -342,8 +343,8 @@ namespace solneMex
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 32306) +
-                            Convert.ToString(
-                                row.Cells[16].Value));
+                            WebUtility.HtmlEncode(Convert.ToString(
+                                row.Cells[16].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -363,8 +364,8 @@ namespace solneMex
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 32352) +
-                            Convert.ToString(
-                                row.Cells[17].Value));
+                            WebUtility.HtmlEncode(Convert.ToString(
+                                row.Cells[17].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -382,7 +383,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32400) +
-                                   Convert.ToString(row.Cells[18].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[18].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -400,7 +401,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32430) +
-                                   Convert.ToString(row.Cells[19].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[19].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -418,7 +419,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32474) +
-                                   Convert.ToString(row.Cells[20].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[20].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -436,7 +437,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32524) +
-                                   Convert.ToString(row.Cells[21].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[21].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -454,7 +455,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32582) +
-                                   Convert.ToString(row.Cells[22].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[22].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -472,7 +473,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32628) +
-                                   Convert.ToString(row.Cells[23].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[23].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
@@ -490,7 +491,7 @@ namespace solneMex
                             AppCore.StringLookup.GetString(
                                 31718));
                         html.Append(AppCore.StringLookup.GetString(32676) +
-                                   Convert.ToString(row.Cells[24].Value));
+                                   WebUtility.HtmlEncode(Convert.ToString(row.Cells[24].Value)));
                         html.Append(
                             AppCore.StringLookup.GetString(
                                 31756));
