@@ -589,7 +589,7 @@ namespace solneMex
 
                     try
                     {
-                        if (!string.IsNullOrEmpty(Convert.ToString(secondDetail))) secondDetailLabel.Text = Convert.ToString(secondDetail);
+                        secondDetailLabel.Text = Convert.ToString(secondDetail);
                     }
                     catch
                     {
