@@ -692,8 +692,9 @@ namespace solneMex
                 attachment.Save(target);
                 var messageResult = System.Windows.Forms.MessageBox.Show(AppCore.StringLookup.GetString(32790));
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 
