@@ -75,10 +75,10 @@ namespace solneMex
                         catch
                         {
                             // If a paged read fails, the method falls back to reading the whole
-                            // folder in one call. readAll then ends the do-while after this batch.
-                            // Items that earlier pages already listed can be listed a second time,
-                            // because the counters are never reset. If the full read also fails,
-                            // the loop stops with whatever rows are already added.
+                            // folder in one call. readAll then ends the do-while after this batch,
+                            // and the items that earlier pages already listed are skipped in it. If
+                            // the full read also fails, the loop stops with whatever rows are
+                            // already added.
                             readAll = true;
                             try
                             {
@@ -91,7 +91,7 @@ namespace solneMex
                         }
                         // Each item has its own try, so one item that can't be read or converted
                         // is skipped while the rest still load.
-                        foreach (MessageInfo info in contents)
+                        foreach (MessageInfo info in readAll ? System.Linq.Enumerable.Skip(contents, offset) : contents)
                         {
                             try
                             {
