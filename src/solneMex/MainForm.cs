@@ -533,8 +533,10 @@ namespace solneMex
 						{
 							try
 							{
+								this.loadedStorage.Dispose();
 								this.loadedStorage = null;
 								this.loadedStorage = PersonalStorage.FromFile(this.GPSTName);
+								this.loadedStorage2 = this.loadedStorage;
 								folderInfo = this.loadedStorage.RootFolder;
 								folderInfo = folderInfo.GetSubFolder(obj.ToString());
 							}
