@@ -600,8 +600,9 @@ namespace solneMex
 				this.workerThread = new Thread(new ThreadStart(loader.Run));
 				this.workerThread.Start();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
