@@ -657,9 +657,8 @@ namespace OutlookDataFileViewer
             try
             {
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
-                // The value is converted to a string before the DBNull test, so the test sees the
-                // converted string, not the raw query result.
-                string m = VB.ToString(clsDataStore.Access.GetSingleValue(e));
+                // The DBNull test sees the raw query result, so a stored null becomes "".
+                object m = clsDataStore.Access.GetSingleValue(e);
                 SetCachedValue(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
             }
             catch(Exception am)
@@ -681,7 +680,7 @@ namespace OutlookDataFileViewer
                 // Only the key differs from LoadCachedValue; the query prefix and field text come
                 // from the same lookup entries.
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
-                string m = VB.ToString(clsDataStore.Access.GetSingleValue(e));
+                object m = clsDataStore.Access.GetSingleValue(e);
                 Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m));
             }
             catch(Exception am)
