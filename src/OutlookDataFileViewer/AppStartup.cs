@@ -632,9 +632,10 @@ namespace OutlookDataFileViewer
                     am.UseShellExecute = true;
                     am.WindowStyle = ProcessWindowStyle.Maximized;
                     m.StartInfo = am;
-                    // The static overload starts the process from the info object alone. The
-                    // Process created above is never started and is only disposed.
-                    Process.Start(am);
+                    // The static overload starts the process from the info object alone, and the
+                    // process it returns is released. The Process created above is never started
+                    // and is only disposed.
+                    Process.Start(am)?.Dispose();
                     m.Dispose();
                     am = null;
                 }
