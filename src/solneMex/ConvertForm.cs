@@ -489,7 +489,7 @@ namespace solneMex
 
 		private void msgRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Driver Pack will be restored to their original folders." + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -513,7 +513,7 @@ namespace solneMex
 
 		private void icsRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Selected folders from PST will be converted to a single MBOX Sperate Folder format.\n" + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Contacts of the selected folders will be converted from PST to V-Card (.vcf) format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 

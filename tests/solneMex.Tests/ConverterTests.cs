@@ -266,11 +266,12 @@ namespace solneMex.Tests
             {
                 form.Show();
                 Label description = Field<Label>(form, "wizardMessageLabel");
-                Assert.DoesNotContain("EML", description.Text);
-                ((RadioButton)Find(form, "Convert PST to MSG")).PerformClick();
-                Assert.Contains("to MSG format", description.Text);
-                ((RadioButton)Find(form, "Convert to PST")).PerformClick();
-                Assert.DoesNotContain("EML", description.Text);
+                Assert.Contains("new PST file", description.Text);
+                foreach (var (label, text) in new[] { ("Convert PST to MSG", "to MSG format"), ("Convert PST to EML", "to EML format"), ("Convert PST to V-Card", "to V-Card"), ("Convert to PST", "new PST file") })
+                {
+                    ((RadioButton)Find(form, label)).PerformClick();
+                    Assert.Contains(text, description.Text);
+                }
             }
         }
 
