@@ -632,9 +632,10 @@ namespace OutlookDataFileViewer
                     am.UseShellExecute = true;
                     am.WindowStyle = ProcessWindowStyle.Maximized;
                     m.StartInfo = am;
-                    // The static overload starts the process from the info object alone. The
-                    // Process created above is never started and is only disposed.
-                    Process.Start(am);
+                    // The static overload starts the process from the info object alone, and the
+                    // process it returns is released. The Process created above is never started
+                    // and is only disposed.
+                    Process.Start(am)?.Dispose();
                     m.Dispose();
                     am = null;
                 }
@@ -657,9 +658,8 @@ namespace OutlookDataFileViewer
             try
             {
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
-                // The value is converted to a string before the DBNull test, so the test sees the
-                // converted string, not the raw query result.
-                string m = VB.ToString(clsDataStore.Access.GetSingleValue(e));
+                // The DBNull test sees the raw query result, so a stored null becomes "".
+                object m = clsDataStore.Access.GetSingleValue(e);
                 SetCachedValue(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
             }
             catch(Exception am)
@@ -681,7 +681,7 @@ namespace OutlookDataFileViewer
                 // Only the key differs from LoadCachedValue; the query prefix and field text come
                 // from the same lookup entries.
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
-                string m = VB.ToString(clsDataStore.Access.GetSingleValue(e));
+                object m = clsDataStore.Access.GetSingleValue(e);
                 Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m));
             }
             catch(Exception am)

@@ -489,7 +489,7 @@ namespace solneMex
 
 		private void msgRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Driver Pack will be restored to their original folders." + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -501,7 +501,7 @@ namespace solneMex
 
 		private void htmlRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to V-Card (.vcf) format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to MSG format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -513,7 +513,7 @@ namespace solneMex
 
 		private void icsRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "Selected folders from PST will be converted to a single MBOX Sperate Folder format.\n" + Environment.NewLine + "Original folder structure will remain.";
+			this.wizardMessageLabel.Text = "Contacts of the selected folders will be converted from PST to V-Card (.vcf) format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -529,6 +529,13 @@ namespace solneMex
 
 		private void convertButton_Click(object sender, EventArgs e)
 		{
+			// A click while a conversion runs is ignored: the worker owns the storage, counters and
+			// writers until it ends.
+			bool flag = this.workerThread != null && this.workerThread.IsAlive;
+			if (flag)
+			{
+				return;
+			}
 			bool flag2 = this.destinationTextBox.Text.Trim() == string.Empty;
 			if (flag2)
 			{
@@ -628,6 +635,7 @@ namespace solneMex
 
 		private void RunConversion()
 		{
+			string failure = null;
 			try
 			{
 				try
@@ -650,6 +658,7 @@ namespace solneMex
 						}
 						catch (Exception ex)
 						{
+							throw;
 						}
 					}
 					else
@@ -697,11 +706,20 @@ namespace solneMex
 				}
 				catch (Exception ex2)
 				{
+					// A storage that can't be opened, walked or written is reported in place of
+					// the completion box, and its message stays in the status line.
+					failure = ex2.Message;
+					MessageBox.Show(failure);
 				}
 			}
 			finally
 			{
 				this.ShowMessage(-2, string.Empty);
+				bool flag4 = failure != null;
+				if (flag4)
+				{
+					this.SetStatusText(failure);
+				}
 				// Ends the worker thread itself once its work and the final status update are
 				// done, unless it has already stopped.
 				bool flag3 = !(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped);
@@ -1299,6 +1317,12 @@ namespace solneMex
 				catch (Exception ex6)
 				{
 				}
+				finally
+				{
+					// An empty or unreadable folder skips the dispose above, so its writer is also
+					// closed here.
+					mboxrdStorageWriter?.Dispose();
+				}
 			}
 			catch (Exception ex7)
 			{
@@ -1314,9 +1338,9 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						// Only appointment folders are exported. All calendar files land flat in
-						// the destination, not in mirrored folders.
-						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment";
+						// Only checked appointment folders are exported. All calendar files land
+						// flat in the destination, not in mirrored folders.
+						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
 						if (flag2)
 						{
 							this.ExportCalendarFolder(folderInfo);
@@ -1447,7 +1471,7 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						try
 						{
-							bool flag2 = folderInfo.ContainerClass == "IPF.Contact";
+							bool flag2 = folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
 							if (flag2)
 							{
 								this.ExportContactFolder(folderInfo);
@@ -1876,6 +1900,7 @@ namespace solneMex
 			}
 			catch (Exception ex16)
 			{
+				throw;
 			}
 		}
 		private void ShowPreparing()
@@ -2277,9 +2302,9 @@ namespace solneMex
 												if (flag17)
 												{
 													MessageInfoCollection contents4 = matcher.From_Folder.GetContents(true);
-													// The calendar target is looked up at the top level
-													// by the source folder's own name.
-													FolderInfo folderInfo8 = this.outputStorage.RootFolder.GetSubFolder(matcher.From_Folder.DisplayName);
+													// The calendar target is the same-named folder matched
+													// above at this level, as for mail.
+													FolderInfo folderInfo8 = folderInfo;
 													int num5 = 0;
 													using (IEnumerator<MessageInfo> enumerator4 = contents4.GetEnumerator())
 													{
@@ -2478,7 +2503,7 @@ namespace solneMex
 
 		private void emlRadio_Click(object sender, EventArgs e)
 		{
-			this.wizardMessageLabel.Text = "The selected folders will be converted from PST to EML, MSG, MBOX, MHT and VCF files sorted by folders and named by subject.Also conversion of PST file to RFC MBOX outputs multiple Mbox file as per the respective folder name. If the subject contains spaces, they will be replaced with underscore.";
+			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
@@ -2870,7 +2895,7 @@ namespace solneMex
 			this.wizardMessageLabel.Name = "WizardMessageLabel";
 			this.wizardMessageLabel.Size = new Size(428, 30);
 			this.wizardMessageLabel.TabIndex = 49;
-			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG format.\r\nOriginal folder structure will remain.";
+			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file.\r\nOriginal folder structure will remain.";
 			this.aboutLabel.AutoSize = true;
 			this.aboutLabel.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.aboutLabel.ForeColor = Color.Brown;

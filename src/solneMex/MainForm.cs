@@ -533,8 +533,10 @@ namespace solneMex
 						{
 							try
 							{
+								this.loadedStorage.Dispose();
 								this.loadedStorage = null;
 								this.loadedStorage = PersonalStorage.FromFile(this.GPSTName);
+								this.loadedStorage2 = this.loadedStorage;
 								folderInfo = this.loadedStorage.RootFolder;
 								folderInfo = folderInfo.GetSubFolder(obj.ToString());
 							}
@@ -598,8 +600,9 @@ namespace solneMex
 				this.workerThread = new Thread(new ThreadStart(loader.Run));
 				this.workerThread.Start();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

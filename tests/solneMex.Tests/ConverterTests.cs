@@ -124,6 +124,8 @@ namespace solneMex.Tests
             });
 
             Assert.Empty(Written(output));
+            // The mailbox file is closed once the run ends.
+            using (new FileStream(mailbox, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             string mbox = File.ReadAllText(mailbox);
             Assert.Equal(4, mbox.Split('\n').Count(line => line.StartsWith("From ")));
             AssertHas(mbox, "Subject: Quarterly plan", "plan bytes", "Subject: Work item", "Full Name: Dana Poe", "Subject: Review\n", "Location: Room 4");
@@ -131,9 +133,9 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void VCard_ContactsOfTheStorage()
+        public void VCard_ContactsOfTheCheckedFolders()
         {
-            Convert("Convert PST to V-Card", output);
+            Convert("Convert PST to V-Card", output, "\\Contacts");
 
             Assert.Equal(new[] { "Dana Poe0.vcf" }, Written(output));
             AssertHas(Read(output, "Dana Poe0.vcf"), "BEGIN:VCARD", "FN:Dana Poe", "EMAIL;TYPE=INTERNET:dana@example.com", "TEL;TYPE=CELL,VOICE:555-0101", "END:VCARD");
@@ -158,12 +160,22 @@ namespace solneMex.Tests
         }
 
         [Fact]
-        public void Ics_CalendarItemsOfTheStorage()
+        public void Ics_CalendarItemsOfTheCheckedFolders()
         {
-            Convert("Convert PST to ICS", output);
+            Convert("Convert PST to ICS", output, "\\Calendar");
 
             Assert.Equal(new[] { "Review0.ics" }, Written(output));
             AssertHas(Read(output, "Review0.ics"), "BEGIN:VEVENT", "SUMMARY:Review", "LOCATION:Room 4", "DTSTART:20240402T100000Z", "DTEND:20240402T110000Z");
+        }
+
+        [Theory]
+        [InlineData("Convert PST to V-Card")]
+        [InlineData("Convert PST to ICS")]
+        public void VCardAndIcs_LeaveUncheckedFoldersOut(string label)
+        {
+            Convert(label, output, "\\Inbox");
+
+            Assert.Empty(Written(output));
         }
 
         [Fact]
@@ -200,6 +212,70 @@ namespace solneMex.Tests
         }
 
         [Fact]
+        public void Pst_ANestedCalendarKeepsItsAppointments()
+        {
+            File.WriteAllText(source, "<storage><folder name='Personal Folders'><folder name='Inbox'><folder name='Meetings' class='IPF.Appointment'>" +
+                "<item class='IPM.Appointment'><subject>Standup</subject></item></folder></folder></folder></storage>");
+            string pst = Path.Combine(root, "copy.pst");
+            Convert("Convert to PST", pst, SelectAll);
+
+            using (PersonalStorage copy = PersonalStorage.FromFile(pst))
+            {
+                Assert.Equal("Standup", copy.RootFolder.GetSubFolder("Inbox").GetSubFolder("Meetings").GetContents().Single().Subject);
+            }
+        }
+
+        [Fact]
+        public void ConvertAgain_IsIgnoredWhileARunWorks_ThenTakesOnlyTheFoldersCheckedNow()
+        {
+            string first = Path.Combine(root, "first");
+            Convert("Convert PST to EML", output, form =>
+            {
+                Field<TextBox>(form, "destinationTextBox").Text = first;
+                form.Hide();
+                Call(form, "convertButton_Click", null, EventArgs.Empty);
+                Run(form);
+                Field<TreeView>(form, "folderTreeView").Nodes.Find("\\Inbox\\Work", true)[0].Checked = false;
+            }, "\\Inbox", "\\Inbox\\Work");
+
+            Assert.Equal(new[] { "Inbox/", "Inbox/Quarterly plan1.eml", "Inbox/Work/", "Inbox/Work/Work item2.eml" }, Written(first));
+            Assert.Equal(new[] { "Inbox/", "Inbox/Quarterly plan1.eml" }, Written(output));
+            Assert.Equal(new[] { Done, Done }, FirstLines(boxes));
+        }
+
+        /// <summary>A source that is no storage; a new storage asked for where a folder is.</summary>
+        [Theory]
+        [InlineData("Convert PST to EML", true)]
+        [InlineData("Convert to PST", false)]
+        public void AFailedRun_ShowsItsError_NotCompletion(string label, bool corruptSource)
+        {
+            if (corruptSource)
+            {
+                File.WriteAllText(source, "not a storage");
+            }
+            Convert(label, output, "\\Inbox");
+
+            Assert.NotEqual(Done, FirstLines(boxes).Single());
+            Assert.Equal(boxes[0], statuses.Last());
+        }
+
+        [Fact]
+        public void OptionDescriptions_NameWhatTheOptionWrites()
+        {
+            using (var form = new ConvertForm { SourcePath = source, arr_Selected_Folders = new List<string>() })
+            {
+                form.Show();
+                Label description = Field<Label>(form, "wizardMessageLabel");
+                Assert.Contains("new PST file", description.Text);
+                foreach (var (label, text) in new[] { ("Convert PST to MSG", "to MSG format"), ("Convert PST to EML", "to EML format"), ("Convert PST to V-Card", "to V-Card"), ("Convert to PST", "new PST file") })
+                {
+                    ((RadioButton)Find(form, label)).PerformClick();
+                    Assert.Contains(text, description.Text);
+                }
+            }
+        }
+
+        [Fact]
         public void EmptyDestination_IsRefused()
         {
             ConvertForm form = Convert("Convert PST to EML", " ", "\\Inbox");
@@ -232,17 +308,23 @@ namespace solneMex.Tests
                 // Hidden before Convert: the worker thread paints its own message boxes, and Mono's
                 // drawing library can crash when the window paints on the UI thread meanwhile.
                 form.Hide();
-                Call(form, "convertButton_Click", Field<Button>(form, "convertButton"), EventArgs.Empty);
-                Thread worker = Field<Thread>(form, "workerThread");
-                for (DateTime end = DateTime.Now.AddSeconds(60); worker != null && worker.IsAlive && DateTime.Now < end;)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                Assert.False(worker != null && worker.IsAlive, "the conversion did not finish");
+                Run(form);
                 boxes = shown.Texts;
                 return form;
             }
+        }
+
+        /// <summary>Clicks Convert and waits until the form's worker thread is done.</summary>
+        private static void Run(ConvertForm form)
+        {
+            Call(form, "convertButton_Click", Field<Button>(form, "convertButton"), EventArgs.Empty);
+            Thread worker = Field<Thread>(form, "workerThread");
+            for (DateTime end = DateTime.Now.AddSeconds(60); worker != null && worker.IsAlive && DateTime.Now < end;)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.False(worker != null && worker.IsAlive, "the conversion did not finish");
         }
 
         private static string[] FirstLines(IEnumerable<string> texts) => texts.Select(t => t.Split('\r', '\n')[0]).ToArray();
