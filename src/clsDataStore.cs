@@ -57,8 +57,7 @@ public class clsDataStore
                 dbCmd.CommandText = AUtFrUOMMKNgRhj3ng.GlobalVariables.SQLSelectLastId;
                 // The int result is widened to long on return. A null scalar (no row) converts to
                 // 0.
-                int From = Conversions.ToInteger(dbCmd.ExecuteScalar());
-                return From;
+                return Conversions.ToInteger(dbCmd.ExecuteScalar());
             }
             catch (Exception ex)
             {
@@ -225,15 +224,13 @@ public class clsDataStore
             System.Data.Common.DbCommand dbCmd = DatabaseType().CreateCommand();
             try
             {
-                string sqlQuery = null;
                 dbConn.ConnectionString = Paths.AppPaths.GetDataFilePath();
                 dbConn.Open();
                 dbCmd.Connection = dbConn;
                 // Items of the VB Collection are cast to string. A non-string item throws
                 // InvalidCastException.
-                foreach (string sqlQuery_loopVariable in colsqlQueries)
+                foreach (string sqlQuery in colsqlQueries)
                 {
-                    sqlQuery = sqlQuery_loopVariable;
                     dbCmd.CommandText = sqlQuery;
                     int Count = Conversions.ToInteger(dbCmd.ExecuteScalar());
                     // The first positive count ends the check, and the remaining queries are not
@@ -377,7 +374,7 @@ public class clsDataStore
                     {
                         // ADO.NET requires a command on a connection with a pending local
                         // transaction to carry that transaction. SqlClient throws otherwise.
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     dbCmd.CommandText = sqlQuery;
                     dbCmd.Connection = dbConn;
@@ -385,8 +382,7 @@ public class clsDataStore
                     // The last-id query runs on the same connection and, when present, inside the
                     // same transaction as the insert.
                     dbCmd.CommandText = AUtFrUOMMKNgRhj3ng.GlobalVariables.SQLSelectLastId;
-                    int From = Conversions.ToInteger(dbCmd.ExecuteScalar());
-                    return From;
+                    return Conversions.ToInteger(dbCmd.ExecuteScalar());
                 }
                 catch (Exception ex)
                 {
@@ -423,7 +419,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     dbCmd.CommandText = sqlQuery;
                     dbCmd.Connection = dbConn;
@@ -460,7 +456,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     dbCmd.CommandText = sqlQuery;
                     dbCmd.Connection = dbConn;
@@ -502,7 +498,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbDA.SelectCommand.Transaction = (DbTransaction)dbTran;
+                        dbDA.SelectCommand.Transaction = dbTran;
                     }
                     dbDA.SelectCommand.CommandText = sqlQuery;
                     dbDA.SelectCommand.Connection = dbConn;
@@ -546,7 +542,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbDA.SelectCommand.Transaction = (DbTransaction)dbTran;
+                        dbDA.SelectCommand.Transaction = dbTran;
                     }
                     dbDA.SelectCommand.CommandText = sqlQuery;
                     dbDA.SelectCommand.Connection = dbConn;
@@ -574,7 +570,6 @@ public class clsDataStore
                 System.Data.Common.DbCommand dbCmd = DatabaseType().CreateCommand();
                 try
                 {
-                    string sqlQuery = null;
                     if ((dbConn == null))
                     {
                         blnClose = true;
@@ -584,14 +579,13 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     dbCmd.Connection = dbConn;
                     // Items must be strings. The first positive count returns false, and an empty
                     // collection returns true.
-                    foreach (string sqlQuery_loopVariable in colsqlQueries)
+                    foreach (string sqlQuery in colsqlQueries)
                     {
-                        sqlQuery = sqlQuery_loopVariable;
                         dbCmd.CommandText = sqlQuery;
                         int Count = Conversions.ToInteger(dbCmd.ExecuteScalar());
                         if (Count > 0)
@@ -631,7 +625,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     dbCmd.CommandText = sqlQuery;
                     dbCmd.Connection = dbConn;
@@ -699,7 +693,7 @@ public class clsDataStore
                     }
                     else
                     {
-                        dbCmd.Transaction = (DbTransaction)dbTran;
+                        dbCmd.Transaction = dbTran;
                     }
                     // SpName must be set before calling. It is used as the procedure name and is
                     // kept across calls.
