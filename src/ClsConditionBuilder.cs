@@ -9,7 +9,7 @@ using System.Text;
 public class ClsConditionBuilder
 {
     private string _BaseQuery;
-    private DataTable objds;
+    private DataTable conditionTable;
 
     public string BaseQuery
     {
@@ -27,7 +27,7 @@ public class ClsConditionBuilder
     /// Chooses the delimiter placed on both sides of date and time literals: "#" when the flag is
     /// true, a single quote otherwise.
     /// </summary>
-    private string myData(object val = null)
+    private string DateDelimiter(object val = null)
     {
         string functionReturnValue = "";
 
@@ -141,7 +141,7 @@ public class ClsConditionBuilder
             throw ex;
         }
 
-        DataRow objnewrow = objds.NewRow();
+        DataRow objnewrow = conditionTable.NewRow();
         try
         {
             objnewrow["FieldName"] = FieldName;
@@ -151,7 +151,7 @@ public class ClsConditionBuilder
             objnewrow["Condition1"] = ConditonDatatype == DataType.NumericType ? Convert.ToString(condition1, CultureInfo.InvariantCulture) : RuntimeHelpers.GetObjectValue(condition1);
             objnewrow["Condition2"] = ConditonDatatype == DataType.NumericType ? Convert.ToString(condition2, CultureInfo.InvariantCulture) : RuntimeHelpers.GetObjectValue(condition2);
             objnewrow["UseHashChar"] = DateWithHash;
-            objds.Rows.Add(objnewrow);
+            conditionTable.Rows.Add(objnewrow);
         }
         catch (Exception ex)
         {
@@ -169,35 +169,35 @@ public class ClsConditionBuilder
     {
         try
         {
-            objds = new DataTable();
+            conditionTable = new DataTable();
             // The auto-increment key only gives each row an identity. The query builder never
             // reads it.
-            objds.Columns.Add().ColumnName = "Autoid";
-            objds.Columns["Autoid"].DataType = typeof(Int32);
-            objds.PrimaryKey = new DataColumn[] { objds.Columns["Autoid"] };
-            objds.Columns["Autoid"].AutoIncrement = true;
-            objds.Columns["Autoid"].AutoIncrementSeed = 1;
-            objds.Columns.Add().ColumnName = "FieldName";
-            objds.Columns["FieldName"].DataType = typeof(string);
-            objds.Columns["FieldName"].DefaultValue = "";
-            objds.Columns.Add().ColumnName = "CompOperator";
-            objds.Columns["CompOperator"].DataType = typeof(ComparisionOperator);
-            objds.Columns.Add().ColumnName = "ConditionDatatype";
-            objds.Columns["ConditionDatatype"].DataType = typeof(DataType);
-            objds.Columns.Add().ColumnName = "Condition1";
+            conditionTable.Columns.Add().ColumnName = "Autoid";
+            conditionTable.Columns["Autoid"].DataType = typeof(Int32);
+            conditionTable.PrimaryKey = new DataColumn[] { conditionTable.Columns["Autoid"] };
+            conditionTable.Columns["Autoid"].AutoIncrement = true;
+            conditionTable.Columns["Autoid"].AutoIncrementSeed = 1;
+            conditionTable.Columns.Add().ColumnName = "FieldName";
+            conditionTable.Columns["FieldName"].DataType = typeof(string);
+            conditionTable.Columns["FieldName"].DefaultValue = "";
+            conditionTable.Columns.Add().ColumnName = "CompOperator";
+            conditionTable.Columns["CompOperator"].DataType = typeof(ComparisionOperator);
+            conditionTable.Columns.Add().ColumnName = "ConditionDatatype";
+            conditionTable.Columns["ConditionDatatype"].DataType = typeof(DataType);
+            conditionTable.Columns.Add().ColumnName = "Condition1";
             // Condition values are stored as text. Dates and numbers pass through a string form
             // (numbers the invariant one) before ProcessToConditions converts them back with
             // ToDate or validates them with NumericValue.
-            objds.Columns["Condition1"].DataType = typeof(string);
-            objds.Columns["Condition1"].DefaultValue = "";
-            objds.Columns.Add().ColumnName = "Condition2";
-            objds.Columns["Condition2"].DataType = typeof(string);
-            objds.Columns["Condition2"].DefaultValue = "";
-            objds.Columns.Add().ColumnName = "UseHashChar";
+            conditionTable.Columns["Condition1"].DataType = typeof(string);
+            conditionTable.Columns["Condition1"].DefaultValue = "";
+            conditionTable.Columns.Add().ColumnName = "Condition2";
+            conditionTable.Columns["Condition2"].DataType = typeof(string);
+            conditionTable.Columns["Condition2"].DefaultValue = "";
+            conditionTable.Columns.Add().ColumnName = "UseHashChar";
             // The flag is stored as text and read back with Conversions.ToBoolean. Add always sets
             // it, so the empty default is never read.
-            objds.Columns["UseHashChar"].DataType = typeof(string);
-            objds.Columns["UseHashChar"].DefaultValue = "";
+            conditionTable.Columns["UseHashChar"].DataType = typeof(string);
+            conditionTable.Columns["UseHashChar"].DefaultValue = "";
         }
         catch (Exception ex)
         {
@@ -215,8 +215,8 @@ public class ClsConditionBuilder
         var sb = new StringBuilder();
         try
         {
-            foreach (DataRow objnewrow in objds.Rows)
-                sb.Append(" AND " + objnewrow["FieldName"] + ProcessToConditions((ComparisionOperator)Conversions.ToInteger(objnewrow["CompOperator"]), (DataType)Conversions.ToInteger(objnewrow["ConditionDatatype"]), RuntimeHelpers.GetObjectValue(objnewrow["Condition1"]), RuntimeHelpers.GetObjectValue(objnewrow["Condition2"]), Conversions.ToBoolean(objnewrow["UseHashChar"])));
+            foreach (DataRow conditionRow in conditionTable.Rows)
+                sb.Append(" AND " + conditionRow["FieldName"] + ProcessToConditions((ComparisionOperator)Conversions.ToInteger(conditionRow["CompOperator"]), (DataType)Conversions.ToInteger(conditionRow["ConditionDatatype"]), RuntimeHelpers.GetObjectValue(conditionRow["Condition1"]), RuntimeHelpers.GetObjectValue(conditionRow["Condition2"]), Conversions.ToBoolean(conditionRow["UseHashChar"])));
             if (Operators.CompareString(sb.ToString(), "", false) != 0)
             {
                 // CompareString treats a null base query as empty. A null or empty base query
@@ -257,7 +257,7 @@ public class ClsConditionBuilder
         finally
         {
             // The table is disposed even when building the query throws.
-            objds.Dispose();
+            conditionTable.Dispose();
         }
     }
 
@@ -270,7 +270,7 @@ public class ClsConditionBuilder
         string retStr = "";
         // The delimiter is computed once per condition and used on both sides of every date or
         // time literal, including both bounds of a range.
-        string myHash = myData(usehashchar);
+        string dateDelimiter = DateDelimiter(usehashchar);
         try
         {
             switch (comparisionoperator)
@@ -296,7 +296,7 @@ public class ClsConditionBuilder
                                     // Dates are written month first with a two-digit month and day
                                     // and a four-digit year, with slashes whatever the culture. Any
                                     // time of day is dropped.
-                                    retStr = " = " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " = " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
@@ -314,7 +314,7 @@ public class ClsConditionBuilder
                                     // Times use the 12-hour clock with an AM/PM marker whatever the
                                     // culture, and no date part. For example, 14:05:09 becomes
                                     // 02:05:09 PM.
-                                    retStr = " = " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " = " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -340,7 +340,7 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " <> " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " <> " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
@@ -352,7 +352,7 @@ public class ClsConditionBuilder
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " <> " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " <> " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -372,13 +372,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " > " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " > " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " > " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " > " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -398,13 +398,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " < " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " < " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " < " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " < " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -426,13 +426,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " BETWEEN " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter + " AND " + dateDelimiter + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " BETWEEN " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter + " AND " + dateDelimiter + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -484,13 +484,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " >= " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " >= " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " >= " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " >= " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -510,13 +510,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " <= " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " <= " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " <= " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " <= " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
@@ -568,13 +568,13 @@ public class ClsConditionBuilder
 
                             case DataType.DateType:
                                 {
-                                    retStr = " NOT BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " NOT BETWEEN " + dateDelimiter + Conversions.ToDate(cond1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter + " AND " + dateDelimiter + Conversions.ToDate(cond2).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
 
                             case DataType.TimeType:
                                 {
-                                    retStr = " NOT BETWEEN " + myHash + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash + " AND " + myHash + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + myHash;
+                                    retStr = " NOT BETWEEN " + dateDelimiter + Conversions.ToDate(cond1).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter + " AND " + dateDelimiter + Conversions.ToDate(cond2).ToString("hh:mm:ss tt", CultureInfo.InvariantCulture) + dateDelimiter;
                                     break;
                                 }
                         }
