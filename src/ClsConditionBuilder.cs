@@ -281,13 +281,13 @@ public class ClsConditionBuilder
                         {
                             case DataType.StringType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" = '", EscapeQuotes(cond1)), "'"));
+                                    retStr = " = '" + EscapeQuotes(cond1) + "'";
                                     break;
                                 }
 
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" = ", NumericValue(cond1)));
+                                    retStr = " = " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -328,13 +328,13 @@ public class ClsConditionBuilder
                         {
                             case DataType.StringType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" <> '", EscapeQuotes(cond1)), "'"));
+                                    retStr = " <> '" + EscapeQuotes(cond1) + "'";
                                     break;
                                 }
 
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" <> ", NumericValue(cond1)));
+                                    retStr = " <> " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -366,7 +366,7 @@ public class ClsConditionBuilder
                         {
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" > ", NumericValue(cond1)));
+                                    retStr = " > " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -392,7 +392,7 @@ public class ClsConditionBuilder
                         {
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" < ", NumericValue(cond1)));
+                                    retStr = " < " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -420,7 +420,7 @@ public class ClsConditionBuilder
                                 {
                                     // The bounds are emitted in the order given. The caller must
                                     // pass the lower bound as condition1.
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(" BETWEEN ", NumericValue(cond1)), " AND "), NumericValue(cond2)));
+                                    retStr = " BETWEEN " + NumericValue(cond1) + " AND " + NumericValue(cond2);
                                     break;
                                 }
 
@@ -446,7 +446,7 @@ public class ClsConditionBuilder
                         {
                             // The value is wrapped in % on both sides for Contains. BeginsWith
                             // puts % only after the value, and EndsWith only before it.
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '%", EscapeQuotes(cond1)), "%'"));
+                            retStr = " LIKE '%" + EscapeQuotes(cond1) + "%'";
                         }
 
                         break;
@@ -456,7 +456,7 @@ public class ClsConditionBuilder
                     {
                         if (datatype == DataType.StringType)
                         {
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '", EscapeQuotes(cond1)), "%'"));
+                            retStr = " LIKE '" + EscapeQuotes(cond1) + "%'";
                         }
 
                         break;
@@ -466,7 +466,7 @@ public class ClsConditionBuilder
                     {
                         if (datatype == DataType.StringType)
                         {
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" LIKE '%", EscapeQuotes(cond1)), "'"));
+                            retStr = " LIKE '%" + EscapeQuotes(cond1) + "'";
                         }
 
                         break;
@@ -478,7 +478,7 @@ public class ClsConditionBuilder
                         {
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" >= ", NumericValue(cond1)));
+                                    retStr = " >= " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -504,7 +504,7 @@ public class ClsConditionBuilder
                         {
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(" <= ", NumericValue(cond1)));
+                                    retStr = " <= " + NumericValue(cond1);
                                     break;
                                 }
 
@@ -530,7 +530,7 @@ public class ClsConditionBuilder
                         {
                             // The NOT LIKE forms mirror Contains, BeginsWith and EndsWith, with
                             // the same wildcard placement.
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '%", EscapeQuotes(cond1)), "%'"));
+                            retStr = " NOT LIKE '%" + EscapeQuotes(cond1) + "%'";
                         }
 
                         break;
@@ -540,7 +540,7 @@ public class ClsConditionBuilder
                     {
                         if (datatype == DataType.StringType)
                         {
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '", EscapeQuotes(cond1)), "%'"));
+                            retStr = " NOT LIKE '" + EscapeQuotes(cond1) + "%'";
                         }
 
                         break;
@@ -550,7 +550,7 @@ public class ClsConditionBuilder
                     {
                         if (datatype == DataType.StringType)
                         {
-                            retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT LIKE '%", EscapeQuotes(cond1)), "'"));
+                            retStr = " NOT LIKE '%" + EscapeQuotes(cond1) + "'";
                         }
 
                         break;
@@ -562,7 +562,7 @@ public class ClsConditionBuilder
                         {
                             case DataType.NumericType:
                                 {
-                                    retStr = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(" NOT BETWEEN ", NumericValue(cond1)), " AND "), NumericValue(cond2)));
+                                    retStr = " NOT BETWEEN " + NumericValue(cond1) + " AND " + NumericValue(cond2);
                                     break;
                                 }
 
