@@ -8,28 +8,28 @@ public class ClsValidation
         string strID;
         string strHost;
 
-        int inidex;
+        int index;
         bool isValidEmail = false;
 
         try
         {
-            string[] MultipleValuesSpliteby;
+            string[] addresses;
 
             if (!string.IsNullOrEmpty(email))
             {
-                MultipleValuesSpliteby = System.Text.RegularExpressions.Regex.Split(email, ";");
-                for (inidex = 0; inidex <= MultipleValuesSpliteby.Length - 1; inidex++)
+                addresses = System.Text.RegularExpressions.Regex.Split(email, ";");
+                for (index = 0; index <= addresses.Length - 1; index++)
                 {
-                    if (System.Text.RegularExpressions.Regex.Matches(MultipleValuesSpliteby[inidex], "@").Count > 1)
+                    if (System.Text.RegularExpressions.Regex.Matches(addresses[index], "@").Count > 1)
                     {
                         return false;
                     }
 
-                    if (System.Text.RegularExpressions.Regex.Matches(MultipleValuesSpliteby[inidex], ";").Count == 0 && MultipleValuesSpliteby[inidex] != "")
+                    if (System.Text.RegularExpressions.Regex.Matches(addresses[index], ";").Count == 0 && addresses[index] != "")
                     {
-                        string[] emailParts = MultipleValuesSpliteby[inidex].Split("@".ToCharArray(), 2);
+                        string[] emailParts = addresses[index].Split("@".ToCharArray(), 2);
 
-                        if (emailParts.Length != 2 || MultipleValuesSpliteby[inidex].Trim(' ').IndexOf(' ') >= 0)
+                        if (emailParts.Length != 2 || addresses[index].Trim(' ').IndexOf(' ') >= 0)
                         {
                             return false;
                         }
@@ -62,14 +62,14 @@ public class ClsValidation
     public static object IsVaildEmailSeperator(string email)
     {
         bool find = true;
-        int MultipleValuesSpliteby;
+        int atSignCount;
         try
         {
-            MultipleValuesSpliteby = System.Text.RegularExpressions.Regex.Matches(email, "@").Count;
+            atSignCount = System.Text.RegularExpressions.Regex.Matches(email, "@").Count;
 
-            if (MultipleValuesSpliteby >= 2)
+            if (atSignCount >= 2)
             {
-                if (System.Text.RegularExpressions.Regex.Matches(email, ";").Count < MultipleValuesSpliteby - 1)
+                if (System.Text.RegularExpressions.Regex.Matches(email, ";").Count < atSignCount - 1)
                 {
                     find = false;
                 }
