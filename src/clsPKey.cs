@@ -24,16 +24,16 @@ public class clsPKey
     public object GetHDDNo(string PKey)
     {
         string tKEY;
-        string FaultyKey;
+        string hddNo;
         int i;
 
         tKEY = PKey.Substring(18, 3) + PKey.Substring(34, 5) + PKey.Substring(0, 5) + PKey.Substring(28, 5) + PKey.Substring(12, 5) + PKey.Substring(22, 5) + PKey.Substring(6, 5);
-        FaultyKey = "";
+        hddNo = "";
         for (i = 0; i <= tKEY.Length - 1; i += 3)
         {
-            FaultyKey = FaultyKey + Strings.Chr(int.Parse(tKEY.Substring(i, 3)));
+            hddNo = hddNo + Strings.Chr(int.Parse(tKEY.Substring(i, 3)));
         }
 
-        return FaultyKey;
+        return hddNo;
     }
 }
