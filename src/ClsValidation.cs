@@ -61,7 +61,7 @@ public class ClsValidation
 
     public static object IsVaildEmailSeperator(string email)
     {
-        bool find = true;
+        bool isValid = true;
         int atSignCount;
         try
         {
@@ -71,10 +71,10 @@ public class ClsValidation
             {
                 if (System.Text.RegularExpressions.Regex.Matches(email, ";").Count < atSignCount - 1)
                 {
-                    find = false;
+                    isValid = false;
                 }
             }
-            return find;
+            return isValid;
         }
         catch (Exception ex)
         {
