@@ -50,18 +50,18 @@ namespace AppCore
             [340] = false, // solneMex/MainForm.cs MakeTreeViewMenu: set = returns at once
             [344] = false, // solneMex/MainForm.cs AddNode: set = returns at once
             [348] = false, // solneMex/MainForm.cs LoadFolderContents: set = returns at once
-            [352] = true,  // solneMex/MainForm.2.cs ExportFolder: loads the folder only when set
-            [356] = false, // solneMex/MainForm.3.cs MakeContactDatatable: set = builds nothing
-            [360] = false, // solneMex/MainForm.3.cs MakecalendarDatatable: set = builds nothing
-            [364] = true,  // solneMex/MainForm.3.cs MakeTasksDatatable: builds the columns only when set
-            [368] = false, // solneMex/MainForm.3.cs MakeNotesDatatable: set = builds nothing
-            [376] = false, // solneMex/MainForm.5.cs ShowRowDetail: set = returns at once
-            [380] = true,  // solneMex/MainForm.5.cs OnSearchTextChanged: filters only when set
-            [436] = true,  // solneMex/MainForm.7.cs SaveCalendarAsIcs: saves only when set
-            [440] = false, // solneMex/MainForm.7.cs ConvertPstFile: set = does nothing
-            [444] = true,  // solneMex/MainForm.7.cs isSelectProperties: collects checked nodes only when set
-            [448] = false, // solneMex/MainForm.7.cs FilterMessages: set = does nothing
-            [452] = false, // solneMex/MainForm.7.cs ExportMessageAsMhtml: set = does nothing
+            [352] = true,  // solneMex/MainForm.FolderItems.cs ExportFolder: loads the folder only when set
+            [356] = false, // solneMex/MainForm.GridLayouts.cs MakeContactDatatable: set = builds nothing
+            [360] = false, // solneMex/MainForm.GridLayouts.cs MakecalendarDatatable: set = builds nothing
+            [364] = true,  // solneMex/MainForm.GridLayouts.cs MakeTasksDatatable: builds the columns only when set
+            [368] = false, // solneMex/MainForm.GridLayouts.cs MakeNotesDatatable: set = builds nothing
+            [376] = false, // solneMex/MainForm.RowDetails.cs ShowRowDetail: set = returns at once
+            [380] = true,  // solneMex/MainForm.RowDetails.cs OnSearchTextChanged: filters only when set
+            [436] = true,  // solneMex/MainForm.Commands.cs SaveCalendarAsIcs: saves only when set
+            [440] = false, // solneMex/MainForm.Commands.cs ConvertPstFile: set = does nothing
+            [444] = true,  // solneMex/MainForm.Commands.cs isSelectProperties: collects checked nodes only when set
+            [448] = false, // solneMex/MainForm.Commands.cs FilterMessages: set = does nothing
+            [452] = false, // solneMex/MainForm.Commands.cs ExportMessageAsMhtml: set = does nothing
         };
 
         /// <summary>
