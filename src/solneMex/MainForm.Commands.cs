@@ -10,11 +10,9 @@ namespace solneMex
 	{
 		private void SaveCalendarAsIcs(object sender, EventArgs e)
 		{
-			// The form's members only shift MainForm's members reach, so a comment on the whole
-			// class would say little; SaveCalendarAsIcs runs its body only when X1iCiFZiXr(436) is
-			// true, while the other handlers here skip their body when their X1iCiFZiXr check is
-			// true.
-			if (AppCore.StringLookup.X1iCiFZiXr(436))
+			// SaveCalendarAsIcs runs its body only when CheckFlag(436) is true, while the other
+			// handlers here skip their body when their CheckFlag check is true.
+			if (AppCore.StringLookup.CheckFlag(436))
 			{
 				// With no selected row there is nothing to save, so no file is asked for.
 				if (dataGrid.SelectedRows.Count == 0)
@@ -33,20 +31,20 @@ namespace solneMex
 						{
 							// A missing or null cell leaves text empty instead of aborting the
 							// save; text is not read afterwards.
-							text = dataGrid.Rows[index].Cells[AppCore.StringLookup.COhC0x7EBq(31206)].Value.ToString();
+							text = dataGrid.Rows[index].Cells[AppCore.StringLookup.GetString(31206)].Value.ToString();
 						}
 						catch
 						{
 						}
 						// The cast fails for any selected message that is not a calendar item, and
 						// the catch below then shows the failure message.
-						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString()).ToMapiMessageItem();
+						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.GetString(31274)].Value.ToString()).ToMapiMessageItem();
 						mapiCalendar.Save(saveDialog.FileName, Aspose.Email.Mail.AppointmentSaveFormat.Ics);
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
+						MessageBox.Show(AppCore.StringLookup.GetString(33290));
 					}
 					catch
 					{
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33332));
+						MessageBox.Show(AppCore.StringLookup.GetString(33332));
 					}
 				}
 			}
@@ -54,7 +52,7 @@ namespace solneMex
 
 		private void ConvertPstFile(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(440))
+			if (AppCore.StringLookup.CheckFlag(440))
 			{
 			}
 			else
@@ -112,7 +110,7 @@ namespace solneMex
 
 		private void isSelectProperties(TreeNode childTreeNode)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(444))
+			if (AppCore.StringLookup.CheckFlag(444))
 			{
 				try
 				{
@@ -164,7 +162,7 @@ namespace solneMex
 
 		private void FilterMessages(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(448))
+			if (AppCore.StringLookup.CheckFlag(448))
 			{
 			}
 			else
@@ -241,7 +239,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -252,7 +250,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -263,7 +261,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -285,7 +283,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -296,7 +294,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -320,7 +318,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -331,7 +329,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -342,7 +340,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -373,7 +371,7 @@ namespace solneMex
 
 		private void ExportMessageAsMhtml(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(452))
+			if (AppCore.StringLookup.CheckFlag(452))
 			{
 			}
 			else
@@ -383,15 +381,15 @@ namespace solneMex
 				{
 					try
 					{
-						MapiMessage mapiMessage = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString());
+						MapiMessage mapiMessage = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.GetString(31274)].Value.ToString());
 						// The interpreter is chosen by MessageClass, so each message kind is
 						// converted by its own interpreter before the MHTML save.
 						MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage).Save(exportDialog.FileName.Trim(), Aspose.Email.Mail.SaveOptions.DefaultMhtml);
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
+						MessageBox.Show(AppCore.StringLookup.GetString(33290));
 					}
 					catch
 					{
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33332));
+						MessageBox.Show(AppCore.StringLookup.GetString(33332));
 					}
 				}
 			}

@@ -200,8 +200,8 @@ namespace solneMex
         {
             try
             {
-                currentHeader = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31306)].Value.ToString();
-                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                currentHeader = dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31306)].Value.ToString();
+                browser.Navigate(StringLookup.GetString(32736));
                 browser.Document.OpenNew(false);
                 browser.Document.Write(currentHeader);
                 browser.Refresh();
@@ -215,8 +215,8 @@ namespace solneMex
         {
             try
             {
-                currentBody = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31248)].Value.ToString();
-                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                currentBody = dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31248)].Value.ToString();
+                browser.Navigate(StringLookup.GetString(32736));
                 browser.Document.OpenNew(false);
                 browser.Document.Write(currentBody);
                 browser.Refresh();
@@ -230,11 +230,11 @@ namespace solneMex
         {
             try
             {
-                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Navigate(StringLookup.GetString(32736));
                 browser.Document.OpenNew(false);
                 SetActiveViewButton(ref attachmentsButton);
 
-                MapiMessage message = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString());
+                MapiMessage message = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31274)].Value.ToString());
                 currentMessage = message;
                 attachmentsList.Items.Clear();
 
@@ -259,7 +259,7 @@ namespace solneMex
                 if (attachmentsList.Items.Count > 0)
                     actionsGroupBox.Visible = true;
                 else
-                    browser.Document.Write(StringLookup.COhC0x7EBq(32890));
+                    browser.Document.Write(StringLookup.GetString(32890));
 
                 browser.Refresh();
             }
@@ -282,7 +282,7 @@ namespace solneMex
                 catch
                 {
                     attachmentsList.Items.Clear();
-                    browser.Document.Write(StringLookup.COhC0x7EBq(33022));
+                    browser.Document.Write(StringLookup.GetString(33022));
                 }
             }
         }
@@ -291,9 +291,9 @@ namespace solneMex
         {
             try
             {
-                browser.Navigate(StringLookup.COhC0x7EBq(32736));
+                browser.Navigate(StringLookup.GetString(32736));
                 browser.Document.OpenNew(false);
-                currentAdditional = dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31322)].Value.ToString();
+                currentAdditional = dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31322)].Value.ToString();
                 browser.Document.Write(currentAdditional);
                 browser.Refresh();
             }
@@ -320,33 +320,33 @@ namespace solneMex
                         dataGrid.Rows.Add();
                         int DGVCurrentRowIndex = dataGrid.Rows.Count;
                         DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
-                        cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25614);
-                        cells[StringLookup.COhC0x7EBq(30336)].Value = cc.Incr;
-                        cells[StringLookup.COhC0x7EBq(30348)].Value = cc.SNo;
-                        cells[StringLookup.COhC0x7EBq(30358)].Value = cc.FullName;
-                        cells[StringLookup.COhC0x7EBq(30378)].Value = cc.Company;
-                        cells[StringLookup.COhC0x7EBq(30396)].Value = cc.Email;
-                        cells[StringLookup.COhC0x7EBq(30410)].Value = cc.JobTitle;
-                        cells[StringLookup.COhC0x7EBq(30430)].Value = cc.WebPageAddress;
-                        cells[StringLookup.COhC0x7EBq(30462)].Value = cc.BusinessAddress;
-                        cells[StringLookup.COhC0x7EBq(30496)].Value = cc.BusinessPhoneNo;
-                        cells[StringLookup.COhC0x7EBq(30530)].Value = cc.HomePhoneNo;
-                        cells[StringLookup.COhC0x7EBq(30556)].Value = cc.BusinessFaxNo;
-                        cells[StringLookup.COhC0x7EBq(30586)].Value = cc.MobilePhoneNo;
-                        cells[StringLookup.COhC0x7EBq(30616)].Value = cc.HomeAddress;
-                        cells[StringLookup.COhC0x7EBq(30642)].Value = cc.WorkAddress_City;
-                        cells[StringLookup.COhC0x7EBq(30678)].Value = cc.WorkAddress_Address;
-                        cells[StringLookup.COhC0x7EBq(30720)].Value = cc.WorkAddress_Country;
-                        cells[StringLookup.COhC0x7EBq(30762)].Value = cc.WorkAddress_PostalCode;
-                        cells[StringLookup.COhC0x7EBq(30810)].Value = cc.WorkAddress_StateOrProvince;
-                        cells[StringLookup.COhC0x7EBq(30868)].Value = cc.WorkAddress_Street;
-                        cells[StringLookup.COhC0x7EBq(30908)].Value = cc.DepartmentName;
-                        cells[StringLookup.COhC0x7EBq(30940)].Value = cc.HomeAddress_City;
-                        cells[StringLookup.COhC0x7EBq(30976)].Value = cc.HomeAddress_Country;
-                        cells[StringLookup.COhC0x7EBq(31018)].Value = cc.HomeAddress_PostalCode;
-                        cells[StringLookup.COhC0x7EBq(31066)].Value = cc.HomeAddress_StateOrProvince;
-                        cells[StringLookup.COhC0x7EBq(31124)].Value = cc.HomeAddress_Street;
-                        cells[StringLookup.COhC0x7EBq(31164)].Value = cc.HomeFax;
+                        cells[StringLookup.GetString(31182)].Value = StringLookup.GetString(25614);
+                        cells[StringLookup.GetString(30336)].Value = cc.Incr;
+                        cells[StringLookup.GetString(30348)].Value = cc.SNo;
+                        cells[StringLookup.GetString(30358)].Value = cc.FullName;
+                        cells[StringLookup.GetString(30378)].Value = cc.Company;
+                        cells[StringLookup.GetString(30396)].Value = cc.Email;
+                        cells[StringLookup.GetString(30410)].Value = cc.JobTitle;
+                        cells[StringLookup.GetString(30430)].Value = cc.WebPageAddress;
+                        cells[StringLookup.GetString(30462)].Value = cc.BusinessAddress;
+                        cells[StringLookup.GetString(30496)].Value = cc.BusinessPhoneNo;
+                        cells[StringLookup.GetString(30530)].Value = cc.HomePhoneNo;
+                        cells[StringLookup.GetString(30556)].Value = cc.BusinessFaxNo;
+                        cells[StringLookup.GetString(30586)].Value = cc.MobilePhoneNo;
+                        cells[StringLookup.GetString(30616)].Value = cc.HomeAddress;
+                        cells[StringLookup.GetString(30642)].Value = cc.WorkAddress_City;
+                        cells[StringLookup.GetString(30678)].Value = cc.WorkAddress_Address;
+                        cells[StringLookup.GetString(30720)].Value = cc.WorkAddress_Country;
+                        cells[StringLookup.GetString(30762)].Value = cc.WorkAddress_PostalCode;
+                        cells[StringLookup.GetString(30810)].Value = cc.WorkAddress_StateOrProvince;
+                        cells[StringLookup.GetString(30868)].Value = cc.WorkAddress_Street;
+                        cells[StringLookup.GetString(30908)].Value = cc.DepartmentName;
+                        cells[StringLookup.GetString(30940)].Value = cc.HomeAddress_City;
+                        cells[StringLookup.GetString(30976)].Value = cc.HomeAddress_Country;
+                        cells[StringLookup.GetString(31018)].Value = cc.HomeAddress_PostalCode;
+                        cells[StringLookup.GetString(31066)].Value = cc.HomeAddress_StateOrProvince;
+                        cells[StringLookup.GetString(31124)].Value = cc.HomeAddress_Street;
+                        cells[StringLookup.GetString(31164)].Value = cc.HomeFax;
                     }
                 }
             }
@@ -373,17 +373,17 @@ namespace solneMex
                         dataGrid.Rows.Add();
                         int DGVCurrentRowIndex = dataGrid.Rows.Count;
                         DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
-                        cells[StringLookup.COhC0x7EBq(31182)].Value = rowType;
-                        cells[StringLookup.COhC0x7EBq(30336)].Value = jc.Incr.ToString();
-                        cells[StringLookup.COhC0x7EBq(30348)].Value = jc.SNo.ToString();
-                        cells[StringLookup.COhC0x7EBq(31286)].Value = jc.To;
-                        cells[StringLookup.COhC0x7EBq(31230)].Value = jc.Subject;
-                        cells[StringLookup.COhC0x7EBq(31294)].Value = jc.From;
-                        cells[StringLookup.COhC0x7EBq(31274)].Value = jc.GUID;
-                        cells[StringLookup.COhC0x7EBq(31248)].Value = jc.Body;
-                        cells[StringLookup.COhC0x7EBq(31306)].Value = jc.Header;
-                        cells[StringLookup.COhC0x7EBq(31322)].Value = jc.Additional;
-                        cells[StringLookup.COhC0x7EBq(31260)].Value = jc.DDate;
+                        cells[StringLookup.GetString(31182)].Value = rowType;
+                        cells[StringLookup.GetString(30336)].Value = jc.Incr.ToString();
+                        cells[StringLookup.GetString(30348)].Value = jc.SNo.ToString();
+                        cells[StringLookup.GetString(31286)].Value = jc.To;
+                        cells[StringLookup.GetString(31230)].Value = jc.Subject;
+                        cells[StringLookup.GetString(31294)].Value = jc.From;
+                        cells[StringLookup.GetString(31274)].Value = jc.GUID;
+                        cells[StringLookup.GetString(31248)].Value = jc.Body;
+                        cells[StringLookup.GetString(31306)].Value = jc.Header;
+                        cells[StringLookup.GetString(31322)].Value = jc.Additional;
+                        cells[StringLookup.GetString(31260)].Value = jc.DDate;
                     }
                 }
             }
@@ -410,14 +410,14 @@ namespace solneMex
                         dataGrid.Rows.Add();
                         int DGVCurrentRowIndex = dataGrid.Rows.Count;
                         DataGridViewCellCollection cells = dataGrid.Rows[DGVCurrentRowIndex - 1].Cells;
-                        cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25330);
-                        cells[StringLookup.COhC0x7EBq(30336)].Value = cc.Incr.ToString();
-                        cells[StringLookup.COhC0x7EBq(30348)].Value = cc.SNo.ToString();
-                        cells[StringLookup.COhC0x7EBq(31206)].Value = cc.SenderName;
-                        cells[StringLookup.COhC0x7EBq(31230)].Value = cc.Subject;
-                        cells[StringLookup.COhC0x7EBq(31248)].Value = cc.Body;
-                        cells[StringLookup.COhC0x7EBq(31260)].Value = cc.DDate;
-                        cells[StringLookup.COhC0x7EBq(31274)].Value = cc.GUID;
+                        cells[StringLookup.GetString(31182)].Value = StringLookup.GetString(25330);
+                        cells[StringLookup.GetString(30336)].Value = cc.Incr.ToString();
+                        cells[StringLookup.GetString(30348)].Value = cc.SNo.ToString();
+                        cells[StringLookup.GetString(31206)].Value = cc.SenderName;
+                        cells[StringLookup.GetString(31230)].Value = cc.Subject;
+                        cells[StringLookup.GetString(31248)].Value = cc.Body;
+                        cells[StringLookup.GetString(31260)].Value = cc.DDate;
+                        cells[StringLookup.GetString(31274)].Value = cc.GUID;
                     }
                 }
             }
@@ -443,13 +443,13 @@ namespace solneMex
                     {
                         dataGrid.Rows.Add();
                         int DGVCurrentRowIndex = dataGrid.Rows.Count;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(25250);
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30336)].Value = tc.Incr.ToString();
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30348)].Value = tc.SNo.ToString();
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31206)].Value = tc.SenderName;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31230)].Value = tc.Subject;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31248)].Value = tc.Body;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31260)].Value = tc.DDate;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31182)].Value = StringLookup.GetString(25250);
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(30336)].Value = tc.Incr.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(30348)].Value = tc.SNo.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31206)].Value = tc.SenderName;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31230)].Value = tc.Subject;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31248)].Value = tc.Body;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31260)].Value = tc.DDate;
                     }
                 }
             }
@@ -475,12 +475,12 @@ namespace solneMex
                     {
                         dataGrid.Rows.Add();
                         int DGVCurrentRowIndex = dataGrid.Rows.Count;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31182)].Value = StringLookup.COhC0x7EBq(14676);
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30336)].Value = nc.Incr.ToString();
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(30348)].Value = nc.SNo.ToString();
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31230)].Value = nc.Subject;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31248)].Value = nc.Body;
-                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.COhC0x7EBq(31260)].Value = nc.DDate;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31182)].Value = StringLookup.GetString(14676);
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(30336)].Value = nc.Incr.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(30348)].Value = nc.SNo.ToString();
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31230)].Value = nc.Subject;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31248)].Value = nc.Body;
+                        dataGrid.Rows[DGVCurrentRowIndex - 1].Cells[StringLookup.GetString(31260)].Value = nc.DDate;
                     }
                 }
             }
@@ -524,7 +524,7 @@ namespace solneMex
 
                 try
                 {
-                    loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString()).Save(saveDialog.FileName.Trim());
+                    loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31274)].Value.ToString()).Save(saveDialog.FileName.Trim());
                 }
                 catch
                 {
@@ -551,7 +551,7 @@ namespace solneMex
 
             try
             {
-                MapiMessage newmsg = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.COhC0x7EBq(31274)].Value.ToString());
+                MapiMessage newmsg = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31274)].Value.ToString());
                 MailMessage messageObject = MailMessageInterpretorFactory.Instance.GetIntepretor(newmsg.MessageClass).Interpret(newmsg);
                 messageObject.Save(exportDialog2.FileName.Trim(), SaveOptions.DefaultHtml);
                 MessageBox.Show("Body File is saved");
@@ -564,7 +564,7 @@ namespace solneMex
                     string strBody = string.Empty;
                     try
                     {
-                        strBody = dataGrid.Rows[rowImdex].Cells[StringLookup.COhC0x7EBq(31248)].Value.ToString();
+                        strBody = dataGrid.Rows[rowImdex].Cells[StringLookup.GetString(31248)].Value.ToString();
                     }
                     catch
                     { }

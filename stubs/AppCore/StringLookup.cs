@@ -24,8 +24,8 @@ namespace AppCore
         private const string MarkerEnd = "|}";
 
         /// <summary>
-        /// The one table of flag ids: every id a flag read (Check, CheckFlag, GetFlag, IsAllowed,
-        /// X1iCiFZiXr) is called with under src/, and its value. Nothing else is kept here.
+        /// The one table of flag ids: every id a flag read (Check, CheckFlag, GetFlag, IsAllowed)
+        /// is called with under src/, and its value. Nothing else is kept here.
         /// The value is the one that lets the body guarded at the call site do its job.
         /// </summary>
         private static readonly Dictionary<int, bool> Flags = new Dictionary<int, bool>
@@ -95,11 +95,6 @@ namespace AppCore
         }
 
         public static bool IsAllowed(int id)
-        {
-            return ReadFlag(id);
-        }
-
-        public static bool X1iCiFZiXr(int id)
         {
             return ReadFlag(id);
         }
