@@ -16,30 +16,30 @@ namespace solneMex
 
         private class InboxLoader
         {
-            public MainForm aa;
-            public ArrayList arr;
-            public void ab() { aa.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.ExportFolder(arrFolders); }
         }
 
         private class ContactsLoader
         {
-            public MainForm y;
-            public ArrayList arr;
-            public void z() { y.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.ExportFolder(arrFolders); }
         }
 
         private class CalendarLoader
         {
-            public MainForm w;
-            public ArrayList arr;
-            public void x() { w.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.ExportFolder(arrFolders); }
         }
 
         private class TasksLoader
         {
-            public MainForm ac;
-            public ArrayList arr;
-            public void ad() { ac.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.ExportFolder(arrFolders); }
         }
 
         private delegate void SelectItemHandler(int index);

@@ -31,21 +31,21 @@ namespace solneMex
         {
             try
             {
-                MainForm.CalendarLoader ctp = new MainForm.CalendarLoader();
-                ctp.w = this;
+                MainForm.CalendarLoader loader = new MainForm.CalendarLoader();
+                loader.owner = this;
 
                 ResetState();
                 MakecalendarDatatable();
 
-                string[] arrr = calendarButton.Tag.ToString().Split(new char[] { '\\' });
-                ctp.arr = new ArrayList();
-                for (int i = 1; i < arrr.Length; i++)
+                string[] parts = calendarButton.Tag.ToString().Split(new char[] { '\\' });
+                loader.arrFolders = new ArrayList();
+                for (int i = 1; i < parts.Length; i++)
                 {
-                    ctp.arr.Add(arrr[i].ToString());
+                    loader.arrFolders.Add(parts[i].ToString());
                 }
 
                 calendarButton.Checked = true;
-                workerThread = new Thread(new ThreadStart(ctp.x));
+                workerThread = new Thread(new ThreadStart(loader.Run));
                 workerThread.Start();
             }
             catch
@@ -62,21 +62,21 @@ namespace solneMex
         {
             try
             {
-                MainForm.ContactsLoader ctp = new MainForm.ContactsLoader();
-                ctp.y = this;
+                MainForm.ContactsLoader loader = new MainForm.ContactsLoader();
+                loader.owner = this;
 
                 ResetState();
                 MakeContactDatatable();
 
-                string[] arrr = contactsButton.Tag.ToString().Split(new char[] { '\\' });
-                ctp.arr = new ArrayList();
-                for (int i = 1; i < arrr.Length; i++)
+                string[] parts = contactsButton.Tag.ToString().Split(new char[] { '\\' });
+                loader.arrFolders = new ArrayList();
+                for (int i = 1; i < parts.Length; i++)
                 {
-                    ctp.arr.Add(arrr[i].ToString());
+                    loader.arrFolders.Add(parts[i].ToString());
                 }
 
                 contactsButton.Checked = true;
-                workerThread = new Thread(new ThreadStart(ctp.z));
+                workerThread = new Thread(new ThreadStart(loader.Run));
                 workerThread.Start();
             }
             catch
@@ -93,21 +93,21 @@ namespace solneMex
         {
             try
             {
-                MainForm.InboxLoader ctp = new MainForm.InboxLoader();
-                ctp.aa = this;
+                MainForm.InboxLoader loader = new MainForm.InboxLoader();
+                loader.owner = this;
 
                 ResetState();
                 MakeInboxDatatable();
 
-                string[] arrr = inboxButton.Tag.ToString().Split(new char[] { '\\' });
-                ctp.arr = new ArrayList();
-                for (int i = 1; i < arrr.Length; i++)
+                string[] parts = inboxButton.Tag.ToString().Split(new char[] { '\\' });
+                loader.arrFolders = new ArrayList();
+                for (int i = 1; i < parts.Length; i++)
                 {
-                    ctp.arr.Add(arrr[i].ToString());
+                    loader.arrFolders.Add(parts[i].ToString());
                 }
 
                 inboxButton.Checked = true;
-                workerThread = new Thread(new ThreadStart(ctp.ab));
+                workerThread = new Thread(new ThreadStart(loader.Run));
                 workerThread.Start();
             }
             catch
@@ -145,21 +145,21 @@ namespace solneMex
         {
             try
             {
-                MainForm.TasksLoader ctp = new MainForm.TasksLoader();
-                ctp.ac = this;
+                MainForm.TasksLoader loader = new MainForm.TasksLoader();
+                loader.owner = this;
 
                 ResetState();
                 MakeTasksDatatable();
 
-                string[] arrr = tasksButton.Tag.ToString().Split(new char[] { '\\' });
-                ctp.arr = new ArrayList();
-                for (int i = 1; i < arrr.Length; i++)
+                string[] parts = tasksButton.Tag.ToString().Split(new char[] { '\\' });
+                loader.arrFolders = new ArrayList();
+                for (int i = 1; i < parts.Length; i++)
                 {
-                    ctp.arr.Add(arrr[i].ToString());
+                    loader.arrFolders.Add(parts[i].ToString());
                 }
 
                 tasksButton.Checked = true;
-                workerThread = new Thread(new ThreadStart(ctp.ad));
+                workerThread = new Thread(new ThreadStart(loader.Run));
                 workerThread.Start();
             }
             catch
