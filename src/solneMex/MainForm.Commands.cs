@@ -376,7 +376,7 @@ namespace solneMex
 			}
 			else
 			{
-				bool flag = exportDialog.ShowDialog() == DialogResult.Cancel;
+				bool flag = mhtmlExportDialog.ShowDialog() == DialogResult.Cancel;
 				if (!flag)
 				{
 					try
@@ -384,7 +384,7 @@ namespace solneMex
 						MapiMessage mapiMessage = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.GetString(31274)].Value.ToString());
 						// The interpreter is chosen by MessageClass, so each message kind is
 						// converted by its own interpreter before the MHTML save.
-						MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage).Save(exportDialog.FileName.Trim(), Aspose.Email.Mail.SaveOptions.DefaultMhtml);
+						MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage).Save(mhtmlExportDialog.FileName.Trim(), Aspose.Email.Mail.SaveOptions.DefaultMhtml);
 						MessageBox.Show(AppCore.StringLookup.GetString(33290));
 					}
 					catch

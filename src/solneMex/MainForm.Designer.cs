@@ -59,7 +59,7 @@ namespace solneMex
 			this.mainToolStrip = new System.Windows.Forms.ToolStrip();
 			this.openFileButton = new System.Windows.Forms.ToolStripButton();
 			this.firstSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.closeButton = new System.Windows.Forms.ToolStripButton();
+			this.convertButton = new System.Windows.Forms.ToolStripButton();
 			this.secondSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.exportButton = new System.Windows.Forms.ToolStripButton();
 			this.thirdSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -67,14 +67,14 @@ namespace solneMex
 			this.refreshButton = new System.Windows.Forms.ToolStripButton();
 			this.fifthSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.seventhSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.deleteButton = new System.Windows.Forms.ToolStripButton();
+			this.exitButton = new System.Windows.Forms.ToolStripButton();
 			this.menuStrip = new System.Windows.Forms.MenuStrip();
 			this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.convertMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.topPanel = new System.Windows.Forms.Panel();
 			this.mainSplitter = new System.Windows.Forms.SplitContainer();
 			this.folderTree = new System.Windows.Forms.TreeView();
@@ -87,17 +87,17 @@ namespace solneMex
 			this.filterSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.filterComboBox = new System.Windows.Forms.ToolStripComboBox();
 			this.dataGrid = new System.Windows.Forms.DataGridView();
-			this.firstColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.secondColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.thirdColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.toColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.fromColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+			this.subjectColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.navigationToolStrip = new System.Windows.Forms.ToolStrip();
-			this.backButton = new System.Windows.Forms.ToolStripButton();
-			this.forwardButton = new System.Windows.Forms.ToolStripButton();
+			this.bodyButton = new System.Windows.Forms.ToolStripButton();
+			this.headerButton = new System.Windows.Forms.ToolStripButton();
 			this.attachmentsButton = new System.Windows.Forms.ToolStripButton();
 			this.additionalButton = new System.Windows.Forms.ToolStripButton();
 			this.detailsGroupBox = new System.Windows.Forms.GroupBox();
 			this.actionsGroupBox = new System.Windows.Forms.GroupBox();
-			this.browseButton = new System.Windows.Forms.Button();
+			this.saveAttachmentButton = new System.Windows.Forms.Button();
 			this.attachmentsList = new System.Windows.Forms.ListBox();
 			this.browser = new System.Windows.Forms.WebBrowser();
 			this.detailsPanel = new System.Windows.Forms.Panel();
@@ -109,8 +109,8 @@ namespace solneMex
 			this.attachmentIcon = new System.Windows.Forms.PictureBox();
 			this.attachmentsLabel = new System.Windows.Forms.Label();
 			this.folderContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.expandMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportHtmlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportMhtmlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.bottomPanel = new System.Windows.Forms.Panel();
 			this.pathLabel = new System.Windows.Forms.Label();
@@ -124,14 +124,14 @@ namespace solneMex
 			this.inboxButton = new System.Windows.Forms.ToolStripButton();
 			this.tenthSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.calendarButton = new System.Windows.Forms.ToolStripButton();
-			this.resetTimer = new System.Windows.Forms.Timer(this.components);
-			this.refreshTimer = new System.Windows.Forms.Timer(this.components);
+			this.browseTimer = new System.Windows.Forms.Timer(this.components);
+			this.openTimer = new System.Windows.Forms.Timer(this.components);
 			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
 			this.saveDialog = new System.Windows.Forms.SaveFileDialog();
-			this.exportDialog2 = new System.Windows.Forms.SaveFileDialog();
-			this.exportDialog = new System.Windows.Forms.SaveFileDialog();
+			this.htmlExportDialog = new System.Windows.Forms.SaveFileDialog();
+			this.mhtmlExportDialog = new System.Windows.Forms.SaveFileDialog();
 			this.alternateContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveMessageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mainToolStrip.SuspendLayout();
 			this.menuStrip.SuspendLayout();
 			this.topPanel.SuspendLayout();
@@ -165,9 +165,9 @@ namespace solneMex
 			this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.openFileButton,
 				this.firstSeparator,
-				this.closeButton,
+				this.convertButton,
 				this.fifthSeparator,
-				this.deleteButton});
+				this.exitButton});
 			this.mainToolStrip.Location = new System.Drawing.Point(0, 24);
 			this.mainToolStrip.Name = AppCore.StringLookup.GetString(33504);
 			this.mainToolStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -192,15 +192,15 @@ namespace solneMex
 			this.firstSeparator.Size = new System.Drawing.Size(6, 35);
 			this.firstSeparator.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical270;
 			// 
-			// closeButton
+			// convertButton
 			// 
-			this.closeButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(33640))));
-			this.closeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.closeButton.Name = AppCore.StringLookup.GetString(33670);
-			this.closeButton.Size = new System.Drawing.Size(70, 32);
-			this.closeButton.Text = AppCore.StringLookup.GetString(33688);
-			this.closeButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
-			this.closeButton.Click += new System.EventHandler(this.ConvertPstFile);
+			this.convertButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(33640))));
+			this.convertButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.convertButton.Name = AppCore.StringLookup.GetString(33670);
+			this.convertButton.Size = new System.Drawing.Size(70, 32);
+			this.convertButton.Text = AppCore.StringLookup.GetString(33688);
+			this.convertButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
+			this.convertButton.Click += new System.EventHandler(this.ConvertPstFile);
 			// 
 			// secondSeparator
 			// 
@@ -252,15 +252,15 @@ namespace solneMex
 			this.seventhSeparator.Size = new System.Drawing.Size(6, 35);
 			this.seventhSeparator.TextDirection = System.Windows.Forms.ToolStripTextDirection.Vertical270;
 			// 
-			// deleteButton
+			// exitButton
 			// 
-			this.deleteButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34018))));
-			this.deleteButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.deleteButton.Name = AppCore.StringLookup.GetString(34048);
-			this.deleteButton.Size = new System.Drawing.Size(66, 32);
-			this.deleteButton.Text = AppCore.StringLookup.GetString(5160);
-			this.deleteButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
-			this.deleteButton.Click += new System.EventHandler(this.ExitFromMenu);
+			this.exitButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34018))));
+			this.exitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.exitButton.Name = AppCore.StringLookup.GetString(34048);
+			this.exitButton.Size = new System.Drawing.Size(66, 32);
+			this.exitButton.Text = AppCore.StringLookup.GetString(5160);
+			this.exitButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
+			this.exitButton.Click += new System.EventHandler(this.ExitFromMenu);
 			// 
 			// menuStrip
 			// 
@@ -274,7 +274,7 @@ namespace solneMex
 			// 
 			// fileMenuItem
 			// 
-			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.exportMenuItem, this.closeMenuItem });
+			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.exportMenuItem, this.convertMenuItem });
 			this.fileMenuItem.Name = AppCore.StringLookup.GetString(34146);
 			this.fileMenuItem.Size = new System.Drawing.Size(37, 20);
 			this.fileMenuItem.Text = AppCore.StringLookup.GetString(34192);
@@ -287,17 +287,17 @@ namespace solneMex
 			this.exportMenuItem.Text = AppCore.StringLookup.GetString(34316);
 			this.exportMenuItem.Click += new System.EventHandler(this.OpenProductPage);
 			// 
-			// closeMenuItem
+			// convertMenuItem
 			// 
-			this.closeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34334))));
-			this.closeMenuItem.Name = AppCore.StringLookup.GetString(34396);
-			this.closeMenuItem.Size = new System.Drawing.Size(120, 22);
-			this.closeMenuItem.Text = AppCore.StringLookup.GetString(33688);
-			this.closeMenuItem.Click += new System.EventHandler(this.ConvertPstFileSafely);
+			this.convertMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34334))));
+			this.convertMenuItem.Name = AppCore.StringLookup.GetString(34396);
+			this.convertMenuItem.Size = new System.Drawing.Size(120, 22);
+			this.convertMenuItem.Text = AppCore.StringLookup.GetString(33688);
+			this.convertMenuItem.Click += new System.EventHandler(this.ConvertPstFileSafely);
 			// 
 			// toolsMenuItem
 			// 
-			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.helpMenuItem, this.aboutMenuItem });
+			this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.helpMenuItem, this.exitMenuItem });
 			this.toolsMenuItem.Name = AppCore.StringLookup.GetString(34446);
 			this.toolsMenuItem.Size = new System.Drawing.Size(52, 20);
 			this.toolsMenuItem.Text = AppCore.StringLookup.GetString(34494);
@@ -310,13 +310,13 @@ namespace solneMex
 			this.helpMenuItem.Text = AppCore.StringLookup.GetString(11568);
 			this.helpMenuItem.Click += new System.EventHandler(this.OpenAboutPage);
 			// 
-			// aboutMenuItem
+			// exitMenuItem
 			// 
-			this.aboutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34612))));
-			this.aboutMenuItem.Name = AppCore.StringLookup.GetString(34670);
-			this.aboutMenuItem.Size = new System.Drawing.Size(123, 22);
-			this.aboutMenuItem.Text = AppCore.StringLookup.GetString(11834);
-			this.aboutMenuItem.Click += new System.EventHandler(this.ExitFromButton);
+			this.exitMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(34612))));
+			this.exitMenuItem.Name = AppCore.StringLookup.GetString(34670);
+			this.exitMenuItem.Size = new System.Drawing.Size(123, 22);
+			this.exitMenuItem.Text = AppCore.StringLookup.GetString(11834);
+			this.exitMenuItem.Click += new System.EventHandler(this.ExitFromButton);
 			// 
 			// topPanel
 			// 
@@ -523,9 +523,9 @@ namespace solneMex
 			this.dataGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.dataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-				this.firstColumn,
-				this.secondColumn,
-				this.thirdColumn});
+				this.toColumn,
+				this.fromColumn,
+				this.subjectColumn});
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
 			dataGridViewCellStyle1.Font = new System.Drawing.Font(AppCore.StringLookup.GetString(3222), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -549,26 +549,26 @@ namespace solneMex
 			this.dataGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnInboxCellClick);
 			this.dataGrid.Sorted += new System.EventHandler(this.DGView_HeaderMouseClick);
 			// 
-			// firstColumn
+			// toColumn
 			// 
-			this.firstColumn.HeaderText = AppCore.StringLookup.GetString(31286);
-			this.firstColumn.Name = AppCore.StringLookup.GetString(31286);
-			this.firstColumn.ReadOnly = true;
-			this.firstColumn.Width = 150;
+			this.toColumn.HeaderText = AppCore.StringLookup.GetString(31286);
+			this.toColumn.Name = AppCore.StringLookup.GetString(31286);
+			this.toColumn.ReadOnly = true;
+			this.toColumn.Width = 150;
 			// 
-			// secondColumn
+			// fromColumn
 			// 
-			this.secondColumn.HeaderText = AppCore.StringLookup.GetString(31294);
-			this.secondColumn.Name = AppCore.StringLookup.GetString(31294);
-			this.secondColumn.ReadOnly = true;
-			this.secondColumn.Width = 150;
+			this.fromColumn.HeaderText = AppCore.StringLookup.GetString(31294);
+			this.fromColumn.Name = AppCore.StringLookup.GetString(31294);
+			this.fromColumn.ReadOnly = true;
+			this.fromColumn.Width = 150;
 			// 
-			// thirdColumn
+			// subjectColumn
 			// 
-			this.thirdColumn.HeaderText = AppCore.StringLookup.GetString(31230);
-			this.thirdColumn.Name = AppCore.StringLookup.GetString(31230);
-			this.thirdColumn.ReadOnly = true;
-			this.thirdColumn.Width = 260;
+			this.subjectColumn.HeaderText = AppCore.StringLookup.GetString(31230);
+			this.subjectColumn.Name = AppCore.StringLookup.GetString(31230);
+			this.subjectColumn.ReadOnly = true;
+			this.subjectColumn.Width = 260;
 			// 
 			// navigationToolStrip
 			// 
@@ -578,8 +578,8 @@ namespace solneMex
 			this.navigationToolStrip.ImageScalingSize = new System.Drawing.Size(26, 28);
 			this.navigationToolStrip.ImeMode = System.Windows.Forms.ImeMode.On;
 			this.navigationToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.backButton,
-				this.forwardButton,
+				this.bodyButton,
+				this.headerButton,
 				this.attachmentsButton,
 				this.additionalButton});
 			this.navigationToolStrip.Location = new System.Drawing.Point(0, 550);
@@ -589,23 +589,23 @@ namespace solneMex
 			this.navigationToolStrip.TabIndex = 47;
 			this.navigationToolStrip.Text = AppCore.StringLookup.GetString(35156);
 			// 
-			// backButton
+			// bodyButton
 			// 
-			this.backButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(35182))));
-			this.backButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.backButton.Name = AppCore.StringLookup.GetString(35226);
-			this.backButton.Size = new System.Drawing.Size(105, 32);
-			this.backButton.Text = AppCore.StringLookup.GetString(35156);
-			this.backButton.Click += new System.EventHandler(this.OnBodyClick);
+			this.bodyButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(35182))));
+			this.bodyButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.bodyButton.Name = AppCore.StringLookup.GetString(35226);
+			this.bodyButton.Size = new System.Drawing.Size(105, 32);
+			this.bodyButton.Text = AppCore.StringLookup.GetString(35156);
+			this.bodyButton.Click += new System.EventHandler(this.OnBodyClick);
 			// 
-			// forwardButton
+			// headerButton
 			// 
-			this.forwardButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(35258))));
-			this.forwardButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.forwardButton.Name = AppCore.StringLookup.GetString(35296);
-			this.forwardButton.Size = new System.Drawing.Size(80, 32);
-			this.forwardButton.Text = AppCore.StringLookup.GetString(35322);
-			this.forwardButton.Click += new System.EventHandler(this.OnHeaderClick);
+			this.headerButton.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(35258))));
+			this.headerButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.headerButton.Name = AppCore.StringLookup.GetString(35296);
+			this.headerButton.Size = new System.Drawing.Size(80, 32);
+			this.headerButton.Text = AppCore.StringLookup.GetString(35322);
+			this.headerButton.Click += new System.EventHandler(this.OnHeaderClick);
 			// 
 			// attachmentsButton
 			// 
@@ -639,7 +639,7 @@ namespace solneMex
 			// actionsGroupBox
 			// 
 			this.actionsGroupBox.BackColor = System.Drawing.Color.White;
-			this.actionsGroupBox.Controls.Add(this.browseButton);
+			this.actionsGroupBox.Controls.Add(this.saveAttachmentButton);
 			this.actionsGroupBox.Controls.Add(this.attachmentsList);
 			this.actionsGroupBox.Location = new System.Drawing.Point(7, 25);
 			this.actionsGroupBox.Name = AppCore.StringLookup.GetString(35638);
@@ -649,15 +649,15 @@ namespace solneMex
 			this.actionsGroupBox.Text = AppCore.StringLookup.GetString(35420);
 			this.actionsGroupBox.Visible = false;
 			// 
-			// browseButton
+			// saveAttachmentButton
 			// 
-			this.browseButton.Location = new System.Drawing.Point(275, 341);
-			this.browseButton.Name = AppCore.StringLookup.GetString(35668);
-			this.browseButton.Size = new System.Drawing.Size(168, 35);
-			this.browseButton.TabIndex = 3;
-			this.browseButton.Text = AppCore.StringLookup.GetString(35706);
-			this.browseButton.UseVisualStyleBackColor = true;
-			this.browseButton.Click += new System.EventHandler(this.OnSaveAttachmentClick);
+			this.saveAttachmentButton.Location = new System.Drawing.Point(275, 341);
+			this.saveAttachmentButton.Name = AppCore.StringLookup.GetString(35668);
+			this.saveAttachmentButton.Size = new System.Drawing.Size(168, 35);
+			this.saveAttachmentButton.TabIndex = 3;
+			this.saveAttachmentButton.Text = AppCore.StringLookup.GetString(35706);
+			this.saveAttachmentButton.UseVisualStyleBackColor = true;
+			this.saveAttachmentButton.Click += new System.EventHandler(this.OnSaveAttachmentClick);
 			// 
 			// attachmentsList
 			// 
@@ -761,26 +761,26 @@ namespace solneMex
 			// folderContextMenu
 			// 
 			this.folderContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.expandMenuItem,
-				this.deleteMenuItem});
+				this.exportHtmlMenuItem,
+				this.exportMhtmlMenuItem});
 			this.folderContextMenu.Name = AppCore.StringLookup.GetString(36032);
 			this.folderContextMenu.Size = new System.Drawing.Size(154, 48);
 			// 
-			// expandMenuItem
+			// exportHtmlMenuItem
 			// 
-			this.expandMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(36070))));
-			this.expandMenuItem.Name = AppCore.StringLookup.GetString(36116);
-			this.expandMenuItem.Size = new System.Drawing.Size(153, 22);
-			this.expandMenuItem.Text = AppCore.StringLookup.GetString(36150);
-			this.expandMenuItem.Click += new System.EventHandler(this.OnExportMessageClick);
+			this.exportHtmlMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(36070))));
+			this.exportHtmlMenuItem.Name = AppCore.StringLookup.GetString(36116);
+			this.exportHtmlMenuItem.Size = new System.Drawing.Size(153, 22);
+			this.exportHtmlMenuItem.Text = AppCore.StringLookup.GetString(36150);
+			this.exportHtmlMenuItem.Click += new System.EventHandler(this.OnExportMessageClick);
 			// 
-			// deleteMenuItem
+			// exportMhtmlMenuItem
 			// 
-			this.deleteMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(36178))));
-			this.deleteMenuItem.Name = AppCore.StringLookup.GetString(36212);
-			this.deleteMenuItem.Size = new System.Drawing.Size(153, 22);
-			this.deleteMenuItem.Text = AppCore.StringLookup.GetString(36234);
-			this.deleteMenuItem.Click += new System.EventHandler(this.ExportMessageAsMhtml);
+			this.exportMhtmlMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(36178))));
+			this.exportMhtmlMenuItem.Name = AppCore.StringLookup.GetString(36212);
+			this.exportMhtmlMenuItem.Size = new System.Drawing.Size(153, 22);
+			this.exportMhtmlMenuItem.Text = AppCore.StringLookup.GetString(36234);
+			this.exportMhtmlMenuItem.Click += new System.EventHandler(this.ExportMessageAsMhtml);
 			// 
 			// openFileDialog
 			// 
@@ -912,41 +912,41 @@ namespace solneMex
 			this.calendarButton.ToolTipText = AppCore.StringLookup.GetString(22198);
 			this.calendarButton.Click += new System.EventHandler(this.OnCalendarClick);
 			// 
-			// resetTimer
+			// browseTimer
 			// 
-			this.resetTimer.Enabled = true;
-			this.resetTimer.Tick += new System.EventHandler(this.OnBrowseClick);
+			this.browseTimer.Enabled = true;
+			this.browseTimer.Tick += new System.EventHandler(this.OnBrowseClick);
 			// 
-			// refreshTimer
+			// openTimer
 			// 
-			this.refreshTimer.Tick += new System.EventHandler(this.OnOpenFileClick);
+			this.openTimer.Tick += new System.EventHandler(this.OnOpenFileClick);
 			// 
 			// saveDialog
 			// 
 			this.saveDialog.Filter = AppCore.StringLookup.GetString(36914);
 			// 
-			// exportDialog2
+			// htmlExportDialog
 			// 
-			this.exportDialog2.Filter = AppCore.StringLookup.GetString(36976);
+			this.htmlExportDialog.Filter = AppCore.StringLookup.GetString(36976);
 			// 
-			// exportDialog
+			// mhtmlExportDialog
 			// 
-			this.exportDialog.Filter = AppCore.StringLookup.GetString(37080);
+			this.mhtmlExportDialog.Filter = AppCore.StringLookup.GetString(37080);
 			// 
 			// alternateContextMenu
 			// 
 			this.alternateContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.copyMenuItem});
+				this.saveMessageMenuItem});
 			this.alternateContextMenu.Name = AppCore.StringLookup.GetString(36032);
 			this.alternateContextMenu.Size = new System.Drawing.Size(133, 26);
 			// 
-			// copyMenuItem
+			// saveMessageMenuItem
 			// 
-			this.copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(37154))));
-			this.copyMenuItem.Name = AppCore.StringLookup.GetString(37184);
-			this.copyMenuItem.Size = new System.Drawing.Size(132, 22);
-			this.copyMenuItem.Text = AppCore.StringLookup.GetString(37202);
-			this.copyMenuItem.Click += new System.EventHandler(this.OnSaveMessageClick);
+			this.saveMessageMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(AppCore.StringLookup.GetString(37154))));
+			this.saveMessageMenuItem.Name = AppCore.StringLookup.GetString(37184);
+			this.saveMessageMenuItem.Size = new System.Drawing.Size(132, 22);
+			this.saveMessageMenuItem.Text = AppCore.StringLookup.GetString(37202);
+			this.saveMessageMenuItem.Click += new System.EventHandler(this.OnSaveMessageClick);
 			// 
 			// MainForm
 			// 

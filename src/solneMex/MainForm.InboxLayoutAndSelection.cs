@@ -88,9 +88,9 @@ namespace solneMex
                 if (this.dataGrid.Rows[e.RowIndex].Cells[0].Value == null)
                     return;
                 this.SelectItem(Convert.ToInt32(this.dataGrid.Rows[e.RowIndex].Cells[0].Value));
-                // The back button is made active after the entry opens, whatever view was active
+                // The body button is made active after the entry opens, whatever view was active
                 // before.
-                this.SetActiveViewButton(ref this.backButton);
+                this.SetActiveViewButton(ref this.bodyButton);
             }
             catch
             {
@@ -109,10 +109,10 @@ namespace solneMex
                 }
                 else
                 {
-                    // An index of -1 means no entry, and only switches the view to the back
+                    // An index of -1 means no entry, and only switches the view to the body
                     // button.
                     if (index == -1)
-                        this.SetActiveViewButton(ref this.backButton);
+                        this.SetActiveViewButton(ref this.bodyButton);
                     else
                         this.ShowRowDetail(index);
                 }

@@ -622,8 +622,8 @@ namespace solneMex
                     return;
 
                 GPSTName = string.Empty;
-                resetTimer.Enabled = false;
-                refreshTimer.Enabled = true;
+                browseTimer.Enabled = false;
+                openTimer.Enabled = true;
                 isLoading = true;
                 var dialogResult = new BrowseForm(this).ShowDialog();
             }
@@ -644,7 +644,7 @@ namespace solneMex
                 if (GPSTName == null || GPSTName == string.Empty)
                     return;
 
-                refreshTimer.Enabled = false;
+                openTimer.Enabled = false;
 
                 OpenStorage(GPSTName);
             }
@@ -657,9 +657,9 @@ namespace solneMex
         {
             try
             {
-                forwardButton.Checked = false;
+                headerButton.Checked = false;
                 attachmentsButton.Checked = false;
-                backButton.Checked = false;
+                bodyButton.Checked = false;
                 additionalButton.Checked = false;
 
                 button.Checked = true;

@@ -205,7 +205,7 @@ namespace solneMex
                 browser.Document.OpenNew(false);
                 browser.Document.Write(currentHeader);
                 browser.Refresh();
-                SetActiveViewButton(ref forwardButton);
+                SetActiveViewButton(ref headerButton);
             }
             catch
             { }
@@ -220,7 +220,7 @@ namespace solneMex
                 browser.Document.OpenNew(false);
                 browser.Document.Write(currentBody);
                 browser.Refresh();
-                SetActiveViewButton(ref backButton);
+                SetActiveViewButton(ref bodyButton);
             }
             catch
             { }
@@ -546,14 +546,14 @@ namespace solneMex
 
         void OnExportMessageClick(object sender, EventArgs e)
         {
-            if (exportDialog2.ShowDialog() == DialogResult.Cancel)
+            if (htmlExportDialog.ShowDialog() == DialogResult.Cancel)
                 return;
 
             try
             {
                 MapiMessage newmsg = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[StringLookup.GetString(31274)].Value.ToString());
                 MailMessage messageObject = MailMessageInterpretorFactory.Instance.GetIntepretor(newmsg.MessageClass).Interpret(newmsg);
-                messageObject.Save(exportDialog2.FileName.Trim(), SaveOptions.DefaultHtml);
+                messageObject.Save(htmlExportDialog.FileName.Trim(), SaveOptions.DefaultHtml);
                 MessageBox.Show("Body File is saved");
             }
             catch
@@ -569,7 +569,7 @@ namespace solneMex
                     catch
                     { }
 
-                    FileStream fs = new FileStream(exportDialog2.FileName, FileMode.Create);
+                    FileStream fs = new FileStream(htmlExportDialog.FileName, FileMode.Create);
                     StreamWriter sw = new StreamWriter(fs);
                     sw.WriteLine(strBody);
                     sw.Close();

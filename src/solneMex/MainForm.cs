@@ -120,7 +120,7 @@ namespace solneMex
 				try
 				{
 					// Clears all per-archive state before the next open. Every step has its own
-					// catch block, so one failed step does not stop the later ones, and the reset
+					// catch block, so one failed step does not stop the later ones, and the browse
 					// timer is always re-enabled at the end.
 					this.itemCount = -2;
 					this.totalItemCount = 0;
@@ -152,7 +152,7 @@ namespace solneMex
 					try
 					{
 						this.isLoading = false;
-						this.resetTimer.Enabled = true;
+						this.browseTimer.Enabled = true;
 					}
 					catch
 					{
@@ -670,9 +670,9 @@ namespace solneMex
 
 		private ToolStripButton refreshButton;
 
-		private ToolStripButton deleteButton;
+		private ToolStripButton exitButton;
 
-		private ToolStripButton closeButton;
+		private ToolStripButton convertButton;
 
 		private OpenFileDialog openFileDialog;
 
@@ -696,11 +696,11 @@ namespace solneMex
 
 		private ToolStripSeparator sixthSeparator;
 
-		private DataGridViewTextBoxColumn firstColumn;
+		private DataGridViewTextBoxColumn toColumn;
 
-		private DataGridViewTextBoxColumn secondColumn;
+		private DataGridViewTextBoxColumn fromColumn;
 
-		private DataGridViewTextBoxColumn thirdColumn;
+		private DataGridViewTextBoxColumn subjectColumn;
 
 		private ToolStripSeparator seventhSeparator;
 
@@ -746,15 +746,15 @@ namespace solneMex
 
 		private Label thirdDetailLabel;
 
-		private System.Windows.Forms.Timer resetTimer;
+		private System.Windows.Forms.Timer browseTimer;
 
-		private System.Windows.Forms.Timer refreshTimer;
+		private System.Windows.Forms.Timer openTimer;
 
 		private ImageList treeImages;
 
 		private GroupBox actionsGroupBox;
 
-		private Button browseButton;
+		private Button saveAttachmentButton;
 
 		private ListBox attachmentsList;
 
@@ -762,9 +762,9 @@ namespace solneMex
 
 		private ToolStrip navigationToolStrip;
 
-		private ToolStripButton backButton;
+		private ToolStripButton bodyButton;
 
-		private ToolStripButton forwardButton;
+		private ToolStripButton headerButton;
 
 		private ToolStripButton attachmentsButton;
 
@@ -774,27 +774,27 @@ namespace solneMex
 
 		private ToolStripMenuItem exportMenuItem;
 
-		private ToolStripMenuItem closeMenuItem;
+		private ToolStripMenuItem convertMenuItem;
 
 		private ToolStripMenuItem helpMenuItem;
 
-		private ToolStripMenuItem aboutMenuItem;
+		private ToolStripMenuItem exitMenuItem;
 
 		private ContextMenuStrip folderContextMenu;
 
-		private ToolStripMenuItem expandMenuItem;
+		private ToolStripMenuItem exportHtmlMenuItem;
 
 		private SaveFileDialog saveDialog;
 
-		private SaveFileDialog exportDialog2;
+		private SaveFileDialog htmlExportDialog;
 
-		private SaveFileDialog exportDialog;
+		private SaveFileDialog mhtmlExportDialog;
 
 		private ContextMenuStrip alternateContextMenu;
 
-		private ToolStripMenuItem copyMenuItem;
+		private ToolStripMenuItem saveMessageMenuItem;
 
-		private ToolStripMenuItem deleteMenuItem;
+		private ToolStripMenuItem exportMhtmlMenuItem;
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string storageName;

@@ -12,7 +12,7 @@ namespace solneMex.Tests
 {
     /// <summary>
     /// The viewer (MainForm) and its OST picker (BrowseForm), driven as the program joins them:
-    /// shown, the viewer's reset timer opens the picker; the picked file is opened by the refresh
+    /// shown, the viewer's browse timer opens the picker; the picked file is opened by the open
     /// timer; folders, rows, search and the grid's menu are used through their controls.
     /// </summary>
     public class ViewerTests : IDisposable
@@ -63,7 +63,7 @@ namespace solneMex.Tests
 
         private static string Label(string name, int count) => name + StringLookup.GetString(160) + count + StringLookup.GetString(166);
 
-        /// <summary>Shows the viewer; its reset timer opens the picker, where Browse picks the storage.</summary>
+        /// <summary>Shows the viewer; its browse timer opens the picker, where Browse picks the storage.</summary>
         private void Open(string path)
         {
             modals.Actions["BrowseForm"] = picker => Field<Button>(picker, "Button3").PerformClick();
@@ -124,7 +124,7 @@ namespace solneMex.Tests
 
             Grid.CurrentCell = Grid.Rows[0].Cells[StringLookup.GetString(31230)];
             Assert.Equal("Numbers for May", Field<string>(form, "currentBody"));
-            Field<ToolStripButton>(form, "forwardButton").PerformClick();
+            Field<ToolStripButton>(form, "headerButton").PerformClick();
             Assert.Equal("X-Mailer: Tester", Field<string>(form, "currentHeader"));
         }
 
@@ -192,7 +192,7 @@ namespace solneMex.Tests
             ConvertForm shown = null;
             modals.Actions["ConvertForm"] = f => { shown = (ConvertForm)f; f.Close(); };
 
-            Field<ToolStripButton>(form, "closeButton").PerformClick();
+            Field<ToolStripButton>(form, "convertButton").PerformClick();
 
             Assert.Equal(store, shown.SourcePath);
             Assert.Equal(new[] { @"\Inbox", @"\Inbox\Old" }, shown.arr_Selected_Folders.Where(p => p.StartsWith(@"\")));
