@@ -108,7 +108,7 @@ namespace solneMex
 			}
 		}
 
-		private void isSelectProperties(TreeNode childTreeNode)
+		private void CollectCheckedNodes(TreeNode childTreeNode)
 		{
 			if (AppCore.StringLookup.CheckFlag(444))
 			{
@@ -127,7 +127,7 @@ namespace solneMex
 						{
 							// Each child is wrapped separately so one failing subtree does not
 							// stop its siblings from being collected.
-							isSelectProperties(childTreeNode2);
+							CollectCheckedNodes(childTreeNode2);
 						}
 						catch
 						{
@@ -148,7 +148,7 @@ namespace solneMex
 				{
 					try
 					{
-						isSelectProperties(childTreeNode);
+						CollectCheckedNodes(childTreeNode);
 					}
 					catch
 					{
@@ -301,7 +301,7 @@ namespace solneMex
 			}
 		}
 
-		private void ExitFromButton(object sender, EventArgs e)
+		private void ExitFromMenu(object sender, EventArgs e)
 		{
 			try
 			{
@@ -347,7 +347,7 @@ namespace solneMex
 			}
 		}
 
-		private void ExitFromMenu(object sender, EventArgs e)
+		private void ExitFromButton(object sender, EventArgs e)
 		{
 			try
 			{

@@ -260,7 +260,7 @@ namespace solneMex
 			this.exitButton.Size = new System.Drawing.Size(66, 32);
 			this.exitButton.Text = AppCore.StringLookup.GetString(5160);
 			this.exitButton.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
-			this.exitButton.Click += new System.EventHandler(this.ExitFromMenu);
+			this.exitButton.Click += new System.EventHandler(this.ExitFromButton);
 			// 
 			// menuStrip
 			// 
@@ -316,7 +316,7 @@ namespace solneMex
 			this.exitMenuItem.Name = AppCore.StringLookup.GetString(34670);
 			this.exitMenuItem.Size = new System.Drawing.Size(123, 22);
 			this.exitMenuItem.Text = AppCore.StringLookup.GetString(11834);
-			this.exitMenuItem.Click += new System.EventHandler(this.ExitFromButton);
+			this.exitMenuItem.Click += new System.EventHandler(this.ExitFromMenu);
 			// 
 			// topPanel
 			// 
@@ -499,7 +499,7 @@ namespace solneMex
 			this.searchButton.Name = AppCore.StringLookup.GetString(34926);
 			this.searchButton.Size = new System.Drawing.Size(23, 22);
 			this.searchButton.Text = AppCore.StringLookup.GetString(34926);
-			this.searchButton.Click += new System.EventHandler(this.OnSearchTextChanged);
+			this.searchButton.Click += new System.EventHandler(this.OnSearchClick);
 			// 
 			// filterSeparator
 			// 
@@ -546,8 +546,8 @@ namespace solneMex
 			this.dataGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dataGrid.Size = new System.Drawing.Size(564, 537);
 			this.dataGrid.TabIndex = 38;
-			this.dataGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnInboxCellClick);
-			this.dataGrid.Sorted += new System.EventHandler(this.DGView_HeaderMouseClick);
+			this.dataGrid.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnGridCellEnter);
+			this.dataGrid.Sorted += new System.EventHandler(this.OnGridSorted);
 			// 
 			// toColumn
 			// 
@@ -915,11 +915,11 @@ namespace solneMex
 			// browseTimer
 			// 
 			this.browseTimer.Enabled = true;
-			this.browseTimer.Tick += new System.EventHandler(this.OnBrowseClick);
+			this.browseTimer.Tick += new System.EventHandler(this.OnBrowseTimerTick);
 			// 
 			// openTimer
 			// 
-			this.openTimer.Tick += new System.EventHandler(this.OnOpenFileClick);
+			this.openTimer.Tick += new System.EventHandler(this.OnOpenTimerTick);
 			// 
 			// saveDialog
 			// 

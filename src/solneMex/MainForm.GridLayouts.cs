@@ -72,7 +72,7 @@ namespace solneMex
         /// <summary>
         /// Builds the calendar columns, then hides all but the three columns after the first.
         /// </summary>
-        public void MakecalendarDatatable()
+        public void MakeCalendarDatatable()
         {
             // The columns are built only when this check returns false.
             if(AppCore.StringLookup.Check(360)) { } else

@@ -42,7 +42,7 @@ namespace solneMex
                 this.dataGrid.Columns[2].Width = 150;
                 this.dataGrid.Columns[3].Width = 150;
                 this.dataGrid.Columns[4].Width = 250;
-                // Column 0 holds the row's item index read back by OnInboxCellClick, so it stays
+                // Column 0 holds the row's item index read back by OnGridCellEnter, so it stays
                 // hidden but must stay first.
                 this.dataGrid.Columns[0].Visible = false;
                 // Everything from position 5 on (the date onward here) starts hidden, leaving only
@@ -80,7 +80,7 @@ namespace solneMex
             }
         }
 
-        private void OnInboxCellClick(object sender, DataGridViewCellEventArgs e)
+        private void OnGridCellEnter(object sender, DataGridViewCellEventArgs e)
         {
             try
             {

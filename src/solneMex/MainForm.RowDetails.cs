@@ -614,7 +614,7 @@ namespace solneMex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="args"></param>
-        private void OnBrowseClick(object sender, EventArgs args)
+        private void OnBrowseTimerTick(object sender, EventArgs args)
         {
             try
             {
@@ -637,7 +637,7 @@ namespace solneMex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="args"></param>
-        private void OnOpenFileClick(object sender, EventArgs args)
+        private void OnOpenTimerTick(object sender, EventArgs args)
         {
             try
             {
@@ -709,7 +709,7 @@ namespace solneMex
         {
             try
             {
-                setMoviesGridclear();
+                ClearGrid();
                 convertedMessages.Clear();
                 workerThread.Abort();
             }
@@ -731,7 +731,7 @@ namespace solneMex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="args"></param>
-        private void OnSearchTextChanged(object sender, EventArgs args)
+        private void OnSearchClick(object sender, EventArgs args)
         {
                if (AppCore.StringLookup.CheckFlag(380))
             {

@@ -12,7 +12,7 @@ namespace solneMex
     public partial class MainForm : Form
     {
         #region DATAGRIDVIEW
-        void DGView_HeaderMouseClick(object sender, EventArgs e)
+        void OnGridSorted(object sender, EventArgs e)
         {
             int Index = 1;
             foreach (DataGridViewRow row in dataGrid.Rows)
@@ -35,7 +35,7 @@ namespace solneMex
                 loader.owner = this;
 
                 ResetState();
-                MakecalendarDatatable();
+                MakeCalendarDatatable();
 
                 string[] parts = calendarButton.Tag.ToString().Split(new char[] { '\\' });
                 loader.arrFolders = new ArrayList();
@@ -493,12 +493,12 @@ namespace solneMex
 
         #region Clear DataGridView
 
-        void setMoviesGridclear()
+        void ClearGrid()
         {
             try
             {   
                 if (dataGrid.InvokeRequired)
-                    this.Invoke(new MainForm.ClearGridHandler(setMoviesGridclear), new object[]{});
+                    this.Invoke(new MainForm.ClearGridHandler(ClearGrid), new object[]{});
                 else
                 {
                     dataGrid.Columns.Clear();

@@ -571,7 +571,7 @@ namespace solneMex
 					bool flag9 = folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22198));
 					if (flag9)
 					{
-						this.MakecalendarDatatable();
+						this.MakeCalendarDatatable();
 					}
 					else
 					{

@@ -52,14 +52,14 @@ namespace AppCore
             [348] = false, // solneMex/MainForm.cs LoadFolderContents: set = returns at once
             [352] = true,  // solneMex/MainForm.FolderItems.cs ExportFolder: loads the folder only when set
             [356] = false, // solneMex/MainForm.GridLayouts.cs MakeContactDatatable: set = builds nothing
-            [360] = false, // solneMex/MainForm.GridLayouts.cs MakecalendarDatatable: set = builds nothing
+            [360] = false, // solneMex/MainForm.GridLayouts.cs MakeCalendarDatatable: set = builds nothing
             [364] = true,  // solneMex/MainForm.GridLayouts.cs MakeTasksDatatable: builds the columns only when set
             [368] = false, // solneMex/MainForm.GridLayouts.cs MakeNotesDatatable: set = builds nothing
             [376] = false, // solneMex/MainForm.RowDetails.cs ShowRowDetail: set = returns at once
-            [380] = true,  // solneMex/MainForm.RowDetails.cs OnSearchTextChanged: filters only when set
+            [380] = true,  // solneMex/MainForm.RowDetails.cs OnSearchClick: filters only when set
             [436] = true,  // solneMex/MainForm.Commands.cs SaveCalendarAsIcs: saves only when set
             [440] = false, // solneMex/MainForm.Commands.cs ConvertPstFile: set = does nothing
-            [444] = true,  // solneMex/MainForm.Commands.cs isSelectProperties: collects checked nodes only when set
+            [444] = true,  // solneMex/MainForm.Commands.cs CollectCheckedNodes: collects checked nodes only when set
             [448] = false, // solneMex/MainForm.Commands.cs FilterMessages: set = does nothing
             [452] = false, // solneMex/MainForm.Commands.cs ExportMessageAsMhtml: set = does nothing
         };
