@@ -21,8 +21,7 @@ namespace solneMex
 				}
 				DialogResult dialogResult = saveDialog.ShowDialog();
 				int index = dataGrid.SelectedRows[0].Index;
-				bool flag = (dialogResult != DialogResult.Cancel);
-				if (flag)
+				if (dialogResult != DialogResult.Cancel)
 				{
 					try
 					{
@@ -92,10 +91,8 @@ namespace solneMex
 				{
 					num = 1;
 				}
-				int num2 = num;
-				ConvertForm convertForm2 = convertForm;
 				string text;
-				if (num2 == 0)
+				if (num == 0)
 				{
 					text = OldGPSTName;
 				}
@@ -103,8 +100,8 @@ namespace solneMex
 				{
 					text = GPSTName;
 				}
-				convertForm2.SourcePath = text;
-				int num3 = (int)convertForm.ShowDialog();
+				convertForm.SourcePath = text;
+				convertForm.ShowDialog();
 			}
 		}
 
@@ -170,8 +167,7 @@ namespace solneMex
 				try
 				{
 					string text = searchBox.Text.ToLower().Trim();
-					bool flag = text == string.Empty;
-					if (flag)
+					if (text == string.Empty)
 					{
 						try
 						{
@@ -205,8 +201,7 @@ namespace solneMex
 										{
 											// A null cell value throws here and counts as no match
 											// for that column only.
-											bool flag2 = dataGridViewRow2.Cells[i].Value.ToString().ToLower().Contains(text);
-											if (flag2)
+											if (dataGridViewRow2.Cells[i].Value.ToString().ToLower().Contains(text))
 											{
 												visible = true;
 											}
@@ -376,8 +371,7 @@ namespace solneMex
 			}
 			else
 			{
-				bool flag = mhtmlExportDialog.ShowDialog() == DialogResult.Cancel;
-				if (!flag)
+				if (mhtmlExportDialog.ShowDialog() != DialogResult.Cancel)
 				{
 					try
 					{

@@ -105,7 +105,7 @@ namespace solneMex
                 {
                     // Re-enters itself on the interface thread, so the else branch always runs
                     // there.
-                    this.Invoke((Delegate) new MainForm.SelectItemHandler(this.SelectItem), new object[] { index });
+                    this.Invoke(new MainForm.SelectItemHandler(this.SelectItem), new object[] { index });
                 }
                 else
                 {
@@ -128,13 +128,13 @@ namespace solneMex
             {
                 if (this.pathLabel.InvokeRequired)
                 {
-                    this.Invoke((Delegate) new MainForm.SetFolderNameHandler(this.SetFolderName), new object[] { folderName });
+                    this.Invoke(new MainForm.SetFolderNameHandler(this.SetFolderName), new object[] { folderName });
                 }
                 else
                 {
                     // The combo box holds just the current folder name, selected as its only item.
                     this.filterComboBox.Items.Clear();
-                    this.filterComboBox.Items.Add((object) folderName);
+                    this.filterComboBox.Items.Add(folderName);
                     this.filterComboBox.SelectedIndex = 0;
                 }
             }
@@ -149,7 +149,7 @@ namespace solneMex
             {
                 if (this.dataGrid.InvokeRequired)
                 {
-                    this.Invoke((Delegate) new MainForm.SetGridContextMenuHandler(this.SetGridContextMenu), new object[] { viewName });
+                    this.Invoke(new MainForm.SetGridContextMenuHandler(this.SetGridContextMenu), new object[] { viewName });
                 }
                 else
                 {

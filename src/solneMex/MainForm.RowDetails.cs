@@ -522,40 +522,40 @@ namespace solneMex
                     {
                     }
 
-                    var thirdDetail = string.Empty;
+                    var subject = string.Empty;
                     try
                     {
-                        thirdDetail = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31230)].Value
+                        subject = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31230)].Value
                             .ToString();
                     }
                     catch
                     {
                     }
 
-                    var title = string.Empty;
+                    var date = string.Empty;
                     try
                     {
-                        title = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31260)].Value
+                        date = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31260)].Value
                             .ToString();
                     }
                     catch
                     {
                     }
 
-                    var firstDetail = string.Empty;
+                    var to = string.Empty;
                     try
                     {
-                        firstDetail = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31286)].Value
+                        to = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31286)].Value
                             .ToString();
                     }
                     catch
                     {
                     }
 
-                    var secondDetail = string.Empty;
+                    var from = string.Empty;
                     try
                     {
-                        secondDetail = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31294)].Value
+                        from = dataGrid.Rows[rowIndex].Cells[AppCore.StringLookup.GetString(31294)].Value
                             .ToString();
                     }
                     catch
@@ -572,7 +572,7 @@ namespace solneMex
 
                     try
                     {
-                        fourthDetailLabel.Text = title;
+                        fourthDetailLabel.Text = date;
                     }
                     catch
                     {
@@ -580,7 +580,7 @@ namespace solneMex
 
                     try
                     {
-                        firstDetailLabel.Text = AppCore.StringLookup.GetString(32762) + firstDetail;
+                        firstDetailLabel.Text = AppCore.StringLookup.GetString(32762) + to;
                         firstDetailLabel.Location = new Point(23, 95);
                     }
                     catch
@@ -589,7 +589,7 @@ namespace solneMex
 
                     try
                     {
-                        secondDetailLabel.Text = Convert.ToString(secondDetail);
+                        secondDetailLabel.Text = from;
                     }
                     catch
                     {
@@ -597,7 +597,7 @@ namespace solneMex
 
                     try
                     {
-                        thirdDetailLabel.Text = AppCore.StringLookup.GetString(32774) + thirdDetail;
+                        thirdDetailLabel.Text = AppCore.StringLookup.GetString(32774) + subject;
                     }
                     catch
                     {
@@ -625,7 +625,7 @@ namespace solneMex
                 browseTimer.Enabled = false;
                 openTimer.Enabled = true;
                 isLoading = true;
-                var dialogResult = new BrowseForm(this).ShowDialog();
+                new BrowseForm(this).ShowDialog();
             }
             catch
             {
@@ -690,7 +690,7 @@ namespace solneMex
                     return;
 
                 attachment.Save(target);
-                var messageResult = System.Windows.Forms.MessageBox.Show(AppCore.StringLookup.GetString(32790));
+                System.Windows.Forms.MessageBox.Show(AppCore.StringLookup.GetString(32790));
             }
             catch (Exception ex)
             {

@@ -41,7 +41,7 @@ namespace solneMex
                 loader.arrFolders = new ArrayList();
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    loader.arrFolders.Add(parts[i].ToString());
+                    loader.arrFolders.Add(parts[i]);
                 }
 
                 calendarButton.Checked = true;
@@ -72,7 +72,7 @@ namespace solneMex
                 loader.arrFolders = new ArrayList();
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    loader.arrFolders.Add(parts[i].ToString());
+                    loader.arrFolders.Add(parts[i]);
                 }
 
                 contactsButton.Checked = true;
@@ -103,7 +103,7 @@ namespace solneMex
                 loader.arrFolders = new ArrayList();
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    loader.arrFolders.Add(parts[i].ToString());
+                    loader.arrFolders.Add(parts[i]);
                 }
 
                 inboxButton.Checked = true;
@@ -155,7 +155,7 @@ namespace solneMex
                 loader.arrFolders = new ArrayList();
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    loader.arrFolders.Add(parts[i].ToString());
+                    loader.arrFolders.Add(parts[i]);
                 }
 
                 tasksButton.Checked = true;
@@ -183,7 +183,7 @@ namespace solneMex
                     ArrayList folderNames = new ArrayList();
                     for (int i = 1; i < parts.Length; i++)
                     {
-                        folderNames.Add(parts[i].ToString());
+                        folderNames.Add(parts[i]);
                     }
                     ExportFolder(folderNames);
                 }
@@ -560,11 +560,11 @@ namespace solneMex
             {
                 try
                 {
-                    int rowImdex = dataGrid.SelectedRows[0].Index;
+                    int rowIndex = dataGrid.SelectedRows[0].Index;
                     string strBody = string.Empty;
                     try
                     {
-                        strBody = dataGrid.Rows[rowImdex].Cells[StringLookup.GetString(31248)].Value.ToString();
+                        strBody = dataGrid.Rows[rowIndex].Cells[StringLookup.GetString(31248)].Value.ToString();
                     }
                     catch
                     { }

@@ -198,8 +198,7 @@ namespace solneMex
 			{
 				// An error whose message contains the looked-up text gets a fixed message. Any
 				// other error shows its own message text.
-				bool flag = ex.Message.ToLower().Contains(AppCore.StringLookup.GetString(29366));
-				if (flag)
+				if (ex.Message.ToLower().Contains(AppCore.StringLookup.GetString(29366)))
 				{
 					MessageBox.Show(AppCore.StringLookup.GetString(29428));
 				}
@@ -295,8 +294,7 @@ namespace solneMex
 				try
 				{
 					this.currentFolderName = folderInfo.DisplayName;
-					bool flag = this.currentFolderName == AppCore.StringLookup.GetString(22128);
-					if (flag)
+					if (this.currentFolderName == AppCore.StringLookup.GetString(22128))
 					{
 						this.currentFolderName = string.Empty;
 					}
@@ -332,15 +330,13 @@ namespace solneMex
 			try
 			{
 				// An empty label adds no node and no record.
-				bool flag = value.Length > 0;
-				if (flag)
+				if (value.Length > 0)
 				{
 					nodes.Add(ParentFolder, value);
 					// The category tests run in a fixed order, and only the first match applies. A
 					// label matching more than one keyword gets the earlier category's icon and
 					// button.
-					bool flag2 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22178));
-					if (flag2)
+					if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22178)))
 					{
 						nodes[nodes.Count - 1].ImageIndex = 1;
 						this.contactsButton.Tag = folderInfo.RetrieveFullPath();
@@ -350,8 +346,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag3 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22198));
-						if (flag3)
+						if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22198)))
 						{
 							nodes[nodes.Count - 1].ImageIndex = 2;
 							this.calendarButton.Tag = folderInfo.RetrieveFullPath();
@@ -359,8 +354,7 @@ namespace solneMex
 						}
 						else
 						{
-							bool flag4 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22218));
-							if (flag4)
+							if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22218)))
 							{
 								nodes[nodes.Count - 1].ImageIndex = 3;
 								this.tasksButton.Tag = folderInfo.RetrieveFullPath();
@@ -368,8 +362,7 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag5 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22232));
-								if (flag5)
+								if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22232)))
 								{
 									nodes[nodes.Count - 1].ImageIndex = 4;
 									this.inboxButton.Tag = folderInfo.RetrieveFullPath();
@@ -377,15 +370,13 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag6 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22250));
-									if (flag6)
+									if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22250)))
 									{
 										nodes[nodes.Count - 1].ImageIndex = 5;
 									}
 									else
 									{
-										bool flag7 = value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22264));
-										if (flag7)
+										if (value.ToLower().Trim().Contains(AppCore.StringLookup.GetString(22264)))
 										{
 											nodes[nodes.Count - 1].ImageIndex = 6;
 										}
@@ -451,62 +442,54 @@ namespace solneMex
 			{
 				MainForm.FolderLoader loader = new MainForm.FolderLoader();
 				loader.owner = this;
-				bool flag = this.loadedStorage == null;
-				if (flag)
+				if (this.loadedStorage == null)
 				{
 					// If the storage was released and no current name is set, the previous file
 					// name is used again, and the file is reopened from disk.
-					bool flag2 = this.GPSTName == string.Empty && this.OldGPSTName != string.Empty;
-					if (flag2)
+					if (this.GPSTName == string.Empty && this.OldGPSTName != string.Empty)
 					{
 						this.GPSTName = this.OldGPSTName;
 					}
 					this.loadedStorage = PersonalStorage.FromFile(this.GPSTName);
 					this.loadedStorage2 = this.loadedStorage;
 				}
-				string text = folderPath;
-				bool flag3 = text == string.Empty;
-				if (flag3)
+				string nodePath = folderPath;
+				if (nodePath == string.Empty)
 				{
-					text = this.folderTree.SelectedNode.FullPath;
+					nodePath = this.folderTree.SelectedNode.FullPath;
 				}
 				// Turns the selected node's tree path back into folder names. It removes the fixed
 				// prefixes, splits on backslash, drops blank segments and the root's own name, and
 				// cuts each label before its last count delimiter.
-				string text2 = text.Replace(AppCore.StringLookup.GetString(29716), string.Empty).Replace(AppCore.StringLookup.GetString(22098), string.Empty);
-				bool flag4 = folderPath != string.Empty;
-				if (flag4)
+				string treePath = nodePath.Replace(AppCore.StringLookup.GetString(29716), string.Empty).Replace(AppCore.StringLookup.GetString(22098), string.Empty);
+				if (folderPath != string.Empty)
 				{
 					// These extra prefixes are removed only when the caller passes an explicit
 					// path. An empty folderPath means the path comes from the tree selection.
-					text2 = text2.Replace(AppCore.StringLookup.GetString(29748), string.Empty).Replace(AppCore.StringLookup.GetString(29802), string.Empty);
+					treePath = treePath.Replace(AppCore.StringLookup.GetString(29748), string.Empty).Replace(AppCore.StringLookup.GetString(29802), string.Empty);
 				}
-				string[] array = text2.Split(new char[]
+				string[] segments = treePath.Split(new char[]
 				{
 					'\\'
 				});
 				loader.arrFolders = new ArrayList();
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < segments.Length; i++)
 				{
-					string text3 = array2[i];
-					bool flag5 = text3.Trim() != string.Empty;
-					if (flag5)
+					string segment = segments[i];
+					if (segment.Trim() != string.Empty)
 					{
-						string text4;
-						if (text3.Contains(AppCore.StringLookup.GetString(160)))
+						string folderName;
+						if (segment.Contains(AppCore.StringLookup.GetString(160)))
 						{
-							text4 = text3.Substring(0, text3.LastIndexOf(AppCore.StringLookup.GetString(160)));
+							folderName = segment.Substring(0, segment.LastIndexOf(AppCore.StringLookup.GetString(160)));
 						}
 						else
 						{
-							text4 = text3.Trim();
+							folderName = segment.Trim();
 						}
-						string value2 = text4;
-						bool flag6 = value2 != this.loadedStorage.RootFolder.DisplayName;
-						if (flag6)
+						if (folderName != this.loadedStorage.RootFolder.DisplayName)
 						{
-							loader.arrFolders.Add(value2);
+							loader.arrFolders.Add(folderName);
 						}
 					}
 				}
@@ -547,8 +530,7 @@ namespace solneMex
 					}
 				}
 				// If no folder was resolved, it falls back to the root folder.
-				bool flag7 = folderInfo == null;
-				if (flag7)
+				if (folderInfo == null)
 				{
 					folderInfo = this.loadedStorage.RootFolder;
 				}
@@ -561,29 +543,25 @@ namespace solneMex
 				}
 				// The same keyword order decides the grid layout. Anything that is not contacts,
 				// calendar, tasks or notes gets the inbox layout.
-				bool flag8 = folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22178));
-				if (flag8)
+				if (folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22178)))
 				{
 					this.MakeContactDatatable();
 				}
 				else
 				{
-					bool flag9 = folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22198));
-					if (flag9)
+					if (folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22198)))
 					{
 						this.MakeCalendarDatatable();
 					}
 					else
 					{
-						bool flag10 = folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22218));
-						if (flag10)
+						if (folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22218)))
 						{
 							this.MakeTasksDatatable();
 						}
 						else
 						{
-							bool flag11 = folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22250));
-							if (flag11)
+							if (folderInfo.DisplayName.ToString().ToLower().Contains(AppCore.StringLookup.GetString(22250)))
 							{
 								this.MakeNotesDatatable();
 							}
