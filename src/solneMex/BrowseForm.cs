@@ -20,35 +20,34 @@ namespace solneMex
 		/// The main window is required for a successful pick; the parameterless constructor leaves
 		/// it null.
 		/// </summary>
-		public BrowseForm(MainForm obj)
+		public BrowseForm(MainForm owner)
 		{
 			InitializeComponent();
 			Application.DoEvents();
-			mainForm = obj;
+			mainForm = owner;
 		}
 		private MainForm mainForm = null;
 
-		private void Button3_Click(object e, EventArgs m)
+		private void Button3_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				DialogResult o = OpenFileDialog1.ShowDialog();
-				if (o != DialogResult.Cancel)
+				DialogResult result = OpenFileDialog1.ShowDialog();
+				if (result != DialogResult.Cancel)
 				{
-					string r = OpenFileDialog1.FileName;
-					string u = r;
+					string fileName = OpenFileDialog1.FileName;
 					// The extension check is case-insensitive, so "Mail.OST" passes; the dialog
 					// filter alone does not stop typed names.
-					if (!u.ToLower().EndsWith(".ost"))
+					if (!fileName.ToLower().EndsWith(".ost"))
 					{
 						MessageBox.Show("Please select a valid OST file.");
 						return;
 					}
-					if (o != DialogResult.Cancel)
+					if (result != DialogResult.Cancel)
 					{
 						// Both names get the same path before the dialog closes.
-						mainForm.GPSTName = r;
-						mainForm.OldGPSTName = r;
+						mainForm.GPSTName = fileName;
+						mainForm.OldGPSTName = fileName;
 						Close();
 					}
 				}
@@ -56,7 +55,7 @@ namespace solneMex
 			catch  { }
 		}
 
-		private void LinkLabel1_LinkClicked(object e, LinkLabelLinkClickedEventArgs m)
+		private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 		}
 
