@@ -16,7 +16,7 @@ namespace solneMex
         /// message class. Every failure is swallowed, so a bad file or item leaves the grids partly
         /// filled and never raises.
         /// </summary>
-        private void ExportFolder(ArrayList folderPath)
+        private void LoadFolderIntoGrid(ArrayList folderPath)
         {
             // Nothing at all is loaded unless StringLookup allows entry 352.
             if (AppCore.StringLookup.IsAllowed(352))

@@ -6,40 +6,40 @@ namespace solneMex
     public partial class MainForm : Form
     {
         // The loaders run on workerThread: each walks its folder path from the root through
-        // ExportFolder, which adds the rows to the grid through the handlers below.
+        // LoadFolderIntoGrid, which adds the rows to the grid through the handlers below.
         private class FolderLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class InboxLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class ContactsLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class CalendarLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class TasksLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private delegate void SelectItemHandler(int index);

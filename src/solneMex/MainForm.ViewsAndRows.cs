@@ -128,7 +128,7 @@ namespace solneMex
 
                 MakeInboxDatatable();
 
-                workerThread = new Thread(new ThreadStart(LoadFolderTree));
+                workerThread = new Thread(new ThreadStart(LoadMailFolders));
                 workerThread.Start();
 
                 mailButton.Checked = true;
@@ -172,12 +172,12 @@ namespace solneMex
         //-------------------------------------------------------------------------
 
         #region FolderTree
-        void LoadFolderTree()
+        void LoadMailFolders()
         {
             try
             {
                 itemCount = 0;
-                foreach (string folderPath in emptyFolderPaths)
+                foreach (string folderPath in mailFolderPaths)
                 {
                     string[] parts = folderPath.Trim().Split(new char[] { '\\' });
                     ArrayList folderNames = new ArrayList();
@@ -185,7 +185,7 @@ namespace solneMex
                     {
                         folderNames.Add(parts[i]);
                     }
-                    ExportFolder(folderNames);
+                    LoadFolderIntoGrid(folderNames);
                 }
             }
             catch

@@ -19,7 +19,7 @@ namespace solneMex
 		{
 			this.convertedMessages = new List<Aspose.Email.Mail.MailMessage>();
 			this.folderRecords = new List<FolderInfoClass>();
-			this.emptyFolderPaths = new ArrayList();
+			this.mailFolderPaths = new ArrayList();
 			this.recentPaths = new List<string>();
 			InitializeComponent();
 		}
@@ -125,7 +125,7 @@ namespace solneMex
 					this.itemCount = -2;
 					this.totalItemCount = 0;
 					this.folderRecords.Clear();
-					this.emptyFolderPaths.Clear();
+					this.mailFolderPaths.Clear();
 					try
 					{
 						this.workerThread.Abort();
@@ -387,7 +387,7 @@ namespace solneMex
 											// total. ResetState sets the total back to zero before
 											// the next archive is loaded.
 											nodes[nodes.Count - 1].ImageIndex = 0;
-											this.emptyFolderPaths.Add(folderInfo.RetrieveFullPath());
+											this.mailFolderPaths.Add(folderInfo.RetrieveFullPath());
 											this.totalItemCount += count;
 											this.mailButton.Text = AppCore.StringLookup.GetString(29698) + this.totalItemCount.ToString() + AppCore.StringLookup.GetString(166);
 										}
@@ -596,7 +596,7 @@ namespace solneMex
 
 		private string parentPath;
 
-		private ArrayList emptyFolderPaths;
+		private ArrayList mailFolderPaths;
 
 		private int totalItemCount;
 

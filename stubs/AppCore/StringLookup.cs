@@ -50,7 +50,7 @@ namespace AppCore
             [340] = false, // solneMex/MainForm.cs MakeTreeViewMenu: set = returns at once
             [344] = false, // solneMex/MainForm.cs AddNode: set = returns at once
             [348] = false, // solneMex/MainForm.cs LoadFolderContents: set = returns at once
-            [352] = true,  // solneMex/MainForm.FolderItems.cs ExportFolder: loads the folder only when set
+            [352] = true,  // solneMex/MainForm.FolderItems.cs LoadFolderIntoGrid: loads the folder only when set
             [356] = false, // solneMex/MainForm.GridLayouts.cs MakeContactDatatable: set = builds nothing
             [360] = false, // solneMex/MainForm.GridLayouts.cs MakeCalendarDatatable: set = builds nothing
             [364] = true,  // solneMex/MainForm.GridLayouts.cs MakeTasksDatatable: builds the columns only when set
