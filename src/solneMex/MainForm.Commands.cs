@@ -118,13 +118,13 @@ namespace solneMex
 					{
 						recentPaths.Add(childTreeNode.Name);
 					}
-					foreach (TreeNode childTreeNode2 in childTreeNode.Nodes)
+					foreach (TreeNode childNode in childTreeNode.Nodes)
 					{
 						try
 						{
 							// Each child is wrapped separately so one failing subtree does not
 							// stop its siblings from being collected.
-							CollectCheckedNodes(childTreeNode2);
+							CollectCheckedNodes(childNode);
 						}
 						catch
 						{
@@ -171,11 +171,11 @@ namespace solneMex
 					{
 						try
 						{
-							foreach (DataGridViewRow dataGridViewRow in dataGrid.Rows)
+							foreach (DataGridViewRow row in dataGrid.Rows)
 							{
 								try
 								{
-									dataGridViewRow.Visible = true;
+									row.Visible = true;
 								}
 								catch
 								{
@@ -190,7 +190,7 @@ namespace solneMex
 					{
 						try
 						{
-							foreach (DataGridViewRow dataGridViewRow2 in dataGrid.Rows)
+							foreach (DataGridViewRow row in dataGrid.Rows)
 							{
 								try
 								{
@@ -201,7 +201,7 @@ namespace solneMex
 										{
 											// A null cell value throws here and counts as no match
 											// for that column only.
-											if (dataGridViewRow2.Cells[i].Value.ToString().ToLower().Contains(text))
+											if (row.Cells[i].Value.ToString().ToLower().Contains(text))
 											{
 												visible = true;
 											}
@@ -212,7 +212,7 @@ namespace solneMex
 									}
 									// Each row is shown only if some column contains the
 									// lowercased, trimmed query.
-									dataGridViewRow2.Visible = visible;
+									row.Visible = visible;
 								}
 								catch
 								{

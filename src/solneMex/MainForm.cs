@@ -298,13 +298,13 @@ namespace solneMex
 					{
 						this.currentFolderName = string.Empty;
 					}
-					foreach (FolderInfo folderInfo2 in folderInfo.GetSubFolders())
+					foreach (FolderInfo subFolder in folderInfo.GetSubFolders())
 					{
 						try
 						{
 							// Each child is added under the node just created at nodepos, so the
 							// whole folder tree mirrors the storage's folder hierarchy.
-							this.MakeTreeViewMenu(folderInfo2, pst, node[nodepos].Nodes, nodepos);
+							this.MakeTreeViewMenu(subFolder, pst, node[nodepos].Nodes, nodepos);
 						}
 						catch
 						{
