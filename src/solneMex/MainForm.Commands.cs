@@ -91,16 +91,16 @@ namespace solneMex
 				{
 					num = 1;
 				}
-				string text;
+				string sourcePath;
 				if (num == 0)
 				{
-					text = OldGPSTName;
+					sourcePath = OldGPSTName;
 				}
 				else
 				{
-					text = GPSTName;
+					sourcePath = GPSTName;
 				}
-				convertForm.SourcePath = text;
+				convertForm.SourcePath = sourcePath;
 				convertForm.ShowDialog();
 			}
 		}
@@ -166,8 +166,8 @@ namespace solneMex
 			{
 				try
 				{
-					string text = searchBox.Text.ToLower().Trim();
-					if (text == string.Empty)
+					string searchText = searchBox.Text.ToLower().Trim();
+					if (searchText == string.Empty)
 					{
 						try
 						{
@@ -201,7 +201,7 @@ namespace solneMex
 										{
 											// A null cell value throws here and counts as no match
 											// for that column only.
-											if (row.Cells[i].Value.ToString().ToLower().Contains(text))
+											if (row.Cells[i].Value.ToString().ToLower().Contains(searchText))
 											{
 												visible = true;
 											}
