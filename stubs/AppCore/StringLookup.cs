@@ -24,8 +24,8 @@ namespace AppCore
         private const string MarkerEnd = "|}";
 
         /// <summary>
-        /// The one table of flag ids: every id a flag read (Check, CheckFlag, GetFlag, IsAllowed,
-        /// X1iCiFZiXr) is called with under src/, and its value. Nothing else is kept here.
+        /// The one table of flag ids: every id a flag read (Check, CheckFlag, GetFlag, IsAllowed)
+        /// is called with under src/, and its value. Nothing else is kept here.
         /// The value is the one that lets the body guarded at the call site do its job.
         /// </summary>
         private static readonly Dictionary<int, bool> Flags = new Dictionary<int, bool>
@@ -50,18 +50,18 @@ namespace AppCore
             [340] = false, // solneMex/MainForm.cs MakeTreeViewMenu: set = returns at once
             [344] = false, // solneMex/MainForm.cs AddNode: set = returns at once
             [348] = false, // solneMex/MainForm.cs LoadFolderContents: set = returns at once
-            [352] = true,  // solneMex/MainForm.2.cs ExportFolder: loads the folder only when set
-            [356] = false, // solneMex/MainForm.3.cs MakeContactDatatable: set = builds nothing
-            [360] = false, // solneMex/MainForm.3.cs MakecalendarDatatable: set = builds nothing
-            [364] = true,  // solneMex/MainForm.3.cs MakeTasksDatatable: builds the columns only when set
-            [368] = false, // solneMex/MainForm.3.cs MakeNotesDatatable: set = builds nothing
-            [376] = false, // solneMex/MainForm.5.cs ShowRowDetail: set = returns at once
-            [380] = true,  // solneMex/MainForm.5.cs OnSearchTextChanged: filters only when set
-            [436] = true,  // solneMex/MainForm.7.cs SaveCalendarAsIcs: saves only when set
-            [440] = false, // solneMex/MainForm.7.cs ConvertPstFile: set = does nothing
-            [444] = true,  // solneMex/MainForm.7.cs isSelectProperties: collects checked nodes only when set
-            [448] = false, // solneMex/MainForm.7.cs FilterMessages: set = does nothing
-            [452] = false, // solneMex/MainForm.7.cs ExportMessageAsMhtml: set = does nothing
+            [352] = true,  // solneMex/MainForm.FolderItems.cs LoadFolderIntoGrid: loads the folder only when set
+            [356] = false, // solneMex/MainForm.GridLayouts.cs MakeContactDatatable: set = builds nothing
+            [360] = false, // solneMex/MainForm.GridLayouts.cs MakeCalendarDatatable: set = builds nothing
+            [364] = true,  // solneMex/MainForm.GridLayouts.cs MakeTasksDatatable: builds the columns only when set
+            [368] = false, // solneMex/MainForm.GridLayouts.cs MakeNotesDatatable: set = builds nothing
+            [376] = false, // solneMex/MainForm.RowDetails.cs ShowRowDetail: set = returns at once
+            [380] = true,  // solneMex/MainForm.RowDetails.cs OnSearchClick: filters only when set
+            [436] = true,  // solneMex/MainForm.Commands.cs SaveCalendarAsIcs: saves only when set
+            [440] = false, // solneMex/MainForm.Commands.cs ConvertPstFile: set = does nothing
+            [444] = true,  // solneMex/MainForm.Commands.cs CollectCheckedNodes: collects checked nodes only when set
+            [448] = false, // solneMex/MainForm.Commands.cs FilterMessages: set = does nothing
+            [452] = false, // solneMex/MainForm.Commands.cs ExportMessageAsMhtml: set = does nothing
         };
 
         /// <summary>
@@ -95,11 +95,6 @@ namespace AppCore
         }
 
         public static bool IsAllowed(int id)
-        {
-            return ReadFlag(id);
-        }
-
-        public static bool X1iCiFZiXr(int id)
         {
             return ReadFlag(id);
         }

@@ -10,11 +10,9 @@ namespace solneMex
 	{
 		private void SaveCalendarAsIcs(object sender, EventArgs e)
 		{
-			// The form's members only shift MainForm's members reach, so a comment on the whole
-			// class would say little; SaveCalendarAsIcs runs its body only when X1iCiFZiXr(436) is
-			// true, while the other handlers here skip their body when their X1iCiFZiXr check is
-			// true.
-			if (AppCore.StringLookup.X1iCiFZiXr(436))
+			// SaveCalendarAsIcs runs its body only when CheckFlag(436) is true, while the other
+			// handlers here skip their body when their CheckFlag check is true.
+			if (AppCore.StringLookup.CheckFlag(436))
 			{
 				// With no selected row there is nothing to save, so no file is asked for.
 				if (dataGrid.SelectedRows.Count == 0)
@@ -23,8 +21,7 @@ namespace solneMex
 				}
 				DialogResult dialogResult = saveDialog.ShowDialog();
 				int index = dataGrid.SelectedRows[0].Index;
-				bool flag = (dialogResult != DialogResult.Cancel);
-				if (flag)
+				if (dialogResult != DialogResult.Cancel)
 				{
 					try
 					{
@@ -33,20 +30,20 @@ namespace solneMex
 						{
 							// A missing or null cell leaves text empty instead of aborting the
 							// save; text is not read afterwards.
-							text = dataGrid.Rows[index].Cells[AppCore.StringLookup.COhC0x7EBq(31206)].Value.ToString();
+							text = dataGrid.Rows[index].Cells[AppCore.StringLookup.GetString(31206)].Value.ToString();
 						}
 						catch
 						{
 						}
 						// The cast fails for any selected message that is not a calendar item, and
 						// the catch below then shows the failure message.
-						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString()).ToMapiMessageItem();
+						Aspose.Email.Outlook.MapiCalendar mapiCalendar = (Aspose.Email.Outlook.MapiCalendar)loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.GetString(31274)].Value.ToString()).ToMapiMessageItem();
 						mapiCalendar.Save(saveDialog.FileName, Aspose.Email.Mail.AppointmentSaveFormat.Ics);
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
+						MessageBox.Show(AppCore.StringLookup.GetString(33290));
 					}
 					catch
 					{
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33332));
+						MessageBox.Show(AppCore.StringLookup.GetString(33332));
 					}
 				}
 			}
@@ -54,7 +51,7 @@ namespace solneMex
 
 		private void ConvertPstFile(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(440))
+			if (AppCore.StringLookup.CheckFlag(440))
 			{
 			}
 			else
@@ -94,25 +91,23 @@ namespace solneMex
 				{
 					num = 1;
 				}
-				int num2 = num;
-				ConvertForm convertForm2 = convertForm;
-				string text;
-				if (num2 == 0)
+				string sourcePath;
+				if (num == 0)
 				{
-					text = OldGPSTName;
+					sourcePath = OldGPSTName;
 				}
 				else
 				{
-					text = GPSTName;
+					sourcePath = GPSTName;
 				}
-				convertForm2.SourcePath = text;
-				int num3 = (int)convertForm.ShowDialog();
+				convertForm.SourcePath = sourcePath;
+				convertForm.ShowDialog();
 			}
 		}
 
-		private void isSelectProperties(TreeNode childTreeNode)
+		private void CollectCheckedNodes(TreeNode childTreeNode)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(444))
+			if (AppCore.StringLookup.CheckFlag(444))
 			{
 				try
 				{
@@ -123,13 +118,13 @@ namespace solneMex
 					{
 						recentPaths.Add(childTreeNode.Name);
 					}
-					foreach (TreeNode childTreeNode2 in childTreeNode.Nodes)
+					foreach (TreeNode childNode in childTreeNode.Nodes)
 					{
 						try
 						{
 							// Each child is wrapped separately so one failing subtree does not
 							// stop its siblings from being collected.
-							isSelectProperties(childTreeNode2);
+							CollectCheckedNodes(childNode);
 						}
 						catch
 						{
@@ -150,7 +145,7 @@ namespace solneMex
 				{
 					try
 					{
-						isSelectProperties(childTreeNode);
+						CollectCheckedNodes(childTreeNode);
 					}
 					catch
 					{
@@ -164,24 +159,23 @@ namespace solneMex
 
 		private void FilterMessages(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(448))
+			if (AppCore.StringLookup.CheckFlag(448))
 			{
 			}
 			else
 			{
 				try
 				{
-					string text = searchBox.Text.ToLower().Trim();
-					bool flag = text == string.Empty;
-					if (flag)
+					string searchText = searchBox.Text.ToLower().Trim();
+					if (searchText == string.Empty)
 					{
 						try
 						{
-							foreach (DataGridViewRow dataGridViewRow in dataGrid.Rows)
+							foreach (DataGridViewRow row in dataGrid.Rows)
 							{
 								try
 								{
-									dataGridViewRow.Visible = true;
+									row.Visible = true;
 								}
 								catch
 								{
@@ -196,7 +190,7 @@ namespace solneMex
 					{
 						try
 						{
-							foreach (DataGridViewRow dataGridViewRow2 in dataGrid.Rows)
+							foreach (DataGridViewRow row in dataGrid.Rows)
 							{
 								try
 								{
@@ -207,8 +201,7 @@ namespace solneMex
 										{
 											// A null cell value throws here and counts as no match
 											// for that column only.
-											bool flag2 = dataGridViewRow2.Cells[i].Value.ToString().ToLower().Contains(text);
-											if (flag2)
+											if (row.Cells[i].Value.ToString().ToLower().Contains(searchText))
 											{
 												visible = true;
 											}
@@ -219,7 +212,7 @@ namespace solneMex
 									}
 									// Each row is shown only if some column contains the
 									// lowercased, trimmed query.
-									dataGridViewRow2.Visible = visible;
+									row.Visible = visible;
 								}
 								catch
 								{
@@ -241,7 +234,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -252,7 +245,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -263,7 +256,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -285,7 +278,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -296,14 +289,14 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
 			}
 		}
 
-		private void ExitFromButton(object sender, EventArgs e)
+		private void ExitFromMenu(object sender, EventArgs e)
 		{
 			try
 			{
@@ -320,7 +313,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -331,7 +324,7 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
@@ -342,14 +335,14 @@ namespace solneMex
 		{
 			try
 			{
-				Process.Start(AppCore.StringLookup.COhC0x7EBq(4314));
+				Process.Start(AppCore.StringLookup.GetString(4314));
 			}
 			catch
 			{
 			}
 		}
 
-		private void ExitFromMenu(object sender, EventArgs e)
+		private void ExitFromButton(object sender, EventArgs e)
 		{
 			try
 			{
@@ -373,25 +366,24 @@ namespace solneMex
 
 		private void ExportMessageAsMhtml(object sender, EventArgs e)
 		{
-			if (AppCore.StringLookup.X1iCiFZiXr(452))
+			if (AppCore.StringLookup.CheckFlag(452))
 			{
 			}
 			else
 			{
-				bool flag = exportDialog.ShowDialog() == DialogResult.Cancel;
-				if (!flag)
+				if (mhtmlExportDialog.ShowDialog() != DialogResult.Cancel)
 				{
 					try
 					{
-						MapiMessage mapiMessage = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.COhC0x7EBq(31274)].Value.ToString());
+						MapiMessage mapiMessage = loadedStorage2.ExtractMessage(dataGrid.SelectedRows[0].Cells[AppCore.StringLookup.GetString(31274)].Value.ToString());
 						// The interpreter is chosen by MessageClass, so each message kind is
 						// converted by its own interpreter before the MHTML save.
-						MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage).Save(exportDialog.FileName.Trim(), Aspose.Email.Mail.SaveOptions.DefaultMhtml);
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33290));
+						MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage).Save(mhtmlExportDialog.FileName.Trim(), Aspose.Email.Mail.SaveOptions.DefaultMhtml);
+						MessageBox.Show(AppCore.StringLookup.GetString(33290));
 					}
 					catch
 					{
-						MessageBox.Show(AppCore.StringLookup.COhC0x7EBq(33332));
+						MessageBox.Show(AppCore.StringLookup.GetString(33332));
 					}
 				}
 			}

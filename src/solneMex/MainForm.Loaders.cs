@@ -6,40 +6,40 @@ namespace solneMex
     public partial class MainForm : Form
     {
         // The loaders run on workerThread: each walks its folder path from the root through
-        // ExportFolder, which adds the rows to the grid through the handlers below.
+        // LoadFolderIntoGrid, which adds the rows to the grid through the handlers below.
         private class FolderLoader
         {
             public MainForm owner;
             public ArrayList arrFolders;
-            public void Run() { owner.ExportFolder(arrFolders); }
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class InboxLoader
         {
-            public MainForm aa;
-            public ArrayList arr;
-            public void ab() { aa.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class ContactsLoader
         {
-            public MainForm y;
-            public ArrayList arr;
-            public void z() { y.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class CalendarLoader
         {
-            public MainForm w;
-            public ArrayList arr;
-            public void x() { w.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private class TasksLoader
         {
-            public MainForm ac;
-            public ArrayList arr;
-            public void ad() { ac.ExportFolder(arr); }
+            public MainForm owner;
+            public ArrayList arrFolders;
+            public void Run() { owner.LoadFolderIntoGrid(arrFolders); }
         }
 
         private delegate void SelectItemHandler(int index);

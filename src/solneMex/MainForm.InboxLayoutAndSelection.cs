@@ -42,7 +42,7 @@ namespace solneMex
                 this.dataGrid.Columns[2].Width = 150;
                 this.dataGrid.Columns[3].Width = 150;
                 this.dataGrid.Columns[4].Width = 250;
-                // Column 0 holds the row's item index read back by OnInboxCellClick, so it stays
+                // Column 0 holds the row's item index read back by OnGridCellEnter, so it stays
                 // hidden but must stay first.
                 this.dataGrid.Columns[0].Visible = false;
                 // Everything from position 5 on (the date onward here) starts hidden, leaving only
@@ -80,7 +80,7 @@ namespace solneMex
             }
         }
 
-        private void OnInboxCellClick(object sender, DataGridViewCellEventArgs e)
+        private void OnGridCellEnter(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
@@ -88,9 +88,9 @@ namespace solneMex
                 if (this.dataGrid.Rows[e.RowIndex].Cells[0].Value == null)
                     return;
                 this.SelectItem(Convert.ToInt32(this.dataGrid.Rows[e.RowIndex].Cells[0].Value));
-                // The back button is made active after the entry opens, whatever view was active
+                // The body button is made active after the entry opens, whatever view was active
                 // before.
-                this.SetActiveViewButton(ref this.backButton);
+                this.SetActiveViewButton(ref this.bodyButton);
             }
             catch
             {
@@ -105,14 +105,14 @@ namespace solneMex
                 {
                     // Re-enters itself on the interface thread, so the else branch always runs
                     // there.
-                    this.Invoke((Delegate) new MainForm.SelectItemHandler(this.SelectItem), new object[] { index });
+                    this.Invoke(new MainForm.SelectItemHandler(this.SelectItem), new object[] { index });
                 }
                 else
                 {
-                    // An index of -1 means no entry, and only switches the view to the back
+                    // An index of -1 means no entry, and only switches the view to the body
                     // button.
                     if (index == -1)
-                        this.SetActiveViewButton(ref this.backButton);
+                        this.SetActiveViewButton(ref this.bodyButton);
                     else
                         this.ShowRowDetail(index);
                 }
@@ -128,13 +128,13 @@ namespace solneMex
             {
                 if (this.pathLabel.InvokeRequired)
                 {
-                    this.Invoke((Delegate) new MainForm.SetFolderNameHandler(this.SetFolderName), new object[] { folderName });
+                    this.Invoke(new MainForm.SetFolderNameHandler(this.SetFolderName), new object[] { folderName });
                 }
                 else
                 {
                     // The combo box holds just the current folder name, selected as its only item.
                     this.filterComboBox.Items.Clear();
-                    this.filterComboBox.Items.Add((object) folderName);
+                    this.filterComboBox.Items.Add(folderName);
                     this.filterComboBox.SelectedIndex = 0;
                 }
             }
@@ -149,7 +149,7 @@ namespace solneMex
             {
                 if (this.dataGrid.InvokeRequired)
                 {
-                    this.Invoke((Delegate) new MainForm.SetGridContextMenuHandler(this.SetGridContextMenu), new object[] { viewName });
+                    this.Invoke(new MainForm.SetGridContextMenuHandler(this.SetGridContextMenu), new object[] { viewName });
                 }
                 else
                 {
