@@ -106,15 +106,15 @@ namespace solneMex
 
 		private Label aboutLabel;
 
-		private RadioButton vcardRadio;
-
-		private RadioButton htmlRadio;
-
 		private RadioButton mboxRadio;
 
 		private RadioButton msgRadio;
 
-		private RadioButton icsRadio;
+		private RadioButton mbxRadio;
+
+		private RadioButton emlRadio;
+
+		private RadioButton vcardRadio;
 
 		private CheckBox includeEmptyFoldersCheckBox;
 
@@ -124,7 +124,7 @@ namespace solneMex
 
 		private RadioButton standardRadio;
 
-		private RadioButton emlRadio;
+		private RadioButton pstRadio;
 
 		private SaveFileDialog saveFileDialog;
 
@@ -132,11 +132,11 @@ namespace solneMex
 
 		private TextBox statusTextBox;
 
+		private RadioButton icsRadio;
+
 		private RadioButton mhtRadio;
 
-		private RadioButton mboxFormatRadio;
-
-		private RadioButton msgFormatRadio;
+		private RadioButton vcfRadio;
 
 		public ConvertForm()
 		{
@@ -487,31 +487,31 @@ namespace solneMex
 			}
 		}
 
-		private void msgRadio_Click(object sender, EventArgs e)
+		private void emlRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void mboxRadio_Click(object sender, EventArgs e)
+		private void mbxRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG, VCARD or ICS format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void htmlRadio_Click(object sender, EventArgs e)
+		private void msgRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to MSG format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void vcardRadio_Click(object sender, EventArgs e)
+		private void mboxRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = true;
 		}
 
-		private void icsRadio_Click(object sender, EventArgs e)
+		private void vcardRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Contacts of the selected folders will be converted from PST to V-Card (.vcf) format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
@@ -543,63 +543,63 @@ namespace solneMex
 			}
 			else
 			{
-				bool @checked = this.emlRadio.Checked;
+				bool @checked = this.pstRadio.Checked;
 				if (@checked)
 				{
 					this.outputExtension = ".eml";
 				}
 				else
 				{
-					bool checked2 = this.msgRadio.Checked;
+					bool checked2 = this.emlRadio.Checked;
 					if (checked2)
 					{
 						this.outputExtension = ".mbox";
 					}
 					else
 					{
-						bool checked3 = this.mboxRadio.Checked;
+						bool checked3 = this.mbxRadio.Checked;
 						if (checked3)
 						{
 							this.outputExtension = ".mbx";
 						}
 						else
 						{
-							bool checked4 = this.htmlRadio.Checked;
+							bool checked4 = this.msgRadio.Checked;
 							if (checked4)
 							{
 								this.outputExtension = ".msg";
 							}
 							else
 							{
-								bool checked5 = this.vcardRadio.Checked;
+								bool checked5 = this.mboxRadio.Checked;
 								if (checked5)
 								{
 									this.outputExtension = ".vcf";
 								}
 								else
 								{
-									bool checked6 = this.icsRadio.Checked;
+									bool checked6 = this.vcardRadio.Checked;
 									if (checked6)
 									{
 										this.outputExtension = ".ics";
 									}
 									else
 									{
-										bool checked7 = this.msgFormatRadio.Checked;
+										bool checked7 = this.vcfRadio.Checked;
 										if (checked7)
 										{
 											this.outputExtension = ".vcf";
 										}
 										else
 										{
-											bool checked8 = this.mboxFormatRadio.Checked;
+											bool checked8 = this.mhtRadio.Checked;
 											if (checked8)
 											{
 												this.outputExtension = ".mht";
 											}
 											else
 											{
-												bool checked9 = this.mhtRadio.Checked;
+												bool checked9 = this.icsRadio.Checked;
 												if (checked9)
 												{
 													this.outputExtension = ".mht";
@@ -645,7 +645,7 @@ namespace solneMex
 					// FormClosing can dispose it.
 					this.sourceStorage = PersonalStorage.FromFile(this.pstFilePath);
 					this.rootFolderPath = this.sourceStorage.RootFolder.RetrieveFullPath();
-					bool @checked = this.emlRadio.Checked;
+					bool @checked = this.pstRadio.Checked;
 					if (@checked)
 					{
 						try
@@ -663,7 +663,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag2 = this.msgRadio.Checked || this.mboxRadio.Checked || this.htmlRadio.Checked || this.msgFormatRadio.Checked || this.mboxFormatRadio.Checked;
+						bool flag2 = this.emlRadio.Checked || this.mbxRadio.Checked || this.msgRadio.Checked || this.vcfRadio.Checked || this.mhtRadio.Checked;
 						if (flag2)
 						{
 							// Starts at the root's subfolders, so the root itself is never
@@ -672,7 +672,7 @@ namespace solneMex
 						}
 						else
 						{
-							bool checked2 = this.vcardRadio.Checked;
+							bool checked2 = this.mboxRadio.Checked;
 							if (checked2)
 							{
 								bool checked3 = this.mailboxRadio.Checked;
@@ -685,14 +685,14 @@ namespace solneMex
 							}
 							else
 							{
-								bool checked4 = this.icsRadio.Checked;
+								bool checked4 = this.vcardRadio.Checked;
 								if (checked4)
 								{
 									this.ExportContactFolders(this.sourceStorage.RootFolder.GetSubFolders());
 								}
 								else
 								{
-									bool checked5 = this.mhtRadio.Checked;
+									bool checked5 = this.icsRadio.Checked;
 									if (checked5)
 									{
 										this.ExportCalendarFolders(this.sourceStorage.RootFolder.GetSubFolders());
@@ -2453,7 +2453,7 @@ namespace solneMex
 		}
 		private void browseButton_Click(object sender, EventArgs e)
 		{
-			bool @checked = this.emlRadio.Checked;
+			bool @checked = this.pstRadio.Checked;
 			if (@checked)
 			{
 				// In the data-file mode the destination is a file chosen by a save dialog, not a
@@ -2467,7 +2467,7 @@ namespace solneMex
 			}
 			else
 			{
-				bool checked2 = this.vcardRadio.Checked;
+				bool checked2 = this.mboxRadio.Checked;
 				if (checked2)
 				{
 					bool flag3 = this.mboxSaveFileDialog.ShowDialog() == DialogResult.Cancel;
@@ -2501,7 +2501,7 @@ namespace solneMex
 			this.destinationPath = string.Empty;
 		}
 
-		private void emlRadio_Click(object sender, EventArgs e)
+		private void pstRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
@@ -2615,15 +2615,15 @@ namespace solneMex
 			this.folderTreeView = new TreeView();
 			this.folderImageList = new ImageList(this.components);
 			this.savingOptionGroupBox = new GroupBox();
-			this.mhtRadio = new RadioButton();
-			this.mboxFormatRadio = new RadioButton();
-			this.msgFormatRadio = new RadioButton();
-			this.emlRadio = new RadioButton();
 			this.icsRadio = new RadioButton();
+			this.mhtRadio = new RadioButton();
+			this.vcfRadio = new RadioButton();
+			this.pstRadio = new RadioButton();
 			this.vcardRadio = new RadioButton();
-			this.htmlRadio = new RadioButton();
 			this.mboxRadio = new RadioButton();
 			this.msgRadio = new RadioButton();
+			this.mbxRadio = new RadioButton();
+			this.emlRadio = new RadioButton();
 			this.folderBrowserDialog = new FolderBrowserDialog();
 			this.marqueeProgressBar = new ProgressBar();
 			this.wizardMessageLabel = new Label();
@@ -2793,92 +2793,92 @@ namespace solneMex
 			this.folderImageList.Images.SetKeyName(4, "8.PNG");
 			this.folderImageList.Images.SetKeyName(5, "9.PNG");
 			this.folderImageList.Images.SetKeyName(6, "11.PNG");
-			this.savingOptionGroupBox.Controls.Add(this.mhtRadio);
-			this.savingOptionGroupBox.Controls.Add(this.mboxFormatRadio);
-			this.savingOptionGroupBox.Controls.Add(this.msgFormatRadio);
-			this.savingOptionGroupBox.Controls.Add(this.emlRadio);
 			this.savingOptionGroupBox.Controls.Add(this.icsRadio);
+			this.savingOptionGroupBox.Controls.Add(this.mhtRadio);
+			this.savingOptionGroupBox.Controls.Add(this.vcfRadio);
+			this.savingOptionGroupBox.Controls.Add(this.pstRadio);
 			this.savingOptionGroupBox.Controls.Add(this.vcardRadio);
-			this.savingOptionGroupBox.Controls.Add(this.htmlRadio);
 			this.savingOptionGroupBox.Controls.Add(this.mboxRadio);
 			this.savingOptionGroupBox.Controls.Add(this.msgRadio);
+			this.savingOptionGroupBox.Controls.Add(this.mbxRadio);
+			this.savingOptionGroupBox.Controls.Add(this.emlRadio);
 			this.savingOptionGroupBox.Location = new Point(285, 10);
 			this.savingOptionGroupBox.Name = "GroupBox3";
 			this.savingOptionGroupBox.Size = new Size(486, 115);
 			this.savingOptionGroupBox.TabIndex = 15;
 			this.savingOptionGroupBox.TabStop = false;
 			this.savingOptionGroupBox.Text = "Saving Option";
-			this.mhtRadio.AutoSize = true;
-			this.mhtRadio.Location = new Point(343, 88);
-			this.mhtRadio.Name = "RadioButton11";
-			this.mhtRadio.Size = new Size(129, 17);
-			this.mhtRadio.TabIndex = 11;
-			this.mhtRadio.Text = "Convert PST to ICS";
-			this.mhtRadio.UseVisualStyleBackColor = true;
-			this.mboxFormatRadio.AutoSize = true;
-			this.mboxFormatRadio.Location = new Point(176, 88);
-			this.mboxFormatRadio.Name = "RadioButton10";
-			this.mboxFormatRadio.Size = new Size(161, 17);
-			this.mboxFormatRadio.TabIndex = 10;
-			this.mboxFormatRadio.Text = "Convert PST to MHT";
-			this.mboxFormatRadio.UseVisualStyleBackColor = true;
-			this.msgFormatRadio.AutoSize = true;
-			this.msgFormatRadio.Location = new Point(18, 88);
-			this.msgFormatRadio.Name = "RadioButton9";
-			this.msgFormatRadio.Size = new Size(144, 17);
-			this.msgFormatRadio.TabIndex = 9;
-			this.msgFormatRadio.Text = "Convert PST to VCF";
-			this.msgFormatRadio.UseVisualStyleBackColor = true;
-			this.emlRadio.AutoSize = true;
-			this.emlRadio.Checked = true;
-			this.emlRadio.Location = new Point(18, 20);
-			this.emlRadio.Name = "RadioButton1";
-			this.emlRadio.Size = new Size(98, 17);
-			this.emlRadio.TabIndex = 8;
-			this.emlRadio.TabStop = true;
-			this.emlRadio.Text = "Convert to PST";
-			this.emlRadio.UseVisualStyleBackColor = true;
-			this.emlRadio.Click += new EventHandler(this.emlRadio_Click);
 			this.icsRadio.AutoSize = true;
-			this.icsRadio.Location = new Point(343, 53);
-			this.icsRadio.Name = "RadioButton7";
-			this.icsRadio.Size = new Size(124, 17);
-			this.icsRadio.TabIndex = 7;
-			this.icsRadio.Text = "Convert PST to V-Card";
+			this.icsRadio.Location = new Point(343, 88);
+			this.icsRadio.Name = "RadioButton11";
+			this.icsRadio.Size = new Size(129, 17);
+			this.icsRadio.TabIndex = 11;
+			this.icsRadio.Text = "Convert PST to ICS";
 			this.icsRadio.UseVisualStyleBackColor = true;
-			this.icsRadio.Click += new EventHandler(this.icsRadio_Click);
+			this.mhtRadio.AutoSize = true;
+			this.mhtRadio.Location = new Point(176, 88);
+			this.mhtRadio.Name = "RadioButton10";
+			this.mhtRadio.Size = new Size(161, 17);
+			this.mhtRadio.TabIndex = 10;
+			this.mhtRadio.Text = "Convert PST to MHT";
+			this.mhtRadio.UseVisualStyleBackColor = true;
+			this.vcfRadio.AutoSize = true;
+			this.vcfRadio.Location = new Point(18, 88);
+			this.vcfRadio.Name = "RadioButton9";
+			this.vcfRadio.Size = new Size(144, 17);
+			this.vcfRadio.TabIndex = 9;
+			this.vcfRadio.Text = "Convert PST to VCF";
+			this.vcfRadio.UseVisualStyleBackColor = true;
+			this.pstRadio.AutoSize = true;
+			this.pstRadio.Checked = true;
+			this.pstRadio.Location = new Point(18, 20);
+			this.pstRadio.Name = "RadioButton1";
+			this.pstRadio.Size = new Size(98, 17);
+			this.pstRadio.TabIndex = 8;
+			this.pstRadio.TabStop = true;
+			this.pstRadio.Text = "Convert to PST";
+			this.pstRadio.UseVisualStyleBackColor = true;
+			this.pstRadio.Click += new EventHandler(this.pstRadio_Click);
 			this.vcardRadio.AutoSize = true;
-			this.vcardRadio.Location = new Point(176, 53);
-			this.vcardRadio.Name = "RadioButton5";
-			this.vcardRadio.Size = new Size(147, 17);
-			this.vcardRadio.TabIndex = 5;
-			this.vcardRadio.Text = "Convert PST to MBOX";
+			this.vcardRadio.Location = new Point(343, 53);
+			this.vcardRadio.Name = "RadioButton7";
+			this.vcardRadio.Size = new Size(124, 17);
+			this.vcardRadio.TabIndex = 7;
+			this.vcardRadio.Text = "Convert PST to V-Card";
 			this.vcardRadio.UseVisualStyleBackColor = true;
 			this.vcardRadio.Click += new EventHandler(this.vcardRadio_Click);
-			this.htmlRadio.AutoSize = true;
-			this.htmlRadio.Location = new Point(343, 20);
-			this.htmlRadio.Name = "RadioButton3";
-			this.htmlRadio.Size = new Size(138, 17);
-			this.htmlRadio.TabIndex = 4;
-			this.htmlRadio.Text = "Convert PST to MSG";
-			this.htmlRadio.UseVisualStyleBackColor = true;
-			this.htmlRadio.Click += new EventHandler(this.htmlRadio_Click);
 			this.mboxRadio.AutoSize = true;
-			this.mboxRadio.Location = new Point(18, 53);
-			this.mboxRadio.Name = "RadioButton4";
-			this.mboxRadio.Size = new Size(146, 17);
-			this.mboxRadio.TabIndex = 3;
-			this.mboxRadio.Text = "Convert PST to MBX";
+			this.mboxRadio.Location = new Point(176, 53);
+			this.mboxRadio.Name = "RadioButton5";
+			this.mboxRadio.Size = new Size(147, 17);
+			this.mboxRadio.TabIndex = 5;
+			this.mboxRadio.Text = "Convert PST to MBOX";
 			this.mboxRadio.UseVisualStyleBackColor = true;
 			this.mboxRadio.Click += new EventHandler(this.mboxRadio_Click);
 			this.msgRadio.AutoSize = true;
-			this.msgRadio.Location = new Point(176, 20);
-			this.msgRadio.Name = "RadioButton2";
-			this.msgRadio.Size = new Size(136, 17);
-			this.msgRadio.TabIndex = 2;
-			this.msgRadio.Text = "Convert PST to EML";
+			this.msgRadio.Location = new Point(343, 20);
+			this.msgRadio.Name = "RadioButton3";
+			this.msgRadio.Size = new Size(138, 17);
+			this.msgRadio.TabIndex = 4;
+			this.msgRadio.Text = "Convert PST to MSG";
 			this.msgRadio.UseVisualStyleBackColor = true;
 			this.msgRadio.Click += new EventHandler(this.msgRadio_Click);
+			this.mbxRadio.AutoSize = true;
+			this.mbxRadio.Location = new Point(18, 53);
+			this.mbxRadio.Name = "RadioButton4";
+			this.mbxRadio.Size = new Size(146, 17);
+			this.mbxRadio.TabIndex = 3;
+			this.mbxRadio.Text = "Convert PST to MBX";
+			this.mbxRadio.UseVisualStyleBackColor = true;
+			this.mbxRadio.Click += new EventHandler(this.mbxRadio_Click);
+			this.emlRadio.AutoSize = true;
+			this.emlRadio.Location = new Point(176, 20);
+			this.emlRadio.Name = "RadioButton2";
+			this.emlRadio.Size = new Size(136, 17);
+			this.emlRadio.TabIndex = 2;
+			this.emlRadio.Text = "Convert PST to EML";
+			this.emlRadio.UseVisualStyleBackColor = true;
+			this.emlRadio.Click += new EventHandler(this.emlRadio_Click);
 			this.marqueeProgressBar.Location = new Point(304, 393);
 			this.marqueeProgressBar.MarqueeAnimationSpeed = 1;
 			this.marqueeProgressBar.Maximum = 1;
