@@ -795,10 +795,10 @@ namespace solneMex
 				bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folder.RetrieveFullPath()));
 				if (flag2)
 				{
-					string empty = string.Empty;
+					string folderName = string.Empty;
 					try
 					{
-						empty = folder.DisplayName;
+						folderName = folder.DisplayName;
 					}
 					catch (Exception ex)
 					{
@@ -812,28 +812,28 @@ namespace solneMex
 						// "C:\\Out\\Inbox\\Work".
 						folderPath = folderPath.Replace(this.rootFolderPath, string.Empty);
 					}
-					string text = this.destinationPath + folderPath;
+					string outputFolder = this.destinationPath + folderPath;
 					// Folder names can contain sequences such as "..". A path that resolves
 					// outside the destination is skipped rather than written.
-					if (!this.IsInsideDestination(text))
+					if (!this.IsInsideDestination(outputFolder))
 					{
 						return;
 					}
 					int contentCount = folder.ContentCount;
-					bool flag4 = !Directory.Exists(text);
+					bool flag4 = !Directory.Exists(outputFolder);
 					if (flag4)
 					{
 						bool flag5 = contentCount > 0;
 						if (flag5)
 						{
-							Directory.CreateDirectory(text);
+							Directory.CreateDirectory(outputFolder);
 						}
 						else
 						{
 							bool flag6 = !this.skipEmptyFolders;
 							if (flag6)
 							{
-								Directory.CreateDirectory(text);
+								Directory.CreateDirectory(outputFolder);
 							}
 						}
 					}
@@ -865,24 +865,24 @@ namespace solneMex
 							{
 								MapiMessage mapiMessage = this.sourceStorage.ExtractMessage(messageInfo);
 								MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage);
-								string text2 = mailMessage.Subject;
-								bool flag8 = !ConvertForm.IsValidFilename(text2);
+								string subject = mailMessage.Subject;
+								bool flag8 = !ConvertForm.IsValidFilename(subject);
 								if (flag8)
 								{
-									text2 = this.GetSafeFilename(text2);
+									subject = this.GetSafeFilename(subject);
 								}
 								// A subject that is still invalid after cleaning is dropped. The
 								// running counter suffix keeps names distinct, for example
 								// "Hello3.eml" then "Hello4.eml".
-								string text3 = ConvertForm.IsValidFilename(text2) ? (text2 + "") : string.Empty;
+								string namePrefix = ConvertForm.IsValidFilename(subject) ? (subject + "") : string.Empty;
 								bool flag9 = this.outputExtension == ".mbox";
 								if (flag9)
 								{
 									mailMessage.Save(string.Concat(new string[]
 									{
-										text,
+										outputFolder,
 										"\\",
-										text3,
+										namePrefix,
 										(this.processedCount + 1).ToString(),
 										".eml"
 									}), SaveOptions.DefaultEml);
@@ -894,9 +894,9 @@ namespace solneMex
 									{
 										mailMessage.Save(string.Concat(new string[]
 										{
-											text,
+											outputFolder,
 											"\\",
-											text3,
+											namePrefix,
 											(this.processedCount + 1).ToString(),
 											".mbx"
 										}), SaveOptions.DefaultEml);
@@ -908,9 +908,9 @@ namespace solneMex
 										{
 											mailMessage.Save(string.Concat(new string[]
 											{
-												text,
+												outputFolder,
 												"\\",
-												text3,
+												namePrefix,
 												(this.processedCount + 1).ToString(),
 												".msg"
 											}), SaveOptions.DefaultMsg);
@@ -922,9 +922,9 @@ namespace solneMex
 											{
 												this.SaveAsVCard(mailMessage, string.Concat(new string[]
 												{
-													text,
+													outputFolder,
 													"\\",
-													text3,
+													namePrefix,
 													(this.processedCount + 1).ToString(),
 													".vcf"
 												}));
@@ -936,9 +936,9 @@ namespace solneMex
 												{
 													this.SaveAsMht(mailMessage, string.Concat(new string[]
 													{
-														text,
+														outputFolder,
 														"\\",
-														text3,
+														namePrefix,
 														(this.processedCount + 1).ToString(),
 														".mht"
 													}));
@@ -949,7 +949,7 @@ namespace solneMex
 								}
 								// Post-increment: the status shows the count before this message,
 								// and the next file name uses the new value plus one.
-								this.ShowMessage(this.processedCount++, empty);
+								this.ShowMessage(this.processedCount++, folderName);
 								// num2 is never incremented in this loop, so this check does not
 								// limit the number of messages.
 								bool flag14 = num2 >= 10000;
@@ -1085,7 +1085,7 @@ namespace solneMex
 		/// Counter codes: 0 means started (marquee shown), -2 means finished (counter reset to 0),
 		/// anything else is a running count with an optional folder name.
 		/// </summary>
-		private void ShowMessage(int counter, string DFolder)
+		private void ShowMessage(int counter, string folderName)
 		{
 			try
 			{
@@ -1096,7 +1096,7 @@ namespace solneMex
 					base.Invoke(new ConvertForm.FolderProgressHandler(this.ShowMessage), new object[]
 					{
 						counter,
-						DFolder
+						folderName
 					});
 				}
 				else
@@ -1120,10 +1120,10 @@ namespace solneMex
 					default:
 					{
 						string text = counter.ToString() + " Processed";
-						bool flag2 = DFolder != string.Empty;
+						bool flag2 = folderName != string.Empty;
 						if (flag2)
 						{
-							text = text + " [" + DFolder + "]";
+							text = text + " [" + folderName + "]";
 						}
 						this.statusTextBox.Text = text;
 						break;
@@ -1168,14 +1168,14 @@ namespace solneMex
 		{
 			try
 			{
-				string f = string.Empty;
+				string outputFolder = string.Empty;
 				MboxrdStorageWriter mboxrdStorageWriter = null;
 				bool flag2 = !Directory.Exists(this.tempDirectory + "\\MboxTempDir");
 				if (flag2)
 				{
 					Directory.CreateDirectory(this.tempDirectory + "\\MboxTempDir");
 				}
-				string text = string.Empty;
+				string folderName = string.Empty;
 				try
 				{
 					bool flag3 = this.exportMode.ToLower() == "use_single_folder";
@@ -1183,7 +1183,7 @@ namespace solneMex
 					{
 						try
 						{
-							text = folder.DisplayName;
+							folderName = folder.DisplayName;
 						}
 						catch (Exception ex)
 						{
@@ -1194,8 +1194,8 @@ namespace solneMex
 						{
 							folderPath = folderPath.Replace(this.rootFolderPath, string.Empty);
 						}
-						f = this.destinationPath + folderPath;
-						if (!this.IsInsideDestination(f))
+						outputFolder = this.destinationPath + folderPath;
+						if (!this.IsInsideDestination(outputFolder))
 						{
 							return;
 						}
@@ -1204,20 +1204,20 @@ namespace solneMex
 					bool flag5 = this.exportMode.ToLower() == "use_single_folder";
 					if (flag5)
 					{
-						bool flag6 = !Directory.Exists(f);
+						bool flag6 = !Directory.Exists(outputFolder);
 						if (flag6)
 						{
 							bool flag7 = contentCount > 0;
 							if (flag7)
 							{
-								Directory.CreateDirectory(f);
+								Directory.CreateDirectory(outputFolder);
 							}
 							else
 							{
 								bool flag8 = !this.skipEmptyFolders;
 								if (flag8)
 								{
-									Directory.CreateDirectory(f);
+									Directory.CreateDirectory(outputFolder);
 								}
 							}
 						}
@@ -1227,13 +1227,13 @@ namespace solneMex
 					{
 						try
 						{
-							bool flag11 = Directory.Exists(f);
+							bool flag11 = Directory.Exists(outputFolder);
 							if (flag11)
 							{
 								// In single-folder mode each source folder gets its own mbox file
 								// inside its mirrored directory, named after the cleaned display
 								// name.
-								mboxrdStorageWriter = new MboxrdStorageWriter(f + "\\" + this.GetSafeFilename(folder.DisplayName) + "_Separeted_.mbox", false);
+								mboxrdStorageWriter = new MboxrdStorageWriter(outputFolder + "\\" + this.GetSafeFilename(folder.DisplayName) + "_Separeted_.mbox", false);
 							}
 						}
 						catch (Exception ex2)
@@ -1272,9 +1272,9 @@ namespace solneMex
 								// loaded back before being written to mbox. The single fixed file
 								// name means only one message can be in flight at a time, and the
 								// file is deleted after each write.
-								string text2 = this.tempDirectory + "\\MboxTempDir\\CurrentEmail.eml";
-								mailMessage.Save(text2, SaveOptions.DefaultEml);
-								MailMessage objMail = MailMessage.Load(text2, new EmlLoadOptions());
+								string tempEmlPath = this.tempDirectory + "\\MboxTempDir\\CurrentEmail.eml";
+								mailMessage.Save(tempEmlPath, SaveOptions.DefaultEml);
+								MailMessage objMail = MailMessage.Load(tempEmlPath, new EmlLoadOptions());
 								// In mailbox mode every message goes to the one shared writer
 								// created before the walk began.
 								bool flag14 = this.exportMode.ToLower() == "use_pst_folder_structure";
@@ -1286,10 +1286,10 @@ namespace solneMex
 								{
 									mboxrdStorageWriter.WriteMessage(objMail);
 								}
-								this.ShowMessage(this.processedCount++, text);
+								this.ShowMessage(this.processedCount++, folderName);
 								try
 								{
-									File.Delete(text2);
+									File.Delete(tempEmlPath);
 								}
 								catch (Exception ex4)
 								{
@@ -1363,9 +1363,9 @@ namespace solneMex
 		{
 			try
 			{
-				string text = this.destinationPath;
+				string destination = this.destinationPath;
 				MessageInfoCollection contents = folder.GetContents(0, 10000);
-				string empty = string.Empty;
+				string displayName = string.Empty;
 				int num = 0;
 				using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 				{
@@ -1374,29 +1374,29 @@ namespace solneMex
 						MessageInfo messageInfo = enumerator.Current;
 						try
 						{
-							empty = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
+							displayName = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
 							// The message is extracted a second time for the cast. A non-calendar
 							// item throws and is skipped by the catch.
 							MapiCalendar mapiCalendar = (MapiCalendar)this.sourceStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-							string text2 = string.Empty;
+							string namePrefix = string.Empty;
 							bool flag2 = !string.IsNullOrEmpty(mapiCalendar.Subject);
 							if (flag2)
 							{
-								text2 = this.GetSafeFilename(mapiCalendar.Subject) + "";
+								namePrefix = this.GetSafeFilename(mapiCalendar.Subject) + "";
 							}
 							// calendarCount is shared across folders and never reset in the shown
 							// code, so names stay unique across the whole run, for example
 							// "Meeting0.ics", "Meeting1.ics".
-							string text3 = string.Concat(new string[]
+							string icsPath = string.Concat(new string[]
 							{
-								text,
+								destination,
 								"\\",
-								text2,
+								namePrefix,
 								this.calendarCount.ToString(),
 								".ics"
 							});
 							this.calendarCount++;
-							mapiCalendar.Save(text3, AppointmentSaveFormat.Ics);
+							mapiCalendar.Save(icsPath, AppointmentSaveFormat.Ics);
 							this.ShowCalendarProgress(this.calendarCount);
 							bool flag3 = num >= 10000;
 							if (flag3)
@@ -1543,9 +1543,9 @@ namespace solneMex
 		{
 			try
 			{
-				string text = this.destinationPath;
+				string destination = this.destinationPath;
 				MessageInfoCollection contents = folder.GetContents(0, 10000);
-				string empty = string.Empty;
+				string displayName = string.Empty;
 				int num = 0;
 				using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 				{
@@ -1554,16 +1554,16 @@ namespace solneMex
 						MessageInfo messageInfo = enumerator.Current;
 						try
 						{
-							empty = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
+							displayName = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
 							MapiContact mapiContact = (MapiContact)this.sourceStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 							// A contact without a display name still gets a file, named by the
 							// counter alone, for example "12.vcf".
 							string contactName = mapiContact.NameInfo.DisplayName ?? string.Empty;
-							string text2 = text + "\\" + this.GetSafeFilename(contactName) + this.contactCount.ToString() + ".vcf";
-							mapiContact.Save(text2, ContactSaveFormat.VCard);
+							string vcfPath = destination + "\\" + this.GetSafeFilename(contactName) + this.contactCount.ToString() + ".vcf";
+							mapiContact.Save(vcfPath, ContactSaveFormat.VCard);
 							// The counter is passed before it is incremented, so the status shows
 							// the previous total.
-							this.ShowVCardProgress(text2, this.contactCount++);
+							this.ShowVCardProgress(vcfPath, this.contactCount++);
 							bool flag2 = num >= 10000;
 							if (flag2)
 							{
@@ -2138,7 +2138,7 @@ namespace solneMex
 				{
 					ConvertForm.FolderTitleMatcher matcher = new ConvertForm.FolderTitleMatcher();
 					matcher.owner = this;
-					matcher.From_Folder = sourceFolders[num];
+					matcher.sourceFolder = sourceFolders[num];
 					FolderInfo folderInfo;
 					try
 					{
@@ -2152,21 +2152,21 @@ namespace solneMex
 					}
 					// Folders whose names contain these words are not copied, and their subfolders
 					// are skipped too.
-					bool flag2 = !matcher.From_Folder.DisplayName.ToLower().Contains("deleted") && !matcher.From_Folder.DisplayName.ToLower().Contains("outbox") && !matcher.From_Folder.DisplayName.ToLower().Contains("synchronisation issues");
+					bool flag2 = !matcher.sourceFolder.DisplayName.ToLower().Contains("deleted") && !matcher.sourceFolder.DisplayName.ToLower().Contains("outbox") && !matcher.sourceFolder.DisplayName.ToLower().Contains("synchronisation issues");
 					if (flag2)
 					{
-						bool flag3 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.From_Folder.RetrieveFullPath()));
+						bool flag3 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.sourceFolder.RetrieveFullPath()));
 						if (flag3)
 						{
-							bool flag4 = matcher.From_Folder.ContainerClass == "IPF.Task";
+							bool flag4 = matcher.sourceFolder.ContainerClass == "IPF.Task";
 							if (flag4)
 							{
 								try
 								{
-									bool flag5 = matcher.From_Folder.ContentCount > 0;
+									bool flag5 = matcher.sourceFolder.ContentCount > 0;
 									if (flag5)
 									{
-										MessageInfoCollection contents = matcher.From_Folder.GetContents(true);
+										MessageInfoCollection contents = matcher.sourceFolder.GetContents(true);
 										FolderInfo folderInfo2 = this.outputStorage.RootFolder.GetSubFolder("tasks");
 										bool flag6 = folderInfo2 == null;
 										if (flag6)
@@ -2184,7 +2184,7 @@ namespace solneMex
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 													folderInfo3.AddMapiMessageItem(mapiTask);
-													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
+													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 													bool flag7 = num2 >= 10000;
 													if (flag7)
 													{
@@ -2205,15 +2205,15 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag8 = matcher.From_Folder.ContainerClass == "IPF.StickyNote";
+								bool flag8 = matcher.sourceFolder.ContainerClass == "IPF.StickyNote";
 								if (flag8)
 								{
 									try
 									{
-										bool flag9 = matcher.From_Folder.ContentCount > 0;
+										bool flag9 = matcher.sourceFolder.ContentCount > 0;
 										if (flag9)
 										{
-											MessageInfoCollection contents2 = matcher.From_Folder.GetContents(true);
+											MessageInfoCollection contents2 = matcher.sourceFolder.GetContents(true);
 											FolderInfo folderInfo4 = this.outputStorage.RootFolder.GetSubFolder("notes");
 											bool flag10 = folderInfo4 == null;
 											if (flag10)
@@ -2231,7 +2231,7 @@ namespace solneMex
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
 														folderInfo5.AddMapiMessageItem(mapiNote);
-														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
+														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 														bool flag11 = num3 >= 10000;
 														if (flag11)
 														{
@@ -2252,15 +2252,15 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag12 = matcher.From_Folder.ContainerClass == "IPF.Journal";
+									bool flag12 = matcher.sourceFolder.ContainerClass == "IPF.Journal";
 									if (flag12)
 									{
 										try
 										{
-											bool flag13 = matcher.From_Folder.ContentCount > 0;
+											bool flag13 = matcher.sourceFolder.ContentCount > 0;
 											if (flag13)
 											{
-												MessageInfoCollection contents3 = matcher.From_Folder.GetContents(true);
+												MessageInfoCollection contents3 = matcher.sourceFolder.GetContents(true);
 												FolderInfo folderInfo7 = this.outputStorage.RootFolder.GetSubFolder("journal");
 												int num4 = 0;
 												using (IEnumerator<MessageInfo> enumerator3 = contents3.GetEnumerator())
@@ -2272,7 +2272,7 @@ namespace solneMex
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
 															folderInfo7.AddMapiMessageItem(mapiJournal);
-															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
+															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 															bool flag15 = num4 >= 10000;
 															if (flag15)
 															{
@@ -2293,15 +2293,15 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag16 = matcher.From_Folder.ContainerClass == "IPF.Appointment";
+										bool flag16 = matcher.sourceFolder.ContainerClass == "IPF.Appointment";
 										if (flag16)
 										{
 											try
 											{
-												bool flag17 = matcher.From_Folder.ContentCount > 0;
+												bool flag17 = matcher.sourceFolder.ContentCount > 0;
 												if (flag17)
 												{
-													MessageInfoCollection contents4 = matcher.From_Folder.GetContents(true);
+													MessageInfoCollection contents4 = matcher.sourceFolder.GetContents(true);
 													// The calendar target is the same-named folder matched
 													// above at this level, as for mail.
 													FolderInfo folderInfo8 = folderInfo;
@@ -2315,7 +2315,7 @@ namespace solneMex
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
 																folderInfo8.AddMapiMessageItem(mapiCalendar);
-																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
+																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 																bool flag18 = num5 >= 10000;
 																if (flag18)
 																{
@@ -2337,7 +2337,7 @@ namespace solneMex
 										else
 										{
 											int i = 0;
-											bool flag19 = matcher.From_Folder.ContentCount > 0;
+											bool flag19 = matcher.sourceFolder.ContentCount > 0;
 											if (flag19)
 											{
 												try
@@ -2345,13 +2345,13 @@ namespace solneMex
 													MessageInfoCollection contents5;
 													try
 													{
-														contents5 = matcher.From_Folder.GetContents(i, 10000);
+														contents5 = matcher.sourceFolder.GetContents(i, 10000);
 													}
 													catch (Exception ex10)
 													{
 														try
 														{
-															contents5 = matcher.From_Folder.GetContents(true);
+															contents5 = matcher.sourceFolder.GetContents(true);
 														}
 														catch (Exception ex11)
 														{
@@ -2374,8 +2374,8 @@ namespace solneMex
 															{
 															}
 															this.targetFolderPath = folderInfo.RetrieveFullPath();
-															matcher.From_Folder = null;
-															matcher.From_Folder = this.inputStorage.RootFolder;
+															matcher.sourceFolder = null;
+															matcher.sourceFolder = this.inputStorage.RootFolder;
 															string[] array = this.targetFolderPath.Split(new char[]
 															{
 																'\\'
@@ -2390,7 +2390,7 @@ namespace solneMex
 																bool flag20 = text != string.Empty;
 																if (flag20)
 																{
-																	matcher.From_Folder = matcher.From_Folder.GetSubFolder(text);
+																	matcher.sourceFolder = matcher.sourceFolder.GetSubFolder(text);
 																}
 																j++;
 															}
@@ -2407,7 +2407,7 @@ namespace solneMex
 															{
 																MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
 																folderInfo.AddMessage(mapiMessage);
-																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
+																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 																bool flag21 = num6 >= 10000;
 																if (flag21)
 																{
@@ -2430,12 +2430,12 @@ namespace solneMex
 								}
 							}
 						}
-						bool flag22 = matcher.From_Folder.GetSubFolders().Count > 0;
+						bool flag22 = matcher.sourceFolder.GetSubFolders().Count > 0;
 						if (flag22)
 						{
 							try
 							{
-								this.CopyFolders(matcher.From_Folder.GetSubFolders(), folderInfo.GetSubFolders());
+								this.CopyFolders(matcher.sourceFolder.GetSubFolders(), folderInfo.GetSubFolders());
 							}
 							catch (Exception ex16)
 							{
@@ -2993,32 +2993,32 @@ namespace solneMex
 
 		/// <summary>
 		/// Matches folders by title-cased display name against the source folder held in
-		/// From_Folder.
+		/// sourceFolder.
 		/// </summary>
 		private sealed class FolderTitleMatcher
 		{
-			public FolderInfo From_Folder;
+			public FolderInfo sourceFolder;
 
 			public ConvertForm owner;
 
 			internal bool MatchesFolder(FolderInfo folder)
 			{
-				return this.owner.ToTitleCase(folder.DisplayName) == this.owner.ToTitleCase(this.From_Folder.DisplayName);
+				return this.owner.ToTitleCase(folder.DisplayName) == this.owner.ToTitleCase(this.sourceFolder.DisplayName);
 			}
 		}
 		/// <summary>
 		/// Delegate shapes used to re-invoke the status helpers on the UI thread.
 		/// </summary>
-		private delegate void CountProgressHandler(int Count);
+		private delegate void CountProgressHandler(int count);
 
-		private delegate void ProgressMessageHandler(int counter, string Mess);
+		private delegate void ProgressMessageHandler(int counter, string message);
 
 		private delegate void RefreshHandler();
 
-		private delegate void FolderProgressHandler(int counter, string DFolder);
+		private delegate void FolderProgressHandler(int counter, string folderName);
 
-		private delegate void VCardProgressHandler(string VCard, int Count);
+		private delegate void VCardProgressHandler(string vCard, int count);
 
-		private delegate void MessageHandler(string Mess);
+		private delegate void MessageHandler(string message);
 	}
 }
