@@ -177,7 +177,7 @@ namespace solneMex
 			{
 				// First throws when no entry matches. The catch turns that into false, so an empty
 				// or non-matching selection list leaves the node unchecked.
-				result = !string.IsNullOrEmpty(Convert.ToString(this.arr_Selected_Folders.Where(new Func<string, bool>(filter.MatchesKey)).First<string>()));
+				result = !string.IsNullOrEmpty(this.arr_Selected_Folders.Where(new Func<string, bool>(filter.MatchesKey)).First<string>());
 			}
 			catch (Exception ex)
 			{
@@ -272,10 +272,10 @@ namespace solneMex
 					{
 						while (enumerator.MoveNext())
 						{
-							FolderInfo folderInfo2 = enumerator.Current;
+							FolderInfo subFolder = enumerator.Current;
 							// Children are always added under the node found by the probe loop
 							// above, which is the node just created for this folder.
-							this.MakeTreeViewMenu(folderInfo2, pst, node[nodepos].Nodes, nodepos);
+							this.MakeTreeViewMenu(subFolder, pst, node[nodepos].Nodes, nodepos);
 						}
 						return;
 					}
@@ -874,7 +874,7 @@ namespace solneMex
 								// A subject that is still invalid after cleaning is dropped. The
 								// running counter suffix keeps names distinct, for example
 								// "Hello3.eml" then "Hello4.eml".
-								string namePrefix = ConvertForm.IsValidFilename(subject) ? (subject + "") : string.Empty;
+								string namePrefix = ConvertForm.IsValidFilename(subject) ? subject : string.Empty;
 								bool flag9 = this.outputExtension == ".mbox";
 								if (flag9)
 								{
@@ -1382,7 +1382,7 @@ namespace solneMex
 							bool flag2 = !string.IsNullOrEmpty(mapiCalendar.Subject);
 							if (flag2)
 							{
-								namePrefix = this.GetSafeFilename(mapiCalendar.Subject) + "";
+								namePrefix = this.GetSafeFilename(mapiCalendar.Subject);
 							}
 							// calendarCount is shared across folders and never reset in the shown
 							// code, so names stay unique across the whole run, for example
@@ -1620,13 +1620,12 @@ namespace solneMex
 										// Tasks, notes and journal items are merged into one fixed
 										// top-level folder of that name, whatever folder they came
 										// from.
-										FolderInfo folderInfo2 = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag5 = folderInfo2 == null;
+										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
+										bool flag5 = tasksFolder == null;
 										if (flag5)
 										{
-											folderInfo2 = this.outputStorage.RootFolder.AddSubFolder("tasks");
+											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
-										FolderInfo folderInfo3 = folderInfo2;
 										int num = 0;
 										using (IEnumerator<MessageInfo> enumerator2 = contents.GetEnumerator())
 										{
@@ -1636,7 +1635,7 @@ namespace solneMex
 												try
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-													folderInfo3.AddMapiMessageItem(mapiTask);
+													tasksFolder.AddMapiMessageItem(mapiTask);
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 													bool flag6 = num >= 10000;
 													if (flag6)
@@ -1667,13 +1666,12 @@ namespace solneMex
 										if (flag8)
 										{
 											MessageInfoCollection contents2 = folderInfo.GetContents();
-											FolderInfo folderInfo4 = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag9 = folderInfo4 == null;
+											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
+											bool flag9 = notesFolder == null;
 											if (flag9)
 											{
-												folderInfo4 = this.outputStorage.RootFolder.AddSubFolder("notes");
+												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
-											FolderInfo folderInfo5 = folderInfo4;
 											int num2 = 0;
 											using (IEnumerator<MessageInfo> enumerator3 = contents2.GetEnumerator())
 											{
@@ -1683,7 +1681,7 @@ namespace solneMex
 													try
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
-														folderInfo5.AddMapiMessageItem(mapiNote);
+														notesFolder.AddMapiMessageItem(mapiNote);
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 														bool flag10 = num2 >= 10000;
 														if (flag10)
@@ -1714,13 +1712,12 @@ namespace solneMex
 											if (flag12)
 											{
 												MessageInfoCollection contents3 = folderInfo.GetContents();
-												FolderInfo folderInfo6 = this.outputStorage.RootFolder.GetSubFolder("journal");
-												bool flag13 = folderInfo6 == null;
+												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
+												bool flag13 = journalFolder == null;
 												if (flag13)
 												{
-													folderInfo6 = this.outputStorage.RootFolder.AddSubFolder("journal");
+													journalFolder = this.outputStorage.RootFolder.AddSubFolder("journal");
 												}
-												FolderInfo folderInfo7 = folderInfo6;
 												int num3 = 0;
 												using (IEnumerator<MessageInfo> enumerator4 = contents3.GetEnumerator())
 												{
@@ -1730,7 +1727,7 @@ namespace solneMex
 														try
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
-															folderInfo7.AddMapiMessageItem(mapiJournal);
+															journalFolder.AddMapiMessageItem(mapiJournal);
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 															bool flag14 = num3 >= 10000;
 															if (flag14)
@@ -1761,11 +1758,11 @@ namespace solneMex
 												if (flag16)
 												{
 													MessageInfoCollection contents4 = folderInfo.GetContents();
-													FolderInfo folderInfo8 = this.outputStorage.RootFolder.GetSubFolder("calendar");
-													bool flag22 = folderInfo8 == null;
+													FolderInfo calendarFolder = this.outputStorage.RootFolder.GetSubFolder("calendar");
+													bool flag22 = calendarFolder == null;
 													if (flag22)
 													{
-														folderInfo8 = this.outputStorage.RootFolder.AddSubFolder("calendar");
+														calendarFolder = this.outputStorage.RootFolder.AddSubFolder("calendar");
 													}
 													int num4 = 0;
 													using (IEnumerator<MessageInfo> enumerator5 = contents4.GetEnumerator())
@@ -1776,7 +1773,7 @@ namespace solneMex
 															try
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
-																folderInfo8.AddMapiMessageItem(mapiCalendar);
+																calendarFolder.AddMapiMessageItem(mapiCalendar);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 																bool flag17 = num4 >= 10000;
 																if (flag17)
@@ -1939,10 +1936,9 @@ namespace solneMex
 				else
 				{
 					// Only codes 0 and -2 change anything here. Other values are ignored.
-					int num = counter;
-					if (num != -2)
+					if (counter != -2)
 					{
-						if (num == 0)
+						if (counter == 0)
 						{
 							this.statusProgressBar.Visible = true;
 							this.statusTextBox.Text = "Processed " + this.extractedCount.ToString() + " Emails";
@@ -2034,7 +2030,7 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						FolderInfo folderInfo2 = null;
+						FolderInfo targetFolder = null;
 						try
 						{
 							// Get-or-add: an existing folder of the same title-cased name is
@@ -2042,17 +2038,17 @@ namespace solneMex
 							bool flag2 = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName)) == null;
 							if (flag2)
 							{
-								folderInfo2 = target.RootFolder.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetFolder = target.RootFolder.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool flag3 = folderInfo2 == null;
+							bool flag3 = targetFolder == null;
 							if (flag3)
 							{
-								folderInfo2 = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetFolder = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
 							bool hasSubFolders = folderInfo.HasSubFolders;
 							if (hasSubFolders)
 							{
-								this.CreateSubFolders(folderInfo, folderInfo2);
+								this.CreateSubFolders(folderInfo, targetFolder);
 							}
 						}
 						catch (Exception ex10)
@@ -2079,18 +2075,16 @@ namespace solneMex
 						{
 							// Same get-or-add rule one level down. Recursion mirrors the full
 							// subfolder depth.
-							FolderInfo folderInfo2 = target.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
-							FolderInfo folderInfo3 = folderInfo2;
-							bool flag2 = folderInfo2 == null;
+							FolderInfo targetSubFolder = target.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+							bool flag2 = targetSubFolder == null;
 							if (flag2)
 							{
-								folderInfo3 = target.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetSubFolder = target.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							FolderInfo folderInfo4 = folderInfo3;
 							bool hasSubFolders = folderInfo.HasSubFolders;
 							if (hasSubFolders)
 							{
-								this.CreateSubFolders(folderInfo, folderInfo4);
+								this.CreateSubFolders(folderInfo, targetSubFolder);
 							}
 						}
 						catch (Exception ex)
@@ -2139,16 +2133,16 @@ namespace solneMex
 					ConvertForm.FolderTitleMatcher matcher = new ConvertForm.FolderTitleMatcher();
 					matcher.owner = this;
 					matcher.sourceFolder = sourceFolders[num];
-					FolderInfo folderInfo;
+					FolderInfo targetFolder;
 					try
 					{
 						// Target is the same-named sibling under the current target level. When
 						// none exists, First throws and the item goes to the top-level Inbox.
-						folderInfo = targetFolders.Where(new Func<FolderInfo, bool>(matcher.MatchesFolder)).First<FolderInfo>();
+						targetFolder = targetFolders.Where(new Func<FolderInfo, bool>(matcher.MatchesFolder)).First<FolderInfo>();
 					}
 					catch (Exception ex)
 					{
-						folderInfo = this.outputStorage.RootFolder.GetSubFolder("Inbox");
+						targetFolder = this.outputStorage.RootFolder.GetSubFolder("Inbox");
 					}
 					// Folders whose names contain these words are not copied, and their subfolders
 					// are skipped too.
@@ -2167,13 +2161,12 @@ namespace solneMex
 									if (flag5)
 									{
 										MessageInfoCollection contents = matcher.sourceFolder.GetContents(true);
-										FolderInfo folderInfo2 = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag6 = folderInfo2 == null;
+										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
+										bool flag6 = tasksFolder == null;
 										if (flag6)
 										{
-											folderInfo2 = this.outputStorage.RootFolder.AddSubFolder("tasks");
+											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
-										FolderInfo folderInfo3 = folderInfo2;
 										int num2 = 0;
 										using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 										{
@@ -2183,7 +2176,7 @@ namespace solneMex
 												try
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-													folderInfo3.AddMapiMessageItem(mapiTask);
+													tasksFolder.AddMapiMessageItem(mapiTask);
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 													bool flag7 = num2 >= 10000;
 													if (flag7)
@@ -2214,13 +2207,12 @@ namespace solneMex
 										if (flag9)
 										{
 											MessageInfoCollection contents2 = matcher.sourceFolder.GetContents(true);
-											FolderInfo folderInfo4 = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag10 = folderInfo4 == null;
+											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
+											bool flag10 = notesFolder == null;
 											if (flag10)
 											{
-												folderInfo4 = this.outputStorage.RootFolder.AddSubFolder("notes");
+												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
-											FolderInfo folderInfo5 = folderInfo4;
 											int num3 = 0;
 											using (IEnumerator<MessageInfo> enumerator2 = contents2.GetEnumerator())
 											{
@@ -2230,7 +2222,7 @@ namespace solneMex
 													try
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
-														folderInfo5.AddMapiMessageItem(mapiNote);
+														notesFolder.AddMapiMessageItem(mapiNote);
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 														bool flag11 = num3 >= 10000;
 														if (flag11)
@@ -2261,7 +2253,7 @@ namespace solneMex
 											if (flag13)
 											{
 												MessageInfoCollection contents3 = matcher.sourceFolder.GetContents(true);
-												FolderInfo folderInfo7 = this.outputStorage.RootFolder.GetSubFolder("journal");
+												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
 												int num4 = 0;
 												using (IEnumerator<MessageInfo> enumerator3 = contents3.GetEnumerator())
 												{
@@ -2271,7 +2263,7 @@ namespace solneMex
 														try
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
-															folderInfo7.AddMapiMessageItem(mapiJournal);
+															journalFolder.AddMapiMessageItem(mapiJournal);
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 															bool flag15 = num4 >= 10000;
 															if (flag15)
@@ -2304,7 +2296,6 @@ namespace solneMex
 													MessageInfoCollection contents4 = matcher.sourceFolder.GetContents(true);
 													// The calendar target is the same-named folder matched
 													// above at this level, as for mail.
-													FolderInfo folderInfo8 = folderInfo;
 													int num5 = 0;
 													using (IEnumerator<MessageInfo> enumerator4 = contents4.GetEnumerator())
 													{
@@ -2314,7 +2305,7 @@ namespace solneMex
 															try
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
-																folderInfo8.AddMapiMessageItem(mapiCalendar);
+																targetFolder.AddMapiMessageItem(mapiCalendar);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 																bool flag18 = num5 >= 10000;
 																if (flag18)
@@ -2373,7 +2364,7 @@ namespace solneMex
 															catch (Exception ex13)
 															{
 															}
-															this.targetFolderPath = folderInfo.RetrieveFullPath();
+															this.targetFolderPath = targetFolder.RetrieveFullPath();
 															matcher.sourceFolder = null;
 															matcher.sourceFolder = this.inputStorage.RootFolder;
 															string[] array = this.targetFolderPath.Split(new char[]
@@ -2406,7 +2397,7 @@ namespace solneMex
 															try
 															{
 																MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
-																folderInfo.AddMessage(mapiMessage);
+																targetFolder.AddMessage(mapiMessage);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
 																bool flag21 = num6 >= 10000;
 																if (flag21)
@@ -2435,7 +2426,7 @@ namespace solneMex
 						{
 							try
 							{
-								this.CopyFolders(matcher.sourceFolder.GetSubFolders(), folderInfo.GetSubFolders());
+								this.CopyFolders(matcher.sourceFolder.GetSubFolders(), targetFolder.GetSubFolders());
 							}
 							catch (Exception ex16)
 							{
