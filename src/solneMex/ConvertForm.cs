@@ -156,8 +156,7 @@ namespace solneMex
 				this.RestoreTreeChecks(this.folderTreeView);
 				// The temp folder holds the intermediate EML file used by the mbox export. It is
 				// also recreated on each mbox folder in case it was removed.
-				bool flag = !Directory.Exists(this.tempDirectory + "\\MboxTempDir");
-				if (flag)
+				if (!Directory.Exists(this.tempDirectory + "\\MboxTempDir"))
 				{
 					Directory.CreateDirectory(this.tempDirectory + "\\MboxTempDir");
 				}
@@ -189,8 +188,7 @@ namespace solneMex
 
 		private void RestoreNodeChecks(TreeNode node)
 		{
-			bool flag = this.IsFolderSelected(node.Name);
-			node.Checked = flag;
+			node.Checked = this.IsFolderSelected(node.Name);
 			foreach (TreeNode treeNode in node.Nodes)
 			{
 				this.RestoreNodeChecks(treeNode);
@@ -257,14 +255,12 @@ namespace solneMex
 				// The node key is the folder's full path, which later lookups compare against. The
 				// visible text adds the item count, for example "Inbox [12]".
 				this.AddNode(folderInfo.RetrieveFullPath(), node[nodepos].Nodes, folderInfo.DisplayName + " [" + folderInfo.ContentCount.ToString() + "]", folderInfo, folderInfo.ContentCount);
-				bool hasSubFolders = folderInfo.HasSubFolders;
-				if (hasSubFolders)
+				if (folderInfo.HasSubFolders)
 				{
 					this.currentFolderName = folderInfo.DisplayName;
 					// This name is cleared like a folder without subfolders, but its subfolders
 					// are still walked.
-					bool flag2 = this.currentFolderName == "Recoverable Items";
-					if (flag2)
+					if (this.currentFolderName == "Recoverable Items")
 					{
 						this.currentFolderName = string.Empty;
 					}
@@ -292,8 +288,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool flag2 = value.Length > 0;
-				if (flag2)
+				if (value.Length > 0)
 				{
 					nodes.Add(ParentFolder, value);
 					TreeNode treeNode = nodes[nodes.Count - 1];
@@ -341,8 +336,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool @checked = node.Checked;
-				if (@checked)
+				if (node.Checked)
 				{
 					// Keys are title-cased here because every later membership test title-cases
 					// RetrieveFullPath the same way. For example "\\INBOX\\old mail" and
@@ -531,76 +525,65 @@ namespace solneMex
 		{
 			// A click while a conversion runs is ignored: the worker owns the storage, counters and
 			// writers until it ends.
-			bool flag = this.workerThread != null && this.workerThread.IsAlive;
-			if (flag)
+			if (this.workerThread != null && this.workerThread.IsAlive)
 			{
 				return;
 			}
-			bool flag2 = this.destinationTextBox.Text.Trim() == string.Empty;
-			if (flag2)
+			if (this.destinationTextBox.Text.Trim() == string.Empty)
 			{
 				MessageBox.Show("Please select a destination directory !");
 			}
 			else
 			{
-				bool @checked = this.pstRadio.Checked;
-				if (@checked)
+				if (this.pstRadio.Checked)
 				{
 					this.outputExtension = ".eml";
 				}
 				else
 				{
-					bool checked2 = this.emlRadio.Checked;
-					if (checked2)
+					if (this.emlRadio.Checked)
 					{
 						this.outputExtension = ".mbox";
 					}
 					else
 					{
-						bool checked3 = this.mbxRadio.Checked;
-						if (checked3)
+						if (this.mbxRadio.Checked)
 						{
 							this.outputExtension = ".mbx";
 						}
 						else
 						{
-							bool checked4 = this.msgRadio.Checked;
-							if (checked4)
+							if (this.msgRadio.Checked)
 							{
 								this.outputExtension = ".msg";
 							}
 							else
 							{
-								bool checked5 = this.mboxRadio.Checked;
-								if (checked5)
+								if (this.mboxRadio.Checked)
 								{
 									this.outputExtension = ".vcf";
 								}
 								else
 								{
-									bool checked6 = this.vcardRadio.Checked;
-									if (checked6)
+									if (this.vcardRadio.Checked)
 									{
 										this.outputExtension = ".ics";
 									}
 									else
 									{
-										bool checked7 = this.vcfRadio.Checked;
-										if (checked7)
+										if (this.vcfRadio.Checked)
 										{
 											this.outputExtension = ".vcf";
 										}
 										else
 										{
-											bool checked8 = this.mhtRadio.Checked;
-											if (checked8)
+											if (this.mhtRadio.Checked)
 											{
 												this.outputExtension = ".mht";
 											}
 											else
 											{
-												bool checked9 = this.icsRadio.Checked;
-												if (checked9)
+												if (this.icsRadio.Checked)
 												{
 													this.outputExtension = ".mht";
 												}
@@ -614,8 +597,7 @@ namespace solneMex
 				}
 				this.exportMode = (this.mailboxRadio.Checked ? "use_pst_folder_structure" : "use_single_folder");
 				this.skipEmptyFolders = !this.includeEmptyFoldersCheckBox.Checked;
-				bool checked10 = this.selectAllFoldersRadio.Checked;
-				if (checked10)
+				if (this.selectAllFoldersRadio.Checked)
 				{
 					// Checking every node before collecting makes the select-all option export the
 					// whole tree regardless of manual checks.
@@ -645,8 +627,7 @@ namespace solneMex
 					// FormClosing can dispose it.
 					this.sourceStorage = PersonalStorage.FromFile(this.pstFilePath);
 					this.rootFolderPath = this.sourceStorage.RootFolder.RetrieveFullPath();
-					bool @checked = this.pstRadio.Checked;
-					if (@checked)
+					if (this.pstRadio.Checked)
 					{
 						try
 						{
@@ -663,8 +644,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag2 = this.emlRadio.Checked || this.mbxRadio.Checked || this.msgRadio.Checked || this.vcfRadio.Checked || this.mhtRadio.Checked;
-						if (flag2)
+						if (this.emlRadio.Checked || this.mbxRadio.Checked || this.msgRadio.Checked || this.vcfRadio.Checked || this.mhtRadio.Checked)
 						{
 							// Starts at the root's subfolders, so the root itself is never
 							// exported, only its descendants.
@@ -672,11 +652,9 @@ namespace solneMex
 						}
 						else
 						{
-							bool checked2 = this.mboxRadio.Checked;
-							if (checked2)
+							if (this.mboxRadio.Checked)
 							{
-								bool checked3 = this.mailboxRadio.Checked;
-								if (checked3)
+								if (this.mailboxRadio.Checked)
 								{
 									this.mboxWriter = new MboxrdStorageWriter(this.destinationPath, false);
 								}
@@ -685,15 +663,13 @@ namespace solneMex
 							}
 							else
 							{
-								bool checked4 = this.vcardRadio.Checked;
-								if (checked4)
+								if (this.vcardRadio.Checked)
 								{
 									this.ExportContactFolders(this.sourceStorage.RootFolder.GetSubFolders());
 								}
 								else
 								{
-									bool checked5 = this.icsRadio.Checked;
-									if (checked5)
+									if (this.icsRadio.Checked)
 									{
 										this.ExportCalendarFolders(this.sourceStorage.RootFolder.GetSubFolders());
 									}
@@ -715,15 +691,13 @@ namespace solneMex
 			finally
 			{
 				this.ShowMessage(-2, string.Empty);
-				bool flag4 = failure != null;
-				if (flag4)
+				if (failure != null)
 				{
 					this.SetStatusText(failure);
 				}
 				// Ends the worker thread itself once its work and the final status update are
 				// done, unless it has already stopped.
-				bool flag3 = !(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped);
-				if (flag3)
+				if (!(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped))
 				{
 					this.workerThread.Abort();
 				}
@@ -735,13 +709,11 @@ namespace solneMex
 			{
 				FolderInfo folderInfo = this.sourceStorage.RootFolder;
 				string text = this.currentFolderName;
-				bool flag2 = !string.IsNullOrEmpty(this.rootFolderPath);
-				if (flag2)
+				if (!string.IsNullOrEmpty(this.rootFolderPath))
 				{
 					text = text.Replace(this.rootFolderPath, string.Empty);
 				}
-				bool flag3 = text.StartsWith("\\");
-				if (flag3)
+				if (text.StartsWith("\\"))
 				{
 					text = text.Substring(1, text.Length - 1);
 				}
@@ -773,8 +745,7 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						this.ConvertFolder(folderInfo);
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag = subFolders.Count > 0;
-						if (flag)
+						if (subFolders.Count > 0)
 						{
 							this.ConvertFolders(subFolders);
 						}
@@ -792,8 +763,7 @@ namespace solneMex
 			{
 				// Only folders whose title-cased full path was collected from the checked tree are
 				// exported. Subfolders are still visited by the caller either way.
-				bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folder.RetrieveFullPath()));
-				if (flag2)
+				if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folder.RetrieveFullPath())))
 				{
 					string folderName = string.Empty;
 					try
@@ -804,8 +774,7 @@ namespace solneMex
 					{
 					}
 					string folderPath = folder.RetrieveFullPath();
-					bool flag3 = !string.IsNullOrEmpty(this.rootFolderPath);
-					if (flag3)
+					if (!string.IsNullOrEmpty(this.rootFolderPath))
 					{
 						// Removing the root path makes the output tree mirror the folders below
 						// the root. For example destination "C:\\Out" plus "\\Inbox\\Work" gives
@@ -820,26 +789,22 @@ namespace solneMex
 						return;
 					}
 					int contentCount = folder.ContentCount;
-					bool flag4 = !Directory.Exists(outputFolder);
-					if (flag4)
+					if (!Directory.Exists(outputFolder))
 					{
-						bool flag5 = contentCount > 0;
-						if (flag5)
+						if (contentCount > 0)
 						{
 							Directory.CreateDirectory(outputFolder);
 						}
 						else
 						{
-							bool flag6 = !this.skipEmptyFolders;
-							if (flag6)
+							if (!this.skipEmptyFolders)
 							{
 								Directory.CreateDirectory(outputFolder);
 							}
 						}
 					}
 					int num = 0;
-					bool flag7 = contentCount != 0;
-					if (flag7)
+					if (contentCount != 0)
 					{
 						MessageInfoCollection messageInfoCollection = null;
 						try
@@ -866,8 +831,7 @@ namespace solneMex
 								MapiMessage mapiMessage = this.sourceStorage.ExtractMessage(messageInfo);
 								MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage);
 								string subject = mailMessage.Subject;
-								bool flag8 = !ConvertForm.IsValidFilename(subject);
-								if (flag8)
+								if (!ConvertForm.IsValidFilename(subject))
 								{
 									subject = this.GetSafeFilename(subject);
 								}
@@ -875,8 +839,7 @@ namespace solneMex
 								// running counter suffix keeps names distinct, for example
 								// "Hello3.eml" then "Hello4.eml".
 								string namePrefix = ConvertForm.IsValidFilename(subject) ? subject : string.Empty;
-								bool flag9 = this.outputExtension == ".mbox";
-								if (flag9)
+								if (this.outputExtension == ".mbox")
 								{
 									mailMessage.Save(string.Concat(new string[]
 									{
@@ -889,8 +852,7 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag10 = this.outputExtension == ".mbx";
-									if (flag10)
+									if (this.outputExtension == ".mbx")
 									{
 										mailMessage.Save(string.Concat(new string[]
 										{
@@ -903,8 +865,7 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag11 = this.outputExtension == ".msg";
-										if (flag11)
+										if (this.outputExtension == ".msg")
 										{
 											mailMessage.Save(string.Concat(new string[]
 											{
@@ -917,8 +878,7 @@ namespace solneMex
 										}
 										else
 										{
-											bool flag12 = this.outputExtension == ".vcf";
-											if (flag12)
+											if (this.outputExtension == ".vcf")
 											{
 												this.SaveAsVCard(mailMessage, string.Concat(new string[]
 												{
@@ -931,8 +891,7 @@ namespace solneMex
 											}
 											else
 											{
-												bool flag13 = this.outputExtension == ".mht";
-												if (flag13)
+												if (this.outputExtension == ".mht")
 												{
 													this.SaveAsMht(mailMessage, string.Concat(new string[]
 													{
@@ -952,8 +911,7 @@ namespace solneMex
 								this.ShowMessage(this.processedCount++, folderName);
 								// num2 is never incremented in this loop, so this check does not
 								// limit the number of messages.
-								bool flag14 = num2 >= 10000;
-								if (flag14)
+								if (num2 >= 10000)
 								{
 									break;
 								}
@@ -1010,8 +968,7 @@ namespace solneMex
 				stringBuilder.Append("CC: " + message.CC + Environment.NewLine);
 				try
 				{
-					bool flag2 = message.Attachments.Count > 0;
-					if (flag2)
+					if (message.Attachments.Count > 0)
 					{
 						stringBuilder.Append("X-ATTACHED-FILES:");
 					}
@@ -1039,13 +996,11 @@ namespace solneMex
 					try
 					{
 						text = message.HtmlBody;
-						bool flag3 = text.Trim() == string.Empty;
-						if (flag3)
+						if (text.Trim() == string.Empty)
 						{
 							text = message.HtmlBodyText;
 						}
-						bool flag4 = text.Trim() == string.Empty;
-						if (flag4)
+						if (text.Trim() == string.Empty)
 						{
 							text = message.Body;
 						}
@@ -1089,8 +1044,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					// Invoke blocks the worker until the UI thread has applied the update.
 					base.Invoke(new ConvertForm.FolderProgressHandler(this.ShowMessage), new object[]
@@ -1120,8 +1074,7 @@ namespace solneMex
 					default:
 					{
 						string text = counter.ToString() + " Processed";
-						bool flag2 = folderName != string.Empty;
-						if (flag2)
+						if (folderName != string.Empty)
 						{
 							text = text + " [" + folderName + "]";
 						}
@@ -1145,14 +1098,12 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
 							this.ConvertFolderToMbox(folderInfo);
 						}
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag3 = subFolders.Count > 0;
-						if (flag3)
+						if (subFolders.Count > 0)
 						{
 							this.ConvertFoldersToMbox(subFolders);
 						}
@@ -1170,16 +1121,14 @@ namespace solneMex
 			{
 				string outputFolder = string.Empty;
 				MboxrdStorageWriter mboxrdStorageWriter = null;
-				bool flag2 = !Directory.Exists(this.tempDirectory + "\\MboxTempDir");
-				if (flag2)
+				if (!Directory.Exists(this.tempDirectory + "\\MboxTempDir"))
 				{
 					Directory.CreateDirectory(this.tempDirectory + "\\MboxTempDir");
 				}
 				string folderName = string.Empty;
 				try
 				{
-					bool flag3 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag3)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
 						try
 						{
@@ -1189,8 +1138,7 @@ namespace solneMex
 						{
 						}
 						string folderPath = folder.RetrieveFullPath();
-						bool flag4 = !string.IsNullOrEmpty(this.rootFolderPath);
-						if (flag4)
+						if (!string.IsNullOrEmpty(this.rootFolderPath))
 						{
 							folderPath = folderPath.Replace(this.rootFolderPath, string.Empty);
 						}
@@ -1201,34 +1149,28 @@ namespace solneMex
 						}
 					}
 					int contentCount = folder.ContentCount;
-					bool flag5 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag5)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
-						bool flag6 = !Directory.Exists(outputFolder);
-						if (flag6)
+						if (!Directory.Exists(outputFolder))
 						{
-							bool flag7 = contentCount > 0;
-							if (flag7)
+							if (contentCount > 0)
 							{
 								Directory.CreateDirectory(outputFolder);
 							}
 							else
 							{
-								bool flag8 = !this.skipEmptyFolders;
-								if (flag8)
+								if (!this.skipEmptyFolders)
 								{
 									Directory.CreateDirectory(outputFolder);
 								}
 							}
 						}
 					}
-					bool flag9 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag9)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
 						try
 						{
-							bool flag11 = Directory.Exists(outputFolder);
-							if (flag11)
+							if (Directory.Exists(outputFolder))
 							{
 								// In single-folder mode each source folder gets its own mbox file
 								// inside its mirrored directory, named after the cleaned display
@@ -1242,15 +1184,13 @@ namespace solneMex
 						// With no writer, meaning the directory was not created (for example an
 						// empty folder that is skipped), there is nothing to write to, so the
 						// folder is left.
-						bool flag12 = mboxrdStorageWriter == null;
-						if (flag12)
+						if (mboxrdStorageWriter == null)
 						{
 							return;
 						}
 					}
 					int num = 0;
-					bool flag13 = contentCount != 0;
-					if (flag13)
+					if (contentCount != 0)
 					{
 						MessageInfoCollection messageInfoCollection;
 						try
@@ -1277,8 +1217,7 @@ namespace solneMex
 								MailMessage objMail = MailMessage.Load(tempEmlPath, new EmlLoadOptions());
 								// In mailbox mode every message goes to the one shared writer
 								// created before the walk began.
-								bool flag14 = this.exportMode.ToLower() == "use_pst_folder_structure";
-								if (flag14)
+								if (this.exportMode.ToLower() == "use_pst_folder_structure")
 								{
 									this.mboxWriter.WriteMessage(objMail);
 								}
@@ -1294,8 +1233,7 @@ namespace solneMex
 								catch (Exception ex4)
 								{
 								}
-								bool flag15 = num2 >= 10000;
-								if (flag15)
+								if (num2 >= 10000)
 								{
 									break;
 								}
@@ -1307,8 +1245,7 @@ namespace solneMex
 						}
 						// Only the per-folder writer is disposed here. The shared mailbox writer
 						// outlives this call.
-						bool flag16 = this.exportMode.ToLower() == "use_single_folder";
-						if (flag16)
+						if (this.exportMode.ToLower() == "use_single_folder")
 						{
 							mboxrdStorageWriter.Dispose();
 						}
@@ -1340,14 +1277,12 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						// Only checked appointment folders are exported. All calendar files land
 						// flat in the destination, not in mirrored folders.
-						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
 							this.ExportCalendarFolder(folderInfo);
 						}
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag3 = subFolders.Count > 0;
-						if (flag3)
+						if (subFolders.Count > 0)
 						{
 							this.ExportCalendarFolders(subFolders);
 						}
@@ -1379,8 +1314,7 @@ namespace solneMex
 							// item throws and is skipped by the catch.
 							MapiCalendar mapiCalendar = (MapiCalendar)this.sourceStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 							string namePrefix = string.Empty;
-							bool flag2 = !string.IsNullOrEmpty(mapiCalendar.Subject);
-							if (flag2)
+							if (!string.IsNullOrEmpty(mapiCalendar.Subject))
 							{
 								namePrefix = this.GetSafeFilename(mapiCalendar.Subject);
 							}
@@ -1398,8 +1332,7 @@ namespace solneMex
 							this.calendarCount++;
 							mapiCalendar.Save(icsPath, AppointmentSaveFormat.Ics);
 							this.ShowCalendarProgress(this.calendarCount);
-							bool flag3 = num >= 10000;
-							if (flag3)
+							if (num >= 10000)
 							{
 								break;
 							}
@@ -1419,8 +1352,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.CountProgressHandler(this.ShowCalendarProgress), new object[]
 					{
@@ -1431,8 +1363,7 @@ namespace solneMex
 				{
 					// Codes -1 and -2 switch between the marquee and the plain bar. Any other
 					// value is shown as a count.
-					bool flag2 = count == -1;
-					if (flag2)
+					if (count == -1)
 					{
 						this.statusTextBox.Text = "Data Extraction Preparation inprogress....";
 						this.statusProgressBar.Visible = true;
@@ -1441,8 +1372,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag3 = count == -2;
-						if (flag3)
+						if (count == -2)
 						{
 							this.statusTextBox.Text = "Data Extraction Completed !";
 							this.statusProgressBar.Visible = false;
@@ -1471,14 +1401,12 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						try
 						{
-							bool flag2 = folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-							if (flag2)
+							if (folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 							{
 								this.ExportContactFolder(folderInfo);
 							}
 							FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-							bool flag3 = subFolders.Count > 0;
-							if (flag3)
+							if (subFolders.Count > 0)
 							{
 								this.ExportContactFolders(subFolders);
 							}
@@ -1498,8 +1426,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.VCardProgressHandler(this.ShowVCardProgress), new object[]
 					{
@@ -1509,8 +1436,7 @@ namespace solneMex
 				}
 				else
 				{
-					bool flag2 = count == -1;
-					if (flag2)
+					if (count == -1)
 					{
 						this.statusTextBox.Text = "Data Extraction Preparation inprogress....";
 						this.statusProgressBar.Visible = true;
@@ -1519,8 +1445,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag3 = count == -2;
-						if (flag3)
+						if (count == -2)
 						{
 							this.statusTextBox.Text = "Data Extraction Completed !";
 							this.statusProgressBar.Visible = false;
@@ -1564,8 +1489,7 @@ namespace solneMex
 							// The counter is passed before it is incremented, so the status shows
 							// the previous total.
 							this.ShowVCardProgress(vcfPath, this.contactCount++);
-							bool flag2 = num >= 10000;
-							if (flag2)
+							if (num >= 10000)
 							{
 								break;
 							}
@@ -1605,24 +1529,20 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
-							bool flag3 = folderInfo.ContainerClass == "IPF.Task";
-							if (flag3)
+							if (folderInfo.ContainerClass == "IPF.Task")
 							{
 								try
 								{
-									bool flag4 = folderInfo.ContentCount > 0;
-									if (flag4)
+									if (folderInfo.ContentCount > 0)
 									{
 										MessageInfoCollection contents = folderInfo.GetContents(true);
 										// Tasks, notes and journal items are merged into one fixed
 										// top-level folder of that name, whatever folder they came
 										// from.
 										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag5 = tasksFolder == null;
-										if (flag5)
+										if (tasksFolder == null)
 										{
 											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
@@ -1637,8 +1557,7 @@ namespace solneMex
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 													tasksFolder.AddMapiMessageItem(mapiTask);
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-													bool flag6 = num >= 10000;
-													if (flag6)
+													if (num >= 10000)
 													{
 														break;
 													}
@@ -1657,18 +1576,15 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag7 = folderInfo.ContainerClass == "IPF.StickyNote";
-								if (flag7)
+								if (folderInfo.ContainerClass == "IPF.StickyNote")
 								{
 									try
 									{
-										bool flag8 = folderInfo.ContentCount > 0;
-										if (flag8)
+										if (folderInfo.ContentCount > 0)
 										{
 											MessageInfoCollection contents2 = folderInfo.GetContents();
 											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag9 = notesFolder == null;
-											if (flag9)
+											if (notesFolder == null)
 											{
 												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
@@ -1683,8 +1599,7 @@ namespace solneMex
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
 														notesFolder.AddMapiMessageItem(mapiNote);
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-														bool flag10 = num2 >= 10000;
-														if (flag10)
+														if (num2 >= 10000)
 														{
 															break;
 														}
@@ -1703,18 +1618,15 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag11 = folderInfo.ContainerClass == "IPF.Journal";
-									if (flag11)
+									if (folderInfo.ContainerClass == "IPF.Journal")
 									{
 										try
 										{
-											bool flag12 = folderInfo.ContentCount > 0;
-											if (flag12)
+											if (folderInfo.ContentCount > 0)
 											{
 												MessageInfoCollection contents3 = folderInfo.GetContents();
 												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
-												bool flag13 = journalFolder == null;
-												if (flag13)
+												if (journalFolder == null)
 												{
 													journalFolder = this.outputStorage.RootFolder.AddSubFolder("journal");
 												}
@@ -1729,8 +1641,7 @@ namespace solneMex
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
 															journalFolder.AddMapiMessageItem(mapiJournal);
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-															bool flag14 = num3 >= 10000;
-															if (flag14)
+															if (num3 >= 10000)
 															{
 																break;
 															}
@@ -1749,18 +1660,15 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag15 = folderInfo.ContainerClass == "IPF.Appointment";
-										if (flag15)
+										if (folderInfo.ContainerClass == "IPF.Appointment")
 										{
 											try
 											{
-												bool flag16 = folderInfo.ContentCount > 0;
-												if (flag16)
+												if (folderInfo.ContentCount > 0)
 												{
 													MessageInfoCollection contents4 = folderInfo.GetContents();
 													FolderInfo calendarFolder = this.outputStorage.RootFolder.GetSubFolder("calendar");
-													bool flag22 = calendarFolder == null;
-													if (flag22)
+													if (calendarFolder == null)
 													{
 														calendarFolder = this.outputStorage.RootFolder.AddSubFolder("calendar");
 													}
@@ -1775,8 +1683,7 @@ namespace solneMex
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
 																calendarFolder.AddMapiMessageItem(mapiCalendar);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-																bool flag17 = num4 >= 10000;
-																if (flag17)
+																if (num4 >= 10000)
 																{
 																	break;
 																}
@@ -1796,8 +1703,7 @@ namespace solneMex
 										else
 										{
 											int i = 0;
-											bool flag18 = folderInfo.ContentCount > 0;
-											if (flag18)
+											if (folderInfo.ContentCount > 0)
 											{
 												try
 												{
@@ -1831,8 +1737,7 @@ namespace solneMex
 																// Items are dropped when no folder of that name
 																// exists.
 																FolderInfo subFolder = this.outputStorage.RootFolder.GetSubFolder(folderInfo.DisplayName);
-																bool flag19 = subFolder != null;
-																if (flag19)
+																if (subFolder != null)
 																{
 																	try
 																	{
@@ -1840,8 +1745,7 @@ namespace solneMex
 																		subFolder.AddMessage(mapiMessage);
 																		this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 																		num5++;
-																		bool flag20 = num5 >= 10000;
-																		if (flag20)
+																		if (num5 >= 10000)
 																		{
 																			break;
 																		}
@@ -1868,8 +1772,7 @@ namespace solneMex
 						}
 						// Subfolders are copied whether or not the parent itself was selected.
 						// CopyFolders checks selection per folder.
-						bool flag21 = folderInfo.GetSubFolders().Count > 0;
-						if (flag21)
+						if (folderInfo.GetSubFolders().Count > 0)
 						{
 							try
 							{
@@ -1904,8 +1807,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.RefreshHandler(this.ShowPreparing), new object[0]);
 				}
@@ -1924,8 +1826,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusProgressBar.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusProgressBar.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.ProgressMessageHandler(this.ShowFolderProgress), new object[]
 					{
@@ -2035,18 +1936,15 @@ namespace solneMex
 						{
 							// Get-or-add: an existing folder of the same title-cased name is
 							// reused rather than duplicated.
-							bool flag2 = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName)) == null;
-							if (flag2)
+							if (target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName)) == null)
 							{
 								targetFolder = target.RootFolder.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool flag3 = targetFolder == null;
-							if (flag3)
+							if (targetFolder == null)
 							{
 								targetFolder = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool hasSubFolders = folderInfo.HasSubFolders;
-							if (hasSubFolders)
+							if (folderInfo.HasSubFolders)
 							{
 								this.CreateSubFolders(folderInfo, targetFolder);
 							}
@@ -2076,13 +1974,11 @@ namespace solneMex
 							// Same get-or-add rule one level down. Recursion mirrors the full
 							// subfolder depth.
 							FolderInfo targetSubFolder = target.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
-							bool flag2 = targetSubFolder == null;
-							if (flag2)
+							if (targetSubFolder == null)
 							{
 								targetSubFolder = target.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool hasSubFolders = folderInfo.HasSubFolders;
-							if (hasSubFolders)
+							if (folderInfo.HasSubFolders)
 							{
 								this.CreateSubFolders(folderInfo, targetSubFolder);
 							}
@@ -2146,24 +2042,19 @@ namespace solneMex
 					}
 					// Folders whose names contain these words are not copied, and their subfolders
 					// are skipped too.
-					bool flag2 = !matcher.sourceFolder.DisplayName.ToLower().Contains("deleted") && !matcher.sourceFolder.DisplayName.ToLower().Contains("outbox") && !matcher.sourceFolder.DisplayName.ToLower().Contains("synchronisation issues");
-					if (flag2)
+					if (!matcher.sourceFolder.DisplayName.ToLower().Contains("deleted") && !matcher.sourceFolder.DisplayName.ToLower().Contains("outbox") && !matcher.sourceFolder.DisplayName.ToLower().Contains("synchronisation issues"))
 					{
-						bool flag3 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.sourceFolder.RetrieveFullPath()));
-						if (flag3)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.sourceFolder.RetrieveFullPath())))
 						{
-							bool flag4 = matcher.sourceFolder.ContainerClass == "IPF.Task";
-							if (flag4)
+							if (matcher.sourceFolder.ContainerClass == "IPF.Task")
 							{
 								try
 								{
-									bool flag5 = matcher.sourceFolder.ContentCount > 0;
-									if (flag5)
+									if (matcher.sourceFolder.ContentCount > 0)
 									{
 										MessageInfoCollection contents = matcher.sourceFolder.GetContents(true);
 										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag6 = tasksFolder == null;
-										if (flag6)
+										if (tasksFolder == null)
 										{
 											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
@@ -2178,8 +2069,7 @@ namespace solneMex
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 													tasksFolder.AddMapiMessageItem(mapiTask);
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
-													bool flag7 = num2 >= 10000;
-													if (flag7)
+													if (num2 >= 10000)
 													{
 														break;
 													}
@@ -2198,18 +2088,15 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag8 = matcher.sourceFolder.ContainerClass == "IPF.StickyNote";
-								if (flag8)
+								if (matcher.sourceFolder.ContainerClass == "IPF.StickyNote")
 								{
 									try
 									{
-										bool flag9 = matcher.sourceFolder.ContentCount > 0;
-										if (flag9)
+										if (matcher.sourceFolder.ContentCount > 0)
 										{
 											MessageInfoCollection contents2 = matcher.sourceFolder.GetContents(true);
 											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag10 = notesFolder == null;
-											if (flag10)
+											if (notesFolder == null)
 											{
 												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
@@ -2224,8 +2111,7 @@ namespace solneMex
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
 														notesFolder.AddMapiMessageItem(mapiNote);
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
-														bool flag11 = num3 >= 10000;
-														if (flag11)
+														if (num3 >= 10000)
 														{
 															break;
 														}
@@ -2244,13 +2130,11 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag12 = matcher.sourceFolder.ContainerClass == "IPF.Journal";
-									if (flag12)
+									if (matcher.sourceFolder.ContainerClass == "IPF.Journal")
 									{
 										try
 										{
-											bool flag13 = matcher.sourceFolder.ContentCount > 0;
-											if (flag13)
+											if (matcher.sourceFolder.ContentCount > 0)
 											{
 												MessageInfoCollection contents3 = matcher.sourceFolder.GetContents(true);
 												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
@@ -2265,8 +2149,7 @@ namespace solneMex
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
 															journalFolder.AddMapiMessageItem(mapiJournal);
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
-															bool flag15 = num4 >= 10000;
-															if (flag15)
+															if (num4 >= 10000)
 															{
 																break;
 															}
@@ -2285,13 +2168,11 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag16 = matcher.sourceFolder.ContainerClass == "IPF.Appointment";
-										if (flag16)
+										if (matcher.sourceFolder.ContainerClass == "IPF.Appointment")
 										{
 											try
 											{
-												bool flag17 = matcher.sourceFolder.ContentCount > 0;
-												if (flag17)
+												if (matcher.sourceFolder.ContentCount > 0)
 												{
 													MessageInfoCollection contents4 = matcher.sourceFolder.GetContents(true);
 													// The calendar target is the same-named folder matched
@@ -2307,8 +2188,7 @@ namespace solneMex
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
 																targetFolder.AddMapiMessageItem(mapiCalendar);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
-																bool flag18 = num5 >= 10000;
-																if (flag18)
+																if (num5 >= 10000)
 																{
 																	break;
 																}
@@ -2328,8 +2208,7 @@ namespace solneMex
 										else
 										{
 											int i = 0;
-											bool flag19 = matcher.sourceFolder.ContentCount > 0;
-											if (flag19)
+											if (matcher.sourceFolder.ContentCount > 0)
 											{
 												try
 												{
@@ -2378,8 +2257,7 @@ namespace solneMex
 															while (j < array.Length)
 															{
 																string text = array[j];
-																bool flag20 = text != string.Empty;
-																if (flag20)
+																if (text != string.Empty)
 																{
 																	matcher.sourceFolder = matcher.sourceFolder.GetSubFolder(text);
 																}
@@ -2399,8 +2277,7 @@ namespace solneMex
 																MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
 																targetFolder.AddMessage(mapiMessage);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
-																bool flag21 = num6 >= 10000;
-																if (flag21)
+																if (num6 >= 10000)
 																{
 																	break;
 																}
@@ -2421,8 +2298,7 @@ namespace solneMex
 								}
 							}
 						}
-						bool flag22 = matcher.sourceFolder.GetSubFolders().Count > 0;
-						if (flag22)
+						if (matcher.sourceFolder.GetSubFolders().Count > 0)
 						{
 							try
 							{
@@ -2444,13 +2320,11 @@ namespace solneMex
 		}
 		private void browseButton_Click(object sender, EventArgs e)
 		{
-			bool @checked = this.pstRadio.Checked;
-			if (@checked)
+			if (this.pstRadio.Checked)
 			{
 				// In the data-file mode the destination is a file chosen by a save dialog, not a
 				// folder.
-				bool flag2 = this.saveFileDialog.ShowDialog() == DialogResult.Cancel;
-				if (flag2)
+				if (this.saveFileDialog.ShowDialog() == DialogResult.Cancel)
 				{
 					return;
 				}
@@ -2458,11 +2332,9 @@ namespace solneMex
 			}
 			else
 			{
-				bool checked2 = this.mboxRadio.Checked;
-				if (checked2)
+				if (this.mboxRadio.Checked)
 				{
-					bool flag3 = this.mboxSaveFileDialog.ShowDialog() == DialogResult.Cancel;
-					if (flag3)
+					if (this.mboxSaveFileDialog.ShowDialog() == DialogResult.Cancel)
 					{
 						return;
 					}
@@ -2502,8 +2374,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.MessageHandler(this.SetStatusText), new object[]
 					{
@@ -2523,8 +2394,7 @@ namespace solneMex
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
