@@ -1318,9 +1318,8 @@ namespace solneMex
 							{
 								namePrefix = this.GetSafeFilename(mapiCalendar.Subject);
 							}
-							// calendarCount is shared across folders and never reset in the shown
-							// code, so names stay unique across the whole run, for example
-							// "Meeting0.ics", "Meeting1.ics".
+							// calendarCount is shared across folders and never reset, so names stay
+							// unique across the whole run, for example "Meeting0.ics", "Meeting1.ics".
 							string icsPath = string.Concat(new string[]
 							{
 								destination,
