@@ -106,15 +106,15 @@ namespace solneMex
 
 		private Label aboutLabel;
 
-		private RadioButton vcardRadio;
-
-		private RadioButton htmlRadio;
-
 		private RadioButton mboxRadio;
 
 		private RadioButton msgRadio;
 
-		private RadioButton icsRadio;
+		private RadioButton mbxRadio;
+
+		private RadioButton emlRadio;
+
+		private RadioButton vcardRadio;
 
 		private CheckBox includeEmptyFoldersCheckBox;
 
@@ -124,7 +124,7 @@ namespace solneMex
 
 		private RadioButton standardRadio;
 
-		private RadioButton emlRadio;
+		private RadioButton pstRadio;
 
 		private SaveFileDialog saveFileDialog;
 
@@ -132,11 +132,11 @@ namespace solneMex
 
 		private TextBox statusTextBox;
 
+		private RadioButton icsRadio;
+
 		private RadioButton mhtRadio;
 
-		private RadioButton mboxFormatRadio;
-
-		private RadioButton msgFormatRadio;
+		private RadioButton vcfRadio;
 
 		public ConvertForm()
 		{
@@ -156,8 +156,7 @@ namespace solneMex
 				this.RestoreTreeChecks(this.folderTreeView);
 				// The temp folder holds the intermediate EML file used by the mbox export. It is
 				// also recreated on each mbox folder in case it was removed.
-				bool flag = !Directory.Exists(this.tempDirectory + "\\MboxTempDir");
-				if (flag)
+				if (!Directory.Exists(this.tempDirectory + "\\MboxTempDir"))
 				{
 					Directory.CreateDirectory(this.tempDirectory + "\\MboxTempDir");
 				}
@@ -177,7 +176,7 @@ namespace solneMex
 			{
 				// First throws when no entry matches. The catch turns that into false, so an empty
 				// or non-matching selection list leaves the node unchecked.
-				result = !string.IsNullOrEmpty(Convert.ToString(this.arr_Selected_Folders.Where(new Func<string, bool>(filter.MatchesKey)).First<string>()));
+				result = !string.IsNullOrEmpty(this.arr_Selected_Folders.Where(new Func<string, bool>(filter.MatchesKey)).First<string>());
 			}
 			catch (Exception ex)
 			{
@@ -189,8 +188,7 @@ namespace solneMex
 
 		private void RestoreNodeChecks(TreeNode node)
 		{
-			bool flag = this.IsFolderSelected(node.Name);
-			node.Checked = flag;
+			node.Checked = this.IsFolderSelected(node.Name);
 			foreach (TreeNode treeNode in node.Nodes)
 			{
 				this.RestoreNodeChecks(treeNode);
@@ -257,14 +255,12 @@ namespace solneMex
 				// The node key is the folder's full path, which later lookups compare against. The
 				// visible text adds the item count, for example "Inbox [12]".
 				this.AddNode(folderInfo.RetrieveFullPath(), node[nodepos].Nodes, folderInfo.DisplayName + " [" + folderInfo.ContentCount.ToString() + "]", folderInfo, folderInfo.ContentCount);
-				bool hasSubFolders = folderInfo.HasSubFolders;
-				if (hasSubFolders)
+				if (folderInfo.HasSubFolders)
 				{
 					this.currentFolderName = folderInfo.DisplayName;
 					// This name is cleared like a folder without subfolders, but its subfolders
 					// are still walked.
-					bool flag2 = this.currentFolderName == "Recoverable Items";
-					if (flag2)
+					if (this.currentFolderName == "Recoverable Items")
 					{
 						this.currentFolderName = string.Empty;
 					}
@@ -272,10 +268,10 @@ namespace solneMex
 					{
 						while (enumerator.MoveNext())
 						{
-							FolderInfo folderInfo2 = enumerator.Current;
+							FolderInfo subFolder = enumerator.Current;
 							// Children are always added under the node found by the probe loop
 							// above, which is the node just created for this folder.
-							this.MakeTreeViewMenu(folderInfo2, pst, node[nodepos].Nodes, nodepos);
+							this.MakeTreeViewMenu(subFolder, pst, node[nodepos].Nodes, nodepos);
 						}
 						return;
 					}
@@ -292,8 +288,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool flag2 = value.Length > 0;
-				if (flag2)
+				if (value.Length > 0)
 				{
 					nodes.Add(ParentFolder, value);
 					TreeNode treeNode = nodes[nodes.Count - 1];
@@ -341,8 +336,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool @checked = node.Checked;
-				if (@checked)
+				if (node.Checked)
 				{
 					// Keys are title-cased here because every later membership test title-cases
 					// RetrieveFullPath the same way. For example "\\INBOX\\old mail" and
@@ -487,31 +481,31 @@ namespace solneMex
 			}
 		}
 
-		private void msgRadio_Click(object sender, EventArgs e)
+		private void emlRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void mboxRadio_Click(object sender, EventArgs e)
+		private void mbxRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG, VCARD or ICS format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void htmlRadio_Click(object sender, EventArgs e)
+		private void msgRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to MSG format.\r\nFolder structure will be recreated at the destination folder." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
 		}
 
-		private void vcardRadio_Click(object sender, EventArgs e)
+		private void mboxRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be converted from PST to EML, MBOX, MSG format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = true;
 		}
 
-		private void icsRadio_Click(object sender, EventArgs e)
+		private void vcardRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Contacts of the selected folders will be converted from PST to V-Card (.vcf) format." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
@@ -531,76 +525,65 @@ namespace solneMex
 		{
 			// A click while a conversion runs is ignored: the worker owns the storage, counters and
 			// writers until it ends.
-			bool flag = this.workerThread != null && this.workerThread.IsAlive;
-			if (flag)
+			if (this.workerThread != null && this.workerThread.IsAlive)
 			{
 				return;
 			}
-			bool flag2 = this.destinationTextBox.Text.Trim() == string.Empty;
-			if (flag2)
+			if (this.destinationTextBox.Text.Trim() == string.Empty)
 			{
 				MessageBox.Show("Please select a destination directory !");
 			}
 			else
 			{
-				bool @checked = this.emlRadio.Checked;
-				if (@checked)
+				if (this.pstRadio.Checked)
 				{
 					this.outputExtension = ".eml";
 				}
 				else
 				{
-					bool checked2 = this.msgRadio.Checked;
-					if (checked2)
+					if (this.emlRadio.Checked)
 					{
 						this.outputExtension = ".mbox";
 					}
 					else
 					{
-						bool checked3 = this.mboxRadio.Checked;
-						if (checked3)
+						if (this.mbxRadio.Checked)
 						{
 							this.outputExtension = ".mbx";
 						}
 						else
 						{
-							bool checked4 = this.htmlRadio.Checked;
-							if (checked4)
+							if (this.msgRadio.Checked)
 							{
 								this.outputExtension = ".msg";
 							}
 							else
 							{
-								bool checked5 = this.vcardRadio.Checked;
-								if (checked5)
+								if (this.mboxRadio.Checked)
 								{
 									this.outputExtension = ".vcf";
 								}
 								else
 								{
-									bool checked6 = this.icsRadio.Checked;
-									if (checked6)
+									if (this.vcardRadio.Checked)
 									{
 										this.outputExtension = ".ics";
 									}
 									else
 									{
-										bool checked7 = this.msgFormatRadio.Checked;
-										if (checked7)
+										if (this.vcfRadio.Checked)
 										{
 											this.outputExtension = ".vcf";
 										}
 										else
 										{
-											bool checked8 = this.mboxFormatRadio.Checked;
-											if (checked8)
+											if (this.mhtRadio.Checked)
 											{
 												this.outputExtension = ".mht";
 											}
 											else
 											{
-												bool checked9 = this.mhtRadio.Checked;
-												if (checked9)
+												if (this.icsRadio.Checked)
 												{
 													this.outputExtension = ".mht";
 												}
@@ -614,8 +597,7 @@ namespace solneMex
 				}
 				this.exportMode = (this.mailboxRadio.Checked ? "use_pst_folder_structure" : "use_single_folder");
 				this.skipEmptyFolders = !this.includeEmptyFoldersCheckBox.Checked;
-				bool checked10 = this.selectAllFoldersRadio.Checked;
-				if (checked10)
+				if (this.selectAllFoldersRadio.Checked)
 				{
 					// Checking every node before collecting makes the select-all option export the
 					// whole tree regardless of manual checks.
@@ -645,8 +627,7 @@ namespace solneMex
 					// FormClosing can dispose it.
 					this.sourceStorage = PersonalStorage.FromFile(this.pstFilePath);
 					this.rootFolderPath = this.sourceStorage.RootFolder.RetrieveFullPath();
-					bool @checked = this.emlRadio.Checked;
-					if (@checked)
+					if (this.pstRadio.Checked)
 					{
 						try
 						{
@@ -663,8 +644,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag2 = this.msgRadio.Checked || this.mboxRadio.Checked || this.htmlRadio.Checked || this.msgFormatRadio.Checked || this.mboxFormatRadio.Checked;
-						if (flag2)
+						if (this.emlRadio.Checked || this.mbxRadio.Checked || this.msgRadio.Checked || this.vcfRadio.Checked || this.mhtRadio.Checked)
 						{
 							// Starts at the root's subfolders, so the root itself is never
 							// exported, only its descendants.
@@ -672,11 +652,9 @@ namespace solneMex
 						}
 						else
 						{
-							bool checked2 = this.vcardRadio.Checked;
-							if (checked2)
+							if (this.mboxRadio.Checked)
 							{
-								bool checked3 = this.mailboxRadio.Checked;
-								if (checked3)
+								if (this.mailboxRadio.Checked)
 								{
 									this.mboxWriter = new MboxrdStorageWriter(this.destinationPath, false);
 								}
@@ -685,15 +663,13 @@ namespace solneMex
 							}
 							else
 							{
-								bool checked4 = this.icsRadio.Checked;
-								if (checked4)
+								if (this.vcardRadio.Checked)
 								{
 									this.ExportContactFolders(this.sourceStorage.RootFolder.GetSubFolders());
 								}
 								else
 								{
-									bool checked5 = this.mhtRadio.Checked;
-									if (checked5)
+									if (this.icsRadio.Checked)
 									{
 										this.ExportCalendarFolders(this.sourceStorage.RootFolder.GetSubFolders());
 									}
@@ -715,15 +691,13 @@ namespace solneMex
 			finally
 			{
 				this.ShowMessage(-2, string.Empty);
-				bool flag4 = failure != null;
-				if (flag4)
+				if (failure != null)
 				{
 					this.SetStatusText(failure);
 				}
 				// Ends the worker thread itself once its work and the final status update are
 				// done, unless it has already stopped.
-				bool flag3 = !(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped);
-				if (flag3)
+				if (!(this.workerThread.ThreadState == ThreadState.Aborted | this.workerThread.ThreadState == ThreadState.Stopped))
 				{
 					this.workerThread.Abort();
 				}
@@ -735,13 +709,11 @@ namespace solneMex
 			{
 				FolderInfo folderInfo = this.sourceStorage.RootFolder;
 				string text = this.currentFolderName;
-				bool flag2 = !string.IsNullOrEmpty(this.rootFolderPath);
-				if (flag2)
+				if (!string.IsNullOrEmpty(this.rootFolderPath))
 				{
 					text = text.Replace(this.rootFolderPath, string.Empty);
 				}
-				bool flag3 = text.StartsWith("\\");
-				if (flag3)
+				if (text.StartsWith("\\"))
 				{
 					text = text.Substring(1, text.Length - 1);
 				}
@@ -773,8 +745,7 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						this.ConvertFolder(folderInfo);
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag = subFolders.Count > 0;
-						if (flag)
+						if (subFolders.Count > 0)
 						{
 							this.ConvertFolders(subFolders);
 						}
@@ -792,54 +763,48 @@ namespace solneMex
 			{
 				// Only folders whose title-cased full path was collected from the checked tree are
 				// exported. Subfolders are still visited by the caller either way.
-				bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folder.RetrieveFullPath()));
-				if (flag2)
+				if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folder.RetrieveFullPath())))
 				{
-					string empty = string.Empty;
+					string folderName = string.Empty;
 					try
 					{
-						empty = folder.DisplayName;
+						folderName = folder.DisplayName;
 					}
 					catch (Exception ex)
 					{
 					}
 					string folderPath = folder.RetrieveFullPath();
-					bool flag3 = !string.IsNullOrEmpty(this.rootFolderPath);
-					if (flag3)
+					if (!string.IsNullOrEmpty(this.rootFolderPath))
 					{
 						// Removing the root path makes the output tree mirror the folders below
 						// the root. For example destination "C:\\Out" plus "\\Inbox\\Work" gives
 						// "C:\\Out\\Inbox\\Work".
 						folderPath = folderPath.Replace(this.rootFolderPath, string.Empty);
 					}
-					string text = this.destinationPath + folderPath;
+					string outputFolder = this.destinationPath + folderPath;
 					// Folder names can contain sequences such as "..". A path that resolves
 					// outside the destination is skipped rather than written.
-					if (!this.IsInsideDestination(text))
+					if (!this.IsInsideDestination(outputFolder))
 					{
 						return;
 					}
 					int contentCount = folder.ContentCount;
-					bool flag4 = !Directory.Exists(text);
-					if (flag4)
+					if (!Directory.Exists(outputFolder))
 					{
-						bool flag5 = contentCount > 0;
-						if (flag5)
+						if (contentCount > 0)
 						{
-							Directory.CreateDirectory(text);
+							Directory.CreateDirectory(outputFolder);
 						}
 						else
 						{
-							bool flag6 = !this.skipEmptyFolders;
-							if (flag6)
+							if (!this.skipEmptyFolders)
 							{
-								Directory.CreateDirectory(text);
+								Directory.CreateDirectory(outputFolder);
 							}
 						}
 					}
 					int num = 0;
-					bool flag7 = contentCount != 0;
-					if (flag7)
+					if (contentCount != 0)
 					{
 						MessageInfoCollection messageInfoCollection = null;
 						try
@@ -865,80 +830,74 @@ namespace solneMex
 							{
 								MapiMessage mapiMessage = this.sourceStorage.ExtractMessage(messageInfo);
 								MailMessage mailMessage = MailMessageInterpretorFactory.Instance.GetIntepretor(mapiMessage.MessageClass).Interpret(mapiMessage);
-								string text2 = mailMessage.Subject;
-								bool flag8 = !ConvertForm.IsValidFilename(text2);
-								if (flag8)
+								string subject = mailMessage.Subject;
+								if (!ConvertForm.IsValidFilename(subject))
 								{
-									text2 = this.GetSafeFilename(text2);
+									subject = this.GetSafeFilename(subject);
 								}
 								// A subject that is still invalid after cleaning is dropped. The
 								// running counter suffix keeps names distinct, for example
 								// "Hello3.eml" then "Hello4.eml".
-								string text3 = ConvertForm.IsValidFilename(text2) ? (text2 + "") : string.Empty;
-								bool flag9 = this.outputExtension == ".mbox";
-								if (flag9)
+								string namePrefix = ConvertForm.IsValidFilename(subject) ? subject : string.Empty;
+								if (this.outputExtension == ".mbox")
 								{
 									mailMessage.Save(string.Concat(new string[]
 									{
-										text,
+										outputFolder,
 										"\\",
-										text3,
+										namePrefix,
 										(this.processedCount + 1).ToString(),
 										".eml"
 									}), SaveOptions.DefaultEml);
 								}
 								else
 								{
-									bool flag10 = this.outputExtension == ".mbx";
-									if (flag10)
+									if (this.outputExtension == ".mbx")
 									{
 										mailMessage.Save(string.Concat(new string[]
 										{
-											text,
+											outputFolder,
 											"\\",
-											text3,
+											namePrefix,
 											(this.processedCount + 1).ToString(),
 											".mbx"
 										}), SaveOptions.DefaultEml);
 									}
 									else
 									{
-										bool flag11 = this.outputExtension == ".msg";
-										if (flag11)
+										if (this.outputExtension == ".msg")
 										{
 											mailMessage.Save(string.Concat(new string[]
 											{
-												text,
+												outputFolder,
 												"\\",
-												text3,
+												namePrefix,
 												(this.processedCount + 1).ToString(),
 												".msg"
 											}), SaveOptions.DefaultMsg);
 										}
 										else
 										{
-											bool flag12 = this.outputExtension == ".vcf";
-											if (flag12)
+											if (this.outputExtension == ".vcf")
 											{
 												this.SaveAsVCard(mailMessage, string.Concat(new string[]
 												{
-													text,
+													outputFolder,
 													"\\",
-													text3,
+													namePrefix,
 													(this.processedCount + 1).ToString(),
 													".vcf"
 												}));
 											}
 											else
 											{
-												bool flag13 = this.outputExtension == ".mht";
-												if (flag13)
+												if (this.outputExtension == ".mht")
 												{
 													this.SaveAsMht(mailMessage, string.Concat(new string[]
 													{
-														text,
+														outputFolder,
 														"\\",
-														text3,
+														namePrefix,
 														(this.processedCount + 1).ToString(),
 														".mht"
 													}));
@@ -949,11 +908,10 @@ namespace solneMex
 								}
 								// Post-increment: the status shows the count before this message,
 								// and the next file name uses the new value plus one.
-								this.ShowMessage(this.processedCount++, empty);
+								this.ShowMessage(this.processedCount++, folderName);
 								// num2 is never incremented in this loop, so this check does not
 								// limit the number of messages.
-								bool flag14 = num2 >= 10000;
-								if (flag14)
+								if (num2 >= 10000)
 								{
 									break;
 								}
@@ -1010,8 +968,7 @@ namespace solneMex
 				stringBuilder.Append("CC: " + message.CC + Environment.NewLine);
 				try
 				{
-					bool flag2 = message.Attachments.Count > 0;
-					if (flag2)
+					if (message.Attachments.Count > 0)
 					{
 						stringBuilder.Append("X-ATTACHED-FILES:");
 					}
@@ -1039,13 +996,11 @@ namespace solneMex
 					try
 					{
 						text = message.HtmlBody;
-						bool flag3 = text.Trim() == string.Empty;
-						if (flag3)
+						if (text.Trim() == string.Empty)
 						{
 							text = message.HtmlBodyText;
 						}
-						bool flag4 = text.Trim() == string.Empty;
-						if (flag4)
+						if (text.Trim() == string.Empty)
 						{
 							text = message.Body;
 						}
@@ -1085,18 +1040,17 @@ namespace solneMex
 		/// Counter codes: 0 means started (marquee shown), -2 means finished (counter reset to 0),
 		/// anything else is a running count with an optional folder name.
 		/// </summary>
-		private void ShowMessage(int counter, string DFolder)
+		private void ShowMessage(int counter, string folderName)
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					// Invoke blocks the worker until the UI thread has applied the update.
 					base.Invoke(new ConvertForm.FolderProgressHandler(this.ShowMessage), new object[]
 					{
 						counter,
-						DFolder
+						folderName
 					});
 				}
 				else
@@ -1120,10 +1074,9 @@ namespace solneMex
 					default:
 					{
 						string text = counter.ToString() + " Processed";
-						bool flag2 = DFolder != string.Empty;
-						if (flag2)
+						if (folderName != string.Empty)
 						{
-							text = text + " [" + DFolder + "]";
+							text = text + " [" + folderName + "]";
 						}
 						this.statusTextBox.Text = text;
 						break;
@@ -1145,14 +1098,12 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
 							this.ConvertFolderToMbox(folderInfo);
 						}
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag3 = subFolders.Count > 0;
-						if (flag3)
+						if (subFolders.Count > 0)
 						{
 							this.ConvertFoldersToMbox(subFolders);
 						}
@@ -1168,72 +1119,63 @@ namespace solneMex
 		{
 			try
 			{
-				string f = string.Empty;
+				string outputFolder = string.Empty;
 				MboxrdStorageWriter mboxrdStorageWriter = null;
-				bool flag2 = !Directory.Exists(this.tempDirectory + "\\MboxTempDir");
-				if (flag2)
+				if (!Directory.Exists(this.tempDirectory + "\\MboxTempDir"))
 				{
 					Directory.CreateDirectory(this.tempDirectory + "\\MboxTempDir");
 				}
-				string text = string.Empty;
+				string folderName = string.Empty;
 				try
 				{
-					bool flag3 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag3)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
 						try
 						{
-							text = folder.DisplayName;
+							folderName = folder.DisplayName;
 						}
 						catch (Exception ex)
 						{
 						}
 						string folderPath = folder.RetrieveFullPath();
-						bool flag4 = !string.IsNullOrEmpty(this.rootFolderPath);
-						if (flag4)
+						if (!string.IsNullOrEmpty(this.rootFolderPath))
 						{
 							folderPath = folderPath.Replace(this.rootFolderPath, string.Empty);
 						}
-						f = this.destinationPath + folderPath;
-						if (!this.IsInsideDestination(f))
+						outputFolder = this.destinationPath + folderPath;
+						if (!this.IsInsideDestination(outputFolder))
 						{
 							return;
 						}
 					}
 					int contentCount = folder.ContentCount;
-					bool flag5 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag5)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
-						bool flag6 = !Directory.Exists(f);
-						if (flag6)
+						if (!Directory.Exists(outputFolder))
 						{
-							bool flag7 = contentCount > 0;
-							if (flag7)
+							if (contentCount > 0)
 							{
-								Directory.CreateDirectory(f);
+								Directory.CreateDirectory(outputFolder);
 							}
 							else
 							{
-								bool flag8 = !this.skipEmptyFolders;
-								if (flag8)
+								if (!this.skipEmptyFolders)
 								{
-									Directory.CreateDirectory(f);
+									Directory.CreateDirectory(outputFolder);
 								}
 							}
 						}
 					}
-					bool flag9 = this.exportMode.ToLower() == "use_single_folder";
-					if (flag9)
+					if (this.exportMode.ToLower() == "use_single_folder")
 					{
 						try
 						{
-							bool flag11 = Directory.Exists(f);
-							if (flag11)
+							if (Directory.Exists(outputFolder))
 							{
 								// In single-folder mode each source folder gets its own mbox file
 								// inside its mirrored directory, named after the cleaned display
 								// name.
-								mboxrdStorageWriter = new MboxrdStorageWriter(f + "\\" + this.GetSafeFilename(folder.DisplayName) + "_Separeted_.mbox", false);
+								mboxrdStorageWriter = new MboxrdStorageWriter(outputFolder + "\\" + this.GetSafeFilename(folder.DisplayName) + "_Separeted_.mbox", false);
 							}
 						}
 						catch (Exception ex2)
@@ -1242,15 +1184,13 @@ namespace solneMex
 						// With no writer, meaning the directory was not created (for example an
 						// empty folder that is skipped), there is nothing to write to, so the
 						// folder is left.
-						bool flag12 = mboxrdStorageWriter == null;
-						if (flag12)
+						if (mboxrdStorageWriter == null)
 						{
 							return;
 						}
 					}
 					int num = 0;
-					bool flag13 = contentCount != 0;
-					if (flag13)
+					if (contentCount != 0)
 					{
 						MessageInfoCollection messageInfoCollection;
 						try
@@ -1272,13 +1212,12 @@ namespace solneMex
 								// loaded back before being written to mbox. The single fixed file
 								// name means only one message can be in flight at a time, and the
 								// file is deleted after each write.
-								string text2 = this.tempDirectory + "\\MboxTempDir\\CurrentEmail.eml";
-								mailMessage.Save(text2, SaveOptions.DefaultEml);
-								MailMessage objMail = MailMessage.Load(text2, new EmlLoadOptions());
+								string tempEmlPath = this.tempDirectory + "\\MboxTempDir\\CurrentEmail.eml";
+								mailMessage.Save(tempEmlPath, SaveOptions.DefaultEml);
+								MailMessage objMail = MailMessage.Load(tempEmlPath, new EmlLoadOptions());
 								// In mailbox mode every message goes to the one shared writer
 								// created before the walk began.
-								bool flag14 = this.exportMode.ToLower() == "use_pst_folder_structure";
-								if (flag14)
+								if (this.exportMode.ToLower() == "use_pst_folder_structure")
 								{
 									this.mboxWriter.WriteMessage(objMail);
 								}
@@ -1286,16 +1225,15 @@ namespace solneMex
 								{
 									mboxrdStorageWriter.WriteMessage(objMail);
 								}
-								this.ShowMessage(this.processedCount++, text);
+								this.ShowMessage(this.processedCount++, folderName);
 								try
 								{
-									File.Delete(text2);
+									File.Delete(tempEmlPath);
 								}
 								catch (Exception ex4)
 								{
 								}
-								bool flag15 = num2 >= 10000;
-								if (flag15)
+								if (num2 >= 10000)
 								{
 									break;
 								}
@@ -1307,8 +1245,7 @@ namespace solneMex
 						}
 						// Only the per-folder writer is disposed here. The shared mailbox writer
 						// outlives this call.
-						bool flag16 = this.exportMode.ToLower() == "use_single_folder";
-						if (flag16)
+						if (this.exportMode.ToLower() == "use_single_folder")
 						{
 							mboxrdStorageWriter.Dispose();
 						}
@@ -1340,14 +1277,12 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						// Only checked appointment folders are exported. All calendar files land
 						// flat in the destination, not in mirrored folders.
-						bool flag2 = folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (folderInfo.ContainerClass == "IPF.Appointment" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
 							this.ExportCalendarFolder(folderInfo);
 						}
 						FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-						bool flag3 = subFolders.Count > 0;
-						if (flag3)
+						if (subFolders.Count > 0)
 						{
 							this.ExportCalendarFolders(subFolders);
 						}
@@ -1363,9 +1298,9 @@ namespace solneMex
 		{
 			try
 			{
-				string text = this.destinationPath;
+				string destination = this.destinationPath;
 				MessageInfoCollection contents = folder.GetContents(0, 10000);
-				string empty = string.Empty;
+				string displayName = string.Empty;
 				int num = 0;
 				using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 				{
@@ -1374,32 +1309,29 @@ namespace solneMex
 						MessageInfo messageInfo = enumerator.Current;
 						try
 						{
-							empty = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
+							displayName = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
 							// The message is extracted a second time for the cast. A non-calendar
 							// item throws and is skipped by the catch.
 							MapiCalendar mapiCalendar = (MapiCalendar)this.sourceStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-							string text2 = string.Empty;
-							bool flag2 = !string.IsNullOrEmpty(mapiCalendar.Subject);
-							if (flag2)
+							string namePrefix = string.Empty;
+							if (!string.IsNullOrEmpty(mapiCalendar.Subject))
 							{
-								text2 = this.GetSafeFilename(mapiCalendar.Subject) + "";
+								namePrefix = this.GetSafeFilename(mapiCalendar.Subject);
 							}
-							// calendarCount is shared across folders and never reset in the shown
-							// code, so names stay unique across the whole run, for example
-							// "Meeting0.ics", "Meeting1.ics".
-							string text3 = string.Concat(new string[]
+							// calendarCount is shared across folders and never reset, so names stay
+							// unique across the whole run, for example "Meeting0.ics", "Meeting1.ics".
+							string icsPath = string.Concat(new string[]
 							{
-								text,
+								destination,
 								"\\",
-								text2,
+								namePrefix,
 								this.calendarCount.ToString(),
 								".ics"
 							});
 							this.calendarCount++;
-							mapiCalendar.Save(text3, AppointmentSaveFormat.Ics);
+							mapiCalendar.Save(icsPath, AppointmentSaveFormat.Ics);
 							this.ShowCalendarProgress(this.calendarCount);
-							bool flag3 = num >= 10000;
-							if (flag3)
+							if (num >= 10000)
 							{
 								break;
 							}
@@ -1419,8 +1351,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.CountProgressHandler(this.ShowCalendarProgress), new object[]
 					{
@@ -1431,8 +1362,7 @@ namespace solneMex
 				{
 					// Codes -1 and -2 switch between the marquee and the plain bar. Any other
 					// value is shown as a count.
-					bool flag2 = count == -1;
-					if (flag2)
+					if (count == -1)
 					{
 						this.statusTextBox.Text = "Data Extraction Preparation inprogress....";
 						this.statusProgressBar.Visible = true;
@@ -1441,8 +1371,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag3 = count == -2;
-						if (flag3)
+						if (count == -2)
 						{
 							this.statusTextBox.Text = "Data Extraction Completed !";
 							this.statusProgressBar.Visible = false;
@@ -1471,14 +1400,12 @@ namespace solneMex
 						FolderInfo folderInfo = enumerator.Current;
 						try
 						{
-							bool flag2 = folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-							if (flag2)
+							if (folderInfo.ContainerClass == "IPF.Contact" && this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 							{
 								this.ExportContactFolder(folderInfo);
 							}
 							FolderInfoCollection subFolders = folderInfo.GetSubFolders();
-							bool flag3 = subFolders.Count > 0;
-							if (flag3)
+							if (subFolders.Count > 0)
 							{
 								this.ExportContactFolders(subFolders);
 							}
@@ -1498,8 +1425,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.VCardProgressHandler(this.ShowVCardProgress), new object[]
 					{
@@ -1509,8 +1435,7 @@ namespace solneMex
 				}
 				else
 				{
-					bool flag2 = count == -1;
-					if (flag2)
+					if (count == -1)
 					{
 						this.statusTextBox.Text = "Data Extraction Preparation inprogress....";
 						this.statusProgressBar.Visible = true;
@@ -1519,8 +1444,7 @@ namespace solneMex
 					}
 					else
 					{
-						bool flag3 = count == -2;
-						if (flag3)
+						if (count == -2)
 						{
 							this.statusTextBox.Text = "Data Extraction Completed !";
 							this.statusProgressBar.Visible = false;
@@ -1543,9 +1467,9 @@ namespace solneMex
 		{
 			try
 			{
-				string text = this.destinationPath;
+				string destination = this.destinationPath;
 				MessageInfoCollection contents = folder.GetContents(0, 10000);
-				string empty = string.Empty;
+				string displayName = string.Empty;
 				int num = 0;
 				using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 				{
@@ -1554,18 +1478,17 @@ namespace solneMex
 						MessageInfo messageInfo = enumerator.Current;
 						try
 						{
-							empty = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
+							displayName = this.sourceStorage.ExtractMessage(messageInfo).DisplayName;
 							MapiContact mapiContact = (MapiContact)this.sourceStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
 							// A contact without a display name still gets a file, named by the
 							// counter alone, for example "12.vcf".
 							string contactName = mapiContact.NameInfo.DisplayName ?? string.Empty;
-							string text2 = text + "\\" + this.GetSafeFilename(contactName) + this.contactCount.ToString() + ".vcf";
-							mapiContact.Save(text2, ContactSaveFormat.VCard);
+							string vcfPath = destination + "\\" + this.GetSafeFilename(contactName) + this.contactCount.ToString() + ".vcf";
+							mapiContact.Save(vcfPath, ContactSaveFormat.VCard);
 							// The counter is passed before it is incremented, so the status shows
 							// the previous total.
-							this.ShowVCardProgress(text2, this.contactCount++);
-							bool flag2 = num >= 10000;
-							if (flag2)
+							this.ShowVCardProgress(vcfPath, this.contactCount++);
+							if (num >= 10000)
 							{
 								break;
 							}
@@ -1605,28 +1528,23 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						bool flag2 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath()));
-						if (flag2)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(folderInfo.RetrieveFullPath())))
 						{
-							bool flag3 = folderInfo.ContainerClass == "IPF.Task";
-							if (flag3)
+							if (folderInfo.ContainerClass == "IPF.Task")
 							{
 								try
 								{
-									bool flag4 = folderInfo.ContentCount > 0;
-									if (flag4)
+									if (folderInfo.ContentCount > 0)
 									{
 										MessageInfoCollection contents = folderInfo.GetContents(true);
 										// Tasks, notes and journal items are merged into one fixed
 										// top-level folder of that name, whatever folder they came
 										// from.
-										FolderInfo folderInfo2 = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag5 = folderInfo2 == null;
-										if (flag5)
+										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
+										if (tasksFolder == null)
 										{
-											folderInfo2 = this.outputStorage.RootFolder.AddSubFolder("tasks");
+											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
-										FolderInfo folderInfo3 = folderInfo2;
 										int num = 0;
 										using (IEnumerator<MessageInfo> enumerator2 = contents.GetEnumerator())
 										{
@@ -1636,10 +1554,9 @@ namespace solneMex
 												try
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-													folderInfo3.AddMapiMessageItem(mapiTask);
+													tasksFolder.AddMapiMessageItem(mapiTask);
 													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-													bool flag6 = num >= 10000;
-													if (flag6)
+													if (num >= 10000)
 													{
 														break;
 													}
@@ -1658,22 +1575,18 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag7 = folderInfo.ContainerClass == "IPF.StickyNote";
-								if (flag7)
+								if (folderInfo.ContainerClass == "IPF.StickyNote")
 								{
 									try
 									{
-										bool flag8 = folderInfo.ContentCount > 0;
-										if (flag8)
+										if (folderInfo.ContentCount > 0)
 										{
 											MessageInfoCollection contents2 = folderInfo.GetContents();
-											FolderInfo folderInfo4 = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag9 = folderInfo4 == null;
-											if (flag9)
+											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
+											if (notesFolder == null)
 											{
-												folderInfo4 = this.outputStorage.RootFolder.AddSubFolder("notes");
+												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
-											FolderInfo folderInfo5 = folderInfo4;
 											int num2 = 0;
 											using (IEnumerator<MessageInfo> enumerator3 = contents2.GetEnumerator())
 											{
@@ -1683,10 +1596,9 @@ namespace solneMex
 													try
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
-														folderInfo5.AddMapiMessageItem(mapiNote);
+														notesFolder.AddMapiMessageItem(mapiNote);
 														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-														bool flag10 = num2 >= 10000;
-														if (flag10)
+														if (num2 >= 10000)
 														{
 															break;
 														}
@@ -1705,22 +1617,18 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag11 = folderInfo.ContainerClass == "IPF.Journal";
-									if (flag11)
+									if (folderInfo.ContainerClass == "IPF.Journal")
 									{
 										try
 										{
-											bool flag12 = folderInfo.ContentCount > 0;
-											if (flag12)
+											if (folderInfo.ContentCount > 0)
 											{
 												MessageInfoCollection contents3 = folderInfo.GetContents();
-												FolderInfo folderInfo6 = this.outputStorage.RootFolder.GetSubFolder("journal");
-												bool flag13 = folderInfo6 == null;
-												if (flag13)
+												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
+												if (journalFolder == null)
 												{
-													folderInfo6 = this.outputStorage.RootFolder.AddSubFolder("journal");
+													journalFolder = this.outputStorage.RootFolder.AddSubFolder("journal");
 												}
-												FolderInfo folderInfo7 = folderInfo6;
 												int num3 = 0;
 												using (IEnumerator<MessageInfo> enumerator4 = contents3.GetEnumerator())
 												{
@@ -1730,10 +1638,9 @@ namespace solneMex
 														try
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
-															folderInfo7.AddMapiMessageItem(mapiJournal);
+															journalFolder.AddMapiMessageItem(mapiJournal);
 															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-															bool flag14 = num3 >= 10000;
-															if (flag14)
+															if (num3 >= 10000)
 															{
 																break;
 															}
@@ -1752,20 +1659,17 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag15 = folderInfo.ContainerClass == "IPF.Appointment";
-										if (flag15)
+										if (folderInfo.ContainerClass == "IPF.Appointment")
 										{
 											try
 											{
-												bool flag16 = folderInfo.ContentCount > 0;
-												if (flag16)
+												if (folderInfo.ContentCount > 0)
 												{
 													MessageInfoCollection contents4 = folderInfo.GetContents();
-													FolderInfo folderInfo8 = this.outputStorage.RootFolder.GetSubFolder("calendar");
-													bool flag22 = folderInfo8 == null;
-													if (flag22)
+													FolderInfo calendarFolder = this.outputStorage.RootFolder.GetSubFolder("calendar");
+													if (calendarFolder == null)
 													{
-														folderInfo8 = this.outputStorage.RootFolder.AddSubFolder("calendar");
+														calendarFolder = this.outputStorage.RootFolder.AddSubFolder("calendar");
 													}
 													int num4 = 0;
 													using (IEnumerator<MessageInfo> enumerator5 = contents4.GetEnumerator())
@@ -1776,10 +1680,9 @@ namespace solneMex
 															try
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
-																folderInfo8.AddMapiMessageItem(mapiCalendar);
+																calendarFolder.AddMapiMessageItem(mapiCalendar);
 																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
-																bool flag17 = num4 >= 10000;
-																if (flag17)
+																if (num4 >= 10000)
 																{
 																	break;
 																}
@@ -1799,8 +1702,7 @@ namespace solneMex
 										else
 										{
 											int i = 0;
-											bool flag18 = folderInfo.ContentCount > 0;
-											if (flag18)
+											if (folderInfo.ContentCount > 0)
 											{
 												try
 												{
@@ -1834,8 +1736,7 @@ namespace solneMex
 																// Items are dropped when no folder of that name
 																// exists.
 																FolderInfo subFolder = this.outputStorage.RootFolder.GetSubFolder(folderInfo.DisplayName);
-																bool flag19 = subFolder != null;
-																if (flag19)
+																if (subFolder != null)
 																{
 																	try
 																	{
@@ -1843,8 +1744,7 @@ namespace solneMex
 																		subFolder.AddMessage(mapiMessage);
 																		this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + folderInfo.DisplayName + "]");
 																		num5++;
-																		bool flag20 = num5 >= 10000;
-																		if (flag20)
+																		if (num5 >= 10000)
 																		{
 																			break;
 																		}
@@ -1871,8 +1771,7 @@ namespace solneMex
 						}
 						// Subfolders are copied whether or not the parent itself was selected.
 						// CopyFolders checks selection per folder.
-						bool flag21 = folderInfo.GetSubFolders().Count > 0;
-						if (flag21)
+						if (folderInfo.GetSubFolders().Count > 0)
 						{
 							try
 							{
@@ -1907,8 +1806,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.RefreshHandler(this.ShowPreparing), new object[0]);
 				}
@@ -1927,8 +1825,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusProgressBar.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusProgressBar.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.ProgressMessageHandler(this.ShowFolderProgress), new object[]
 					{
@@ -1939,10 +1836,9 @@ namespace solneMex
 				else
 				{
 					// Only codes 0 and -2 change anything here. Other values are ignored.
-					int num = counter;
-					if (num != -2)
+					if (counter != -2)
 					{
-						if (num == 0)
+						if (counter == 0)
 						{
 							this.statusProgressBar.Visible = true;
 							this.statusTextBox.Text = "Processed " + this.extractedCount.ToString() + " Emails";
@@ -2034,25 +1930,22 @@ namespace solneMex
 					while (enumerator.MoveNext())
 					{
 						FolderInfo folderInfo = enumerator.Current;
-						FolderInfo folderInfo2 = null;
+						FolderInfo targetFolder = null;
 						try
 						{
 							// Get-or-add: an existing folder of the same title-cased name is
 							// reused rather than duplicated.
-							bool flag2 = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName)) == null;
-							if (flag2)
+							if (target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName)) == null)
 							{
-								folderInfo2 = target.RootFolder.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetFolder = target.RootFolder.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool flag3 = folderInfo2 == null;
-							if (flag3)
+							if (targetFolder == null)
 							{
-								folderInfo2 = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetFolder = target.RootFolder.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							bool hasSubFolders = folderInfo.HasSubFolders;
-							if (hasSubFolders)
+							if (folderInfo.HasSubFolders)
 							{
-								this.CreateSubFolders(folderInfo, folderInfo2);
+								this.CreateSubFolders(folderInfo, targetFolder);
 							}
 						}
 						catch (Exception ex10)
@@ -2079,18 +1972,14 @@ namespace solneMex
 						{
 							// Same get-or-add rule one level down. Recursion mirrors the full
 							// subfolder depth.
-							FolderInfo folderInfo2 = target.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
-							FolderInfo folderInfo3 = folderInfo2;
-							bool flag2 = folderInfo2 == null;
-							if (flag2)
+							FolderInfo targetSubFolder = target.GetSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+							if (targetSubFolder == null)
 							{
-								folderInfo3 = target.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
+								targetSubFolder = target.AddSubFolder(this.ToTitleCase(folderInfo.DisplayName));
 							}
-							FolderInfo folderInfo4 = folderInfo3;
-							bool hasSubFolders = folderInfo.HasSubFolders;
-							if (hasSubFolders)
+							if (folderInfo.HasSubFolders)
 							{
-								this.CreateSubFolders(folderInfo, folderInfo4);
+								this.CreateSubFolders(folderInfo, targetSubFolder);
 							}
 						}
 						catch (Exception ex)
@@ -2138,42 +2027,36 @@ namespace solneMex
 				{
 					ConvertForm.FolderTitleMatcher matcher = new ConvertForm.FolderTitleMatcher();
 					matcher.owner = this;
-					matcher.From_Folder = sourceFolders[num];
-					FolderInfo folderInfo;
+					matcher.sourceFolder = sourceFolders[num];
+					FolderInfo targetFolder;
 					try
 					{
 						// Target is the same-named sibling under the current target level. When
 						// none exists, First throws and the item goes to the top-level Inbox.
-						folderInfo = targetFolders.Where(new Func<FolderInfo, bool>(matcher.MatchesFolder)).First<FolderInfo>();
+						targetFolder = targetFolders.Where(new Func<FolderInfo, bool>(matcher.MatchesFolder)).First<FolderInfo>();
 					}
 					catch (Exception ex)
 					{
-						folderInfo = this.outputStorage.RootFolder.GetSubFolder("Inbox");
+						targetFolder = this.outputStorage.RootFolder.GetSubFolder("Inbox");
 					}
 					// Folders whose names contain these words are not copied, and their subfolders
 					// are skipped too.
-					bool flag2 = !matcher.From_Folder.DisplayName.ToLower().Contains("deleted") && !matcher.From_Folder.DisplayName.ToLower().Contains("outbox") && !matcher.From_Folder.DisplayName.ToLower().Contains("synchronisation issues");
-					if (flag2)
+					if (!matcher.sourceFolder.DisplayName.ToLower().Contains("deleted") && !matcher.sourceFolder.DisplayName.ToLower().Contains("outbox") && !matcher.sourceFolder.DisplayName.ToLower().Contains("synchronisation issues"))
 					{
-						bool flag3 = this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.From_Folder.RetrieveFullPath()));
-						if (flag3)
+						if (this.arr_Selected_Folders_Updated.Contains(this.ToTitleCase(matcher.sourceFolder.RetrieveFullPath())))
 						{
-							bool flag4 = matcher.From_Folder.ContainerClass == "IPF.Task";
-							if (flag4)
+							if (matcher.sourceFolder.ContainerClass == "IPF.Task")
 							{
 								try
 								{
-									bool flag5 = matcher.From_Folder.ContentCount > 0;
-									if (flag5)
+									if (matcher.sourceFolder.ContentCount > 0)
 									{
-										MessageInfoCollection contents = matcher.From_Folder.GetContents(true);
-										FolderInfo folderInfo2 = this.outputStorage.RootFolder.GetSubFolder("tasks");
-										bool flag6 = folderInfo2 == null;
-										if (flag6)
+										MessageInfoCollection contents = matcher.sourceFolder.GetContents(true);
+										FolderInfo tasksFolder = this.outputStorage.RootFolder.GetSubFolder("tasks");
+										if (tasksFolder == null)
 										{
-											folderInfo2 = this.outputStorage.RootFolder.AddSubFolder("tasks");
+											tasksFolder = this.outputStorage.RootFolder.AddSubFolder("tasks");
 										}
-										FolderInfo folderInfo3 = folderInfo2;
 										int num2 = 0;
 										using (IEnumerator<MessageInfo> enumerator = contents.GetEnumerator())
 										{
@@ -2183,10 +2066,9 @@ namespace solneMex
 												try
 												{
 													MapiTask mapiTask = (MapiTask)this.inputStorage.ExtractMessage(messageInfo).ToMapiMessageItem();
-													folderInfo3.AddMapiMessageItem(mapiTask);
-													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
-													bool flag7 = num2 >= 10000;
-													if (flag7)
+													tasksFolder.AddMapiMessageItem(mapiTask);
+													this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
+													if (num2 >= 10000)
 													{
 														break;
 													}
@@ -2205,22 +2087,18 @@ namespace solneMex
 							}
 							else
 							{
-								bool flag8 = matcher.From_Folder.ContainerClass == "IPF.StickyNote";
-								if (flag8)
+								if (matcher.sourceFolder.ContainerClass == "IPF.StickyNote")
 								{
 									try
 									{
-										bool flag9 = matcher.From_Folder.ContentCount > 0;
-										if (flag9)
+										if (matcher.sourceFolder.ContentCount > 0)
 										{
-											MessageInfoCollection contents2 = matcher.From_Folder.GetContents(true);
-											FolderInfo folderInfo4 = this.outputStorage.RootFolder.GetSubFolder("notes");
-											bool flag10 = folderInfo4 == null;
-											if (flag10)
+											MessageInfoCollection contents2 = matcher.sourceFolder.GetContents(true);
+											FolderInfo notesFolder = this.outputStorage.RootFolder.GetSubFolder("notes");
+											if (notesFolder == null)
 											{
-												folderInfo4 = this.outputStorage.RootFolder.AddSubFolder("notes");
+												notesFolder = this.outputStorage.RootFolder.AddSubFolder("notes");
 											}
-											FolderInfo folderInfo5 = folderInfo4;
 											int num3 = 0;
 											using (IEnumerator<MessageInfo> enumerator2 = contents2.GetEnumerator())
 											{
@@ -2230,10 +2108,9 @@ namespace solneMex
 													try
 													{
 														MapiNote mapiNote = (MapiNote)this.inputStorage.ExtractMessage(messageInfo2).ToMapiMessageItem();
-														folderInfo5.AddMapiMessageItem(mapiNote);
-														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
-														bool flag11 = num3 >= 10000;
-														if (flag11)
+														notesFolder.AddMapiMessageItem(mapiNote);
+														this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
+														if (num3 >= 10000)
 														{
 															break;
 														}
@@ -2252,16 +2129,14 @@ namespace solneMex
 								}
 								else
 								{
-									bool flag12 = matcher.From_Folder.ContainerClass == "IPF.Journal";
-									if (flag12)
+									if (matcher.sourceFolder.ContainerClass == "IPF.Journal")
 									{
 										try
 										{
-											bool flag13 = matcher.From_Folder.ContentCount > 0;
-											if (flag13)
+											if (matcher.sourceFolder.ContentCount > 0)
 											{
-												MessageInfoCollection contents3 = matcher.From_Folder.GetContents(true);
-												FolderInfo folderInfo7 = this.outputStorage.RootFolder.GetSubFolder("journal");
+												MessageInfoCollection contents3 = matcher.sourceFolder.GetContents(true);
+												FolderInfo journalFolder = this.outputStorage.RootFolder.GetSubFolder("journal");
 												int num4 = 0;
 												using (IEnumerator<MessageInfo> enumerator3 = contents3.GetEnumerator())
 												{
@@ -2271,10 +2146,9 @@ namespace solneMex
 														try
 														{
 															MapiJournal mapiJournal = (MapiJournal)this.inputStorage.ExtractMessage(messageInfo3).ToMapiMessageItem();
-															folderInfo7.AddMapiMessageItem(mapiJournal);
-															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
-															bool flag15 = num4 >= 10000;
-															if (flag15)
+															journalFolder.AddMapiMessageItem(mapiJournal);
+															this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
+															if (num4 >= 10000)
 															{
 																break;
 															}
@@ -2293,18 +2167,15 @@ namespace solneMex
 									}
 									else
 									{
-										bool flag16 = matcher.From_Folder.ContainerClass == "IPF.Appointment";
-										if (flag16)
+										if (matcher.sourceFolder.ContainerClass == "IPF.Appointment")
 										{
 											try
 											{
-												bool flag17 = matcher.From_Folder.ContentCount > 0;
-												if (flag17)
+												if (matcher.sourceFolder.ContentCount > 0)
 												{
-													MessageInfoCollection contents4 = matcher.From_Folder.GetContents(true);
+													MessageInfoCollection contents4 = matcher.sourceFolder.GetContents(true);
 													// The calendar target is the same-named folder matched
 													// above at this level, as for mail.
-													FolderInfo folderInfo8 = folderInfo;
 													int num5 = 0;
 													using (IEnumerator<MessageInfo> enumerator4 = contents4.GetEnumerator())
 													{
@@ -2314,10 +2185,9 @@ namespace solneMex
 															try
 															{
 																MapiCalendar mapiCalendar = (MapiCalendar)this.inputStorage.ExtractMessage(messageInfo4).ToMapiMessageItem();
-																folderInfo8.AddMapiMessageItem(mapiCalendar);
-																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
-																bool flag18 = num5 >= 10000;
-																if (flag18)
+																targetFolder.AddMapiMessageItem(mapiCalendar);
+																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
+																if (num5 >= 10000)
 																{
 																	break;
 																}
@@ -2337,21 +2207,20 @@ namespace solneMex
 										else
 										{
 											int i = 0;
-											bool flag19 = matcher.From_Folder.ContentCount > 0;
-											if (flag19)
+											if (matcher.sourceFolder.ContentCount > 0)
 											{
 												try
 												{
 													MessageInfoCollection contents5;
 													try
 													{
-														contents5 = matcher.From_Folder.GetContents(i, 10000);
+														contents5 = matcher.sourceFolder.GetContents(i, 10000);
 													}
 													catch (Exception ex10)
 													{
 														try
 														{
-															contents5 = matcher.From_Folder.GetContents(true);
+															contents5 = matcher.sourceFolder.GetContents(true);
 														}
 														catch (Exception ex11)
 														{
@@ -2373,9 +2242,9 @@ namespace solneMex
 															catch (Exception ex13)
 															{
 															}
-															this.targetFolderPath = folderInfo.RetrieveFullPath();
-															matcher.From_Folder = null;
-															matcher.From_Folder = this.inputStorage.RootFolder;
+															this.targetFolderPath = targetFolder.RetrieveFullPath();
+															matcher.sourceFolder = null;
+															matcher.sourceFolder = this.inputStorage.RootFolder;
 															string[] array = this.targetFolderPath.Split(new char[]
 															{
 																'\\'
@@ -2387,10 +2256,9 @@ namespace solneMex
 															while (j < array.Length)
 															{
 																string text = array[j];
-																bool flag20 = text != string.Empty;
-																if (flag20)
+																if (text != string.Empty)
 																{
-																	matcher.From_Folder = matcher.From_Folder.GetSubFolder(text);
+																	matcher.sourceFolder = matcher.sourceFolder.GetSubFolder(text);
 																}
 																j++;
 															}
@@ -2406,10 +2274,9 @@ namespace solneMex
 															try
 															{
 																MapiMessage mapiMessage = this.inputStorage.ExtractMessage(messageInfo5);
-																folderInfo.AddMessage(mapiMessage);
-																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.From_Folder.DisplayName + "]");
-																bool flag21 = num6 >= 10000;
-																if (flag21)
+																targetFolder.AddMessage(mapiMessage);
+																this.SetStatusText("Processed " + this.emailCount.ToString() + " Emails from - " + matcher.sourceFolder.DisplayName + "]");
+																if (num6 >= 10000)
 																{
 																	break;
 																}
@@ -2430,12 +2297,11 @@ namespace solneMex
 								}
 							}
 						}
-						bool flag22 = matcher.From_Folder.GetSubFolders().Count > 0;
-						if (flag22)
+						if (matcher.sourceFolder.GetSubFolders().Count > 0)
 						{
 							try
 							{
-								this.CopyFolders(matcher.From_Folder.GetSubFolders(), folderInfo.GetSubFolders());
+								this.CopyFolders(matcher.sourceFolder.GetSubFolders(), targetFolder.GetSubFolders());
 							}
 							catch (Exception ex16)
 							{
@@ -2453,13 +2319,11 @@ namespace solneMex
 		}
 		private void browseButton_Click(object sender, EventArgs e)
 		{
-			bool @checked = this.emlRadio.Checked;
-			if (@checked)
+			if (this.pstRadio.Checked)
 			{
 				// In the data-file mode the destination is a file chosen by a save dialog, not a
 				// folder.
-				bool flag2 = this.saveFileDialog.ShowDialog() == DialogResult.Cancel;
-				if (flag2)
+				if (this.saveFileDialog.ShowDialog() == DialogResult.Cancel)
 				{
 					return;
 				}
@@ -2467,11 +2331,9 @@ namespace solneMex
 			}
 			else
 			{
-				bool checked2 = this.vcardRadio.Checked;
-				if (checked2)
+				if (this.mboxRadio.Checked)
 				{
-					bool flag3 = this.mboxSaveFileDialog.ShowDialog() == DialogResult.Cancel;
-					if (flag3)
+					if (this.mboxSaveFileDialog.ShowDialog() == DialogResult.Cancel)
 					{
 						return;
 					}
@@ -2501,7 +2363,7 @@ namespace solneMex
 			this.destinationPath = string.Empty;
 		}
 
-		private void emlRadio_Click(object sender, EventArgs e)
+		private void pstRadio_Click(object sender, EventArgs e)
 		{
 			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file." + Environment.NewLine + "Original folder structure will remain.";
 			this.exportOptionGroupBox.Visible = false;
@@ -2511,8 +2373,7 @@ namespace solneMex
 		{
 			try
 			{
-				bool invokeRequired = this.statusTextBox.InvokeRequired;
-				if (invokeRequired)
+				if (this.statusTextBox.InvokeRequired)
 				{
 					base.Invoke(new ConvertForm.MessageHandler(this.SetStatusText), new object[]
 					{
@@ -2532,8 +2393,7 @@ namespace solneMex
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -2615,15 +2475,15 @@ namespace solneMex
 			this.folderTreeView = new TreeView();
 			this.folderImageList = new ImageList(this.components);
 			this.savingOptionGroupBox = new GroupBox();
-			this.mhtRadio = new RadioButton();
-			this.mboxFormatRadio = new RadioButton();
-			this.msgFormatRadio = new RadioButton();
-			this.emlRadio = new RadioButton();
 			this.icsRadio = new RadioButton();
+			this.mhtRadio = new RadioButton();
+			this.vcfRadio = new RadioButton();
+			this.pstRadio = new RadioButton();
 			this.vcardRadio = new RadioButton();
-			this.htmlRadio = new RadioButton();
 			this.mboxRadio = new RadioButton();
 			this.msgRadio = new RadioButton();
+			this.mbxRadio = new RadioButton();
+			this.emlRadio = new RadioButton();
 			this.folderBrowserDialog = new FolderBrowserDialog();
 			this.marqueeProgressBar = new ProgressBar();
 			this.wizardMessageLabel = new Label();
@@ -2640,17 +2500,17 @@ namespace solneMex
 			base.SuspendLayout();
 			this.exportPathLabel.AutoSize = true;
 			this.exportPathLabel.Location = new Point(287, 284);
-			this.exportPathLabel.Name = "Label1";
+			this.exportPathLabel.Name = "exportPathLabel";
 			this.exportPathLabel.Size = new Size(116, 13);
 			this.exportPathLabel.TabIndex = 11;
 			this.exportPathLabel.Text = "Select file export path";
 			this.destinationTextBox.Location = new Point(290, 301);
-			this.destinationTextBox.Name = "TextBox1";
+			this.destinationTextBox.Name = "destinationTextBox";
 			this.destinationTextBox.Size = new Size(481, 20);
 			this.destinationTextBox.TabIndex = 12;
-			this.browseButton.Image = (Image)componentResourceManager.GetObject("ftpBackBTN.Image");
+			this.browseButton.Image = (Image)componentResourceManager.GetObject("browseButton.Image");
 			this.browseButton.Location = new Point(670, 327);
-			this.browseButton.Name = "ftpDrvAddBTN";
+			this.browseButton.Name = "browseButton";
 			this.browseButton.Size = new Size(101, 30);
 			this.browseButton.TabIndex = 13;
 			this.browseButton.Text = "Browse...";
@@ -2662,7 +2522,7 @@ namespace solneMex
 			this.folderOptionsGroupBox.Controls.Add(this.includeAllFoldersRadio);
 			this.folderOptionsGroupBox.Controls.Add(this.selectAllFoldersRadio);
 			this.folderOptionsGroupBox.Location = new Point(284, 132);
-			this.folderOptionsGroupBox.Name = "GroupBox1";
+			this.folderOptionsGroupBox.Name = "folderOptionsGroupBox";
 			this.folderOptionsGroupBox.Size = new Size(487, 47);
 			this.folderOptionsGroupBox.TabIndex = 14;
 			this.folderOptionsGroupBox.TabStop = false;
@@ -2671,7 +2531,7 @@ namespace solneMex
 			this.includeEmptyFoldersCheckBox.Checked = true;
 			this.includeEmptyFoldersCheckBox.CheckState = CheckState.Checked;
 			this.includeEmptyFoldersCheckBox.Location = new Point(344, 20);
-			this.includeEmptyFoldersCheckBox.Name = "CheckBox4";
+			this.includeEmptyFoldersCheckBox.Name = "includeEmptyFoldersCheckBox";
 			this.includeEmptyFoldersCheckBox.Size = new Size(125, 17);
 			this.includeEmptyFoldersCheckBox.TabIndex = 2;
 			this.includeEmptyFoldersCheckBox.Text = "Include Empty Folders";
@@ -2679,7 +2539,7 @@ namespace solneMex
 			this.includeAllFoldersRadio.AutoSize = true;
 			this.includeAllFoldersRadio.Checked = true;
 			this.includeAllFoldersRadio.Location = new Point(40, 19);
-			this.includeAllFoldersRadio.Name = "RadioButton3";
+			this.includeAllFoldersRadio.Name = "includeAllFoldersRadio";
 			this.includeAllFoldersRadio.Size = new Size(104, 17);
 			this.includeAllFoldersRadio.TabIndex = 1;
 			this.includeAllFoldersRadio.TabStop = true;
@@ -2688,15 +2548,15 @@ namespace solneMex
 			this.includeAllFoldersRadio.Click += new EventHandler(this.includeAllFoldersRadio_Click);
 			this.selectAllFoldersRadio.AutoSize = true;
 			this.selectAllFoldersRadio.Location = new Point(188, 19);
-			this.selectAllFoldersRadio.Name = "rbSelectAllFolders";
+			this.selectAllFoldersRadio.Name = "selectAllFoldersRadio";
 			this.selectAllFoldersRadio.Size = new Size(113, 17);
 			this.selectAllFoldersRadio.TabIndex = 0;
 			this.selectAllFoldersRadio.Text = "Select all sub-folder";
 			this.selectAllFoldersRadio.UseVisualStyleBackColor = true;
 			this.selectAllFoldersRadio.Click += new EventHandler(this.selectAllFoldersRadio_Click);
-			this.convertButton.Image = (Image)componentResourceManager.GetObject("btnTest.Image");
+			this.convertButton.Image = (Image)componentResourceManager.GetObject("convertButton.Image");
 			this.convertButton.Location = new Point(484, 423);
-			this.convertButton.Name = "ftpbackup";
+			this.convertButton.Name = "convertButton";
 			this.convertButton.Size = new Size(101, 30);
 			this.convertButton.TabIndex = 15;
 			this.convertButton.Text = "Convert";
@@ -2707,7 +2567,7 @@ namespace solneMex
 			this.openFileDialog.FileName = "Driver_Pack_Hwids";
 			this.openFileDialog.Filter = "XML Files|*.xml";
 			this.statusProgressBar.Location = new Point(301, 393);
-			this.statusProgressBar.Name = "ProgressBar2";
+			this.statusProgressBar.Name = "statusProgressBar";
 			this.statusProgressBar.Size = new Size(461, 13);
 			this.statusProgressBar.TabIndex = 16;
 			this.folderTreeView.BackColor = Color.White;
@@ -2723,7 +2583,7 @@ namespace solneMex
 			this.folderTreeView.ImeMode = ImeMode.On;
 			this.folderTreeView.Indent = 15;
 			this.folderTreeView.Location = new Point(8, 8);
-			this.folderTreeView.Name = "TreeView1";
+			this.folderTreeView.Name = "folderTreeView";
 			treeNode1.Name = "Inbox";
 			treeNode1.Text = "Inbox";
 			treeNode2.Name = "Archives";
@@ -2784,7 +2644,7 @@ namespace solneMex
 			this.folderTreeView.Size = new Size(271, 445);
 			this.folderTreeView.TabIndex = 17;
 			this.folderTreeView.AfterCheck += new TreeViewEventHandler(this.folderTreeView_AfterCheck);
-			this.folderImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("ImageList1.ImageStream");
+			this.folderImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("folderImageList.ImageStream");
 			this.folderImageList.TransparentColor = Color.Transparent;
 			this.folderImageList.Images.SetKeyName(0, "1.PNG");
 			this.folderImageList.Images.SetKeyName(1, "Root.PNG");
@@ -2793,96 +2653,96 @@ namespace solneMex
 			this.folderImageList.Images.SetKeyName(4, "8.PNG");
 			this.folderImageList.Images.SetKeyName(5, "9.PNG");
 			this.folderImageList.Images.SetKeyName(6, "11.PNG");
-			this.savingOptionGroupBox.Controls.Add(this.mhtRadio);
-			this.savingOptionGroupBox.Controls.Add(this.mboxFormatRadio);
-			this.savingOptionGroupBox.Controls.Add(this.msgFormatRadio);
-			this.savingOptionGroupBox.Controls.Add(this.emlRadio);
 			this.savingOptionGroupBox.Controls.Add(this.icsRadio);
+			this.savingOptionGroupBox.Controls.Add(this.mhtRadio);
+			this.savingOptionGroupBox.Controls.Add(this.vcfRadio);
+			this.savingOptionGroupBox.Controls.Add(this.pstRadio);
 			this.savingOptionGroupBox.Controls.Add(this.vcardRadio);
-			this.savingOptionGroupBox.Controls.Add(this.htmlRadio);
 			this.savingOptionGroupBox.Controls.Add(this.mboxRadio);
 			this.savingOptionGroupBox.Controls.Add(this.msgRadio);
+			this.savingOptionGroupBox.Controls.Add(this.mbxRadio);
+			this.savingOptionGroupBox.Controls.Add(this.emlRadio);
 			this.savingOptionGroupBox.Location = new Point(285, 10);
-			this.savingOptionGroupBox.Name = "GroupBox3";
+			this.savingOptionGroupBox.Name = "savingOptionGroupBox";
 			this.savingOptionGroupBox.Size = new Size(486, 115);
 			this.savingOptionGroupBox.TabIndex = 15;
 			this.savingOptionGroupBox.TabStop = false;
 			this.savingOptionGroupBox.Text = "Saving Option";
-			this.mhtRadio.AutoSize = true;
-			this.mhtRadio.Location = new Point(343, 88);
-			this.mhtRadio.Name = "RadioButton11";
-			this.mhtRadio.Size = new Size(129, 17);
-			this.mhtRadio.TabIndex = 11;
-			this.mhtRadio.Text = "Convert PST to ICS";
-			this.mhtRadio.UseVisualStyleBackColor = true;
-			this.mboxFormatRadio.AutoSize = true;
-			this.mboxFormatRadio.Location = new Point(176, 88);
-			this.mboxFormatRadio.Name = "RadioButton10";
-			this.mboxFormatRadio.Size = new Size(161, 17);
-			this.mboxFormatRadio.TabIndex = 10;
-			this.mboxFormatRadio.Text = "Convert PST to MHT";
-			this.mboxFormatRadio.UseVisualStyleBackColor = true;
-			this.msgFormatRadio.AutoSize = true;
-			this.msgFormatRadio.Location = new Point(18, 88);
-			this.msgFormatRadio.Name = "RadioButton9";
-			this.msgFormatRadio.Size = new Size(144, 17);
-			this.msgFormatRadio.TabIndex = 9;
-			this.msgFormatRadio.Text = "Convert PST to VCF";
-			this.msgFormatRadio.UseVisualStyleBackColor = true;
-			this.emlRadio.AutoSize = true;
-			this.emlRadio.Checked = true;
-			this.emlRadio.Location = new Point(18, 20);
-			this.emlRadio.Name = "RadioButton1";
-			this.emlRadio.Size = new Size(98, 17);
-			this.emlRadio.TabIndex = 8;
-			this.emlRadio.TabStop = true;
-			this.emlRadio.Text = "Convert to PST";
-			this.emlRadio.UseVisualStyleBackColor = true;
-			this.emlRadio.Click += new EventHandler(this.emlRadio_Click);
 			this.icsRadio.AutoSize = true;
-			this.icsRadio.Location = new Point(343, 53);
-			this.icsRadio.Name = "RadioButton7";
-			this.icsRadio.Size = new Size(124, 17);
-			this.icsRadio.TabIndex = 7;
-			this.icsRadio.Text = "Convert PST to V-Card";
+			this.icsRadio.Location = new Point(343, 88);
+			this.icsRadio.Name = "icsRadio";
+			this.icsRadio.Size = new Size(129, 17);
+			this.icsRadio.TabIndex = 11;
+			this.icsRadio.Text = "Convert PST to ICS";
 			this.icsRadio.UseVisualStyleBackColor = true;
-			this.icsRadio.Click += new EventHandler(this.icsRadio_Click);
+			this.mhtRadio.AutoSize = true;
+			this.mhtRadio.Location = new Point(176, 88);
+			this.mhtRadio.Name = "mhtRadio";
+			this.mhtRadio.Size = new Size(161, 17);
+			this.mhtRadio.TabIndex = 10;
+			this.mhtRadio.Text = "Convert PST to MHT";
+			this.mhtRadio.UseVisualStyleBackColor = true;
+			this.vcfRadio.AutoSize = true;
+			this.vcfRadio.Location = new Point(18, 88);
+			this.vcfRadio.Name = "vcfRadio";
+			this.vcfRadio.Size = new Size(144, 17);
+			this.vcfRadio.TabIndex = 9;
+			this.vcfRadio.Text = "Convert PST to VCF";
+			this.vcfRadio.UseVisualStyleBackColor = true;
+			this.pstRadio.AutoSize = true;
+			this.pstRadio.Checked = true;
+			this.pstRadio.Location = new Point(18, 20);
+			this.pstRadio.Name = "pstRadio";
+			this.pstRadio.Size = new Size(98, 17);
+			this.pstRadio.TabIndex = 8;
+			this.pstRadio.TabStop = true;
+			this.pstRadio.Text = "Convert to PST";
+			this.pstRadio.UseVisualStyleBackColor = true;
+			this.pstRadio.Click += new EventHandler(this.pstRadio_Click);
 			this.vcardRadio.AutoSize = true;
-			this.vcardRadio.Location = new Point(176, 53);
-			this.vcardRadio.Name = "RadioButton5";
-			this.vcardRadio.Size = new Size(147, 17);
-			this.vcardRadio.TabIndex = 5;
-			this.vcardRadio.Text = "Convert PST to MBOX";
+			this.vcardRadio.Location = new Point(343, 53);
+			this.vcardRadio.Name = "vcardRadio";
+			this.vcardRadio.Size = new Size(124, 17);
+			this.vcardRadio.TabIndex = 7;
+			this.vcardRadio.Text = "Convert PST to V-Card";
 			this.vcardRadio.UseVisualStyleBackColor = true;
 			this.vcardRadio.Click += new EventHandler(this.vcardRadio_Click);
-			this.htmlRadio.AutoSize = true;
-			this.htmlRadio.Location = new Point(343, 20);
-			this.htmlRadio.Name = "RadioButton3";
-			this.htmlRadio.Size = new Size(138, 17);
-			this.htmlRadio.TabIndex = 4;
-			this.htmlRadio.Text = "Convert PST to MSG";
-			this.htmlRadio.UseVisualStyleBackColor = true;
-			this.htmlRadio.Click += new EventHandler(this.htmlRadio_Click);
 			this.mboxRadio.AutoSize = true;
-			this.mboxRadio.Location = new Point(18, 53);
-			this.mboxRadio.Name = "RadioButton4";
-			this.mboxRadio.Size = new Size(146, 17);
-			this.mboxRadio.TabIndex = 3;
-			this.mboxRadio.Text = "Convert PST to MBX";
+			this.mboxRadio.Location = new Point(176, 53);
+			this.mboxRadio.Name = "mboxRadio";
+			this.mboxRadio.Size = new Size(147, 17);
+			this.mboxRadio.TabIndex = 5;
+			this.mboxRadio.Text = "Convert PST to MBOX";
 			this.mboxRadio.UseVisualStyleBackColor = true;
 			this.mboxRadio.Click += new EventHandler(this.mboxRadio_Click);
 			this.msgRadio.AutoSize = true;
-			this.msgRadio.Location = new Point(176, 20);
-			this.msgRadio.Name = "RadioButton2";
-			this.msgRadio.Size = new Size(136, 17);
-			this.msgRadio.TabIndex = 2;
-			this.msgRadio.Text = "Convert PST to EML";
+			this.msgRadio.Location = new Point(343, 20);
+			this.msgRadio.Name = "msgRadio";
+			this.msgRadio.Size = new Size(138, 17);
+			this.msgRadio.TabIndex = 4;
+			this.msgRadio.Text = "Convert PST to MSG";
 			this.msgRadio.UseVisualStyleBackColor = true;
 			this.msgRadio.Click += new EventHandler(this.msgRadio_Click);
+			this.mbxRadio.AutoSize = true;
+			this.mbxRadio.Location = new Point(18, 53);
+			this.mbxRadio.Name = "mbxRadio";
+			this.mbxRadio.Size = new Size(146, 17);
+			this.mbxRadio.TabIndex = 3;
+			this.mbxRadio.Text = "Convert PST to MBX";
+			this.mbxRadio.UseVisualStyleBackColor = true;
+			this.mbxRadio.Click += new EventHandler(this.mbxRadio_Click);
+			this.emlRadio.AutoSize = true;
+			this.emlRadio.Location = new Point(176, 20);
+			this.emlRadio.Name = "emlRadio";
+			this.emlRadio.Size = new Size(136, 17);
+			this.emlRadio.TabIndex = 2;
+			this.emlRadio.Text = "Convert PST to EML";
+			this.emlRadio.UseVisualStyleBackColor = true;
+			this.emlRadio.Click += new EventHandler(this.emlRadio_Click);
 			this.marqueeProgressBar.Location = new Point(304, 393);
 			this.marqueeProgressBar.MarqueeAnimationSpeed = 1;
 			this.marqueeProgressBar.Maximum = 1;
-			this.marqueeProgressBar.Name = "ProgressBar1";
+			this.marqueeProgressBar.Name = "marqueeProgressBar";
 			this.marqueeProgressBar.Size = new Size(461, 13);
 			this.marqueeProgressBar.Step = 1;
 			this.marqueeProgressBar.Style = ProgressBarStyle.Marquee;
@@ -2892,7 +2752,7 @@ namespace solneMex
 			this.wizardMessageLabel.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.wizardMessageLabel.ForeColor = Color.Brown;
 			this.wizardMessageLabel.Location = new Point(301, 185);
-			this.wizardMessageLabel.Name = "WizardMessageLabel";
+			this.wizardMessageLabel.Name = "wizardMessageLabel";
 			this.wizardMessageLabel.Size = new Size(428, 30);
 			this.wizardMessageLabel.TabIndex = 49;
 			this.wizardMessageLabel.Text = "Selected folders will be copied to a new PST file.\r\nOriginal folder structure will remain.";
@@ -2900,14 +2760,14 @@ namespace solneMex
 			this.aboutLabel.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.aboutLabel.ForeColor = Color.Brown;
 			this.aboutLabel.Location = new Point(301, 222);
-			this.aboutLabel.Name = "AboutCMLabel";
+			this.aboutLabel.Name = "aboutLabel";
 			this.aboutLabel.Size = new Size(439, 30);
 			this.aboutLabel.TabIndex = 50;
 			this.aboutLabel.Text = "Exports all email data to the 'Original PST Folder Structure'. When 'Exports all email data' \r\nis selected, 'folder structure' of 'PST file' will be cloned. In this case, there will \r\nbe one .pst file with all the emails regardless of email subfolders.  \r\nEmails would be auto-saved to their respective parent folder.";
 			this.exportOptionGroupBox.Controls.Add(this.mailboxRadio);
 			this.exportOptionGroupBox.Controls.Add(this.standardRadio);
 			this.exportOptionGroupBox.Location = new Point(488, 258);
-			this.exportOptionGroupBox.Name = "GroupBox12";
+			this.exportOptionGroupBox.Name = "exportOptionGroupBox";
 			this.exportOptionGroupBox.Size = new Size(283, 36);
 			this.exportOptionGroupBox.TabIndex = 52;
 			this.exportOptionGroupBox.TabStop = false;
@@ -2915,7 +2775,7 @@ namespace solneMex
 			this.exportOptionGroupBox.Visible = false;
 			this.mailboxRadio.AutoSize = true;
 			this.mailboxRadio.Location = new Point(70, 9);
-			this.mailboxRadio.Name = "RadioButton6";
+			this.mailboxRadio.Name = "mailboxRadio";
 			this.mailboxRadio.Size = new Size(54, 17);
 			this.mailboxRadio.TabIndex = 1;
 			this.mailboxRadio.Text = "Mailbox";
@@ -2924,7 +2784,7 @@ namespace solneMex
 			this.standardRadio.AutoSize = true;
 			this.standardRadio.Checked = true;
 			this.standardRadio.Location = new Point(182, 9);
-			this.standardRadio.Name = "RadioButton8";
+			this.standardRadio.Name = "standardRadio";
 			this.standardRadio.Size = new Size(61, 17);
 			this.standardRadio.TabIndex = 0;
 			this.standardRadio.TabStop = true;
@@ -2939,7 +2799,7 @@ namespace solneMex
 			this.statusTextBox.ForeColor = Color.Navy;
 			this.statusTextBox.Location = new Point(304, 359);
 			this.statusTextBox.Multiline = true;
-			this.statusTextBox.Name = "TextBox5";
+			this.statusTextBox.Name = "statusTextBox";
 			this.statusTextBox.Size = new Size(461, 29);
 			this.statusTextBox.TabIndex = 54;
 			this.statusTextBox.TextAlign = HorizontalAlignment.Center;
@@ -2964,7 +2824,7 @@ namespace solneMex
 			this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			base.Name = "HID_ID_GEM";
+			base.Name = "ConvertForm";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Convert PST File";
 			base.Load += new EventHandler(this.ConvertForm_Load);
@@ -2993,32 +2853,32 @@ namespace solneMex
 
 		/// <summary>
 		/// Matches folders by title-cased display name against the source folder held in
-		/// From_Folder.
+		/// sourceFolder.
 		/// </summary>
 		private sealed class FolderTitleMatcher
 		{
-			public FolderInfo From_Folder;
+			public FolderInfo sourceFolder;
 
 			public ConvertForm owner;
 
 			internal bool MatchesFolder(FolderInfo folder)
 			{
-				return this.owner.ToTitleCase(folder.DisplayName) == this.owner.ToTitleCase(this.From_Folder.DisplayName);
+				return this.owner.ToTitleCase(folder.DisplayName) == this.owner.ToTitleCase(this.sourceFolder.DisplayName);
 			}
 		}
 		/// <summary>
 		/// Delegate shapes used to re-invoke the status helpers on the UI thread.
 		/// </summary>
-		private delegate void CountProgressHandler(int Count);
+		private delegate void CountProgressHandler(int count);
 
-		private delegate void ProgressMessageHandler(int counter, string Mess);
+		private delegate void ProgressMessageHandler(int counter, string message);
 
 		private delegate void RefreshHandler();
 
-		private delegate void FolderProgressHandler(int counter, string DFolder);
+		private delegate void FolderProgressHandler(int counter, string folderName);
 
-		private delegate void VCardProgressHandler(string VCard, int Count);
+		private delegate void VCardProgressHandler(string vCard, int count);
 
-		private delegate void MessageHandler(string Mess);
+		private delegate void MessageHandler(string message);
 	}
 }
