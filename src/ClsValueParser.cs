@@ -7,7 +7,7 @@ public class ClsValueParser
     {
         try
         {
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+            if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             {
                 if (Convert.IsDBNull(Value))
                 {
@@ -57,7 +57,7 @@ public class ClsValueParser
         string dbString = "";
         try
         {
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+            if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             {
                 dbString = "to_char(SYSDATE, 'MM/DD/YYYY HH24:MI:SS')";
             }

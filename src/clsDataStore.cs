@@ -18,7 +18,7 @@ public class clsDataStore
         System.Data.Common.DbProviderFactory functionReturnValue = default(System.Data.Common.DbProviderFactory);
         // Either condition selects SQL Server. Anything else uses OLE DB. With | both operands are
         // always evaluated.
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 | AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 | Globals.GlobalVariables.StartupStage == 4)
         {
             functionReturnValue = SqlClientFactory.Instance;
         }
@@ -54,7 +54,7 @@ public class clsDataStore
                 // The last-id query reuses the same command on the same open connection.
                 // Last-identity functions are scoped to the connection, so a fresh connection
                 // would not see the insert.
-                dbCmd.CommandText = AUtFrUOMMKNgRhj3ng.GlobalVariables.SQLSelectLastId;
+                dbCmd.CommandText = Globals.GlobalVariables.SQLSelectLastId;
                 // The int result is widened to long on return. A null scalar (no row) converts to
                 // 0.
                 int From = Conversions.ToInteger(dbCmd.ExecuteScalar());
@@ -384,7 +384,7 @@ public class clsDataStore
                     dbCmd.ExecuteNonQuery();
                     // The last-id query runs on the same connection and, when present, inside the
                     // same transaction as the insert.
-                    dbCmd.CommandText = AUtFrUOMMKNgRhj3ng.GlobalVariables.SQLSelectLastId;
+                    dbCmd.CommandText = Globals.GlobalVariables.SQLSelectLastId;
                     int From = Conversions.ToInteger(dbCmd.ExecuteScalar());
                     return From;
                 }

@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using AUtFrUOMMKNgRhj3ng;
+using Globals;
 
 /// <summary>
 /// Builds SQL text fragments for two dialects. The test "ValidationState == 3 || StartupStage == 4"
@@ -47,7 +47,7 @@ public class ClsFieldParser {
         if (TrueCond == "")
             TrueCond = "NULL_VALUE";
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
             functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
@@ -62,7 +62,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "ISNULL(" + Fieldname + "," + TrueCond + ")";
         else
             functionReturnValue = "NVL(" + Fieldname + "," + TrueCond + ")";
@@ -74,7 +74,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
         {
             if (TrueCond == false)
                 TrueCond = false;
@@ -107,7 +107,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)  //MS SQL
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)  //MS SQL
         {
             // The outer CONVERT style gives each format's field order (103 dd/mm/yyyy, 3 dd/mm/yy,
             // 111 yyyy/mm/dd, 11 yy/mm/dd, 6 dd mon yy, 106 dd mon yyyy); REPLACE puts in the
@@ -168,7 +168,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CONVERT(NVARCHAR," + Fieldname + ")";
         else
             functionReturnValue = "TO_CHAR(" + Fieldname + ")";
@@ -182,7 +182,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
         {
             switch(timeformat)
             {
@@ -219,7 +219,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = "";
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEADD(" + ParseDateInterval(dateinterval) + "," + Convert.ToString(number, CultureInfo.InvariantCulture) + "," + value + ")";
         else
         {
@@ -246,7 +246,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = "";
 
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DATEPART(" + ParseDateInterval(dateinterval) + "," + value + ")";
         else
             functionReturnValue = "EXTRACT(" + ParseDateInterval(dateinterval) + " FROM " + value + ")";
@@ -293,7 +293,7 @@ public class ClsFieldParser {
     public static object GetMonthname(string Fieldname, bool Shortname = false)
     {
         string functionReturnValue = null;
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "DateName(Month, " + Fieldname + ")";
         else
             functionReturnValue = "To_Char(" + Fieldname + ", '" + (Shortname ? "Mon" : "FMMonth") + "')";
@@ -306,7 +306,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
         {
             if (comparisionoperator == ClsFieldParser.ComparisionOperator.Equals)
             {
@@ -342,7 +342,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS NVARCHAR(" + Convert.ToString(convertsize) + "))";
         else
             functionReturnValue = "TO_CHAR(" + Fieldname + ")";
@@ -357,7 +357,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS INT)";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
@@ -372,7 +372,7 @@ public class ClsFieldParser {
     {
         string functionReturnValue = null;
 
-        if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if (Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
             functionReturnValue = "CAST(" + Fieldname + " AS NUMERIC(" + Convert.ToString(fldPrecision) + "," + Convert.ToString(fldScale) + "))";
         else
             functionReturnValue = "TO_NUMBER(" + Fieldname + ")";
@@ -387,7 +387,7 @@ public class ClsFieldParser {
     public static string datediffformat(ClsFieldParser.DateInterval interval, string dateField1, string dateField2)
     {
         string functionReturnValue = null;
-        if(AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3 || AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 4)
+        if(Globals.GlobalVariables.ValidationState == 3 || Globals.GlobalVariables.StartupStage == 4)
         {
             switch(interval)
             {

@@ -96,7 +96,7 @@ public partial class frmAMCExpired
         {
             try
             {
-                var validationState = AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState;
+                var validationState = Globals.GlobalVariables.ValidationState;
                 // Only validation state 4 takes the registered branch; every other value is
                 // handled as a trial.
                 var isRegistered = validationState == 4L;

@@ -55,7 +55,7 @@ public partial class frmLogin : System.Windows.Forms.Form
             lblEmail.Text = "";
             lblPehlive.Text = "";
             txtUserName.Focus();
-            switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
+            switch (Globals.GlobalVariables.StartupStage) {
 				case 1:
                     OutlookDataFileViewer.AppStartup.SetLicenseEmail("تاریخ انقضاء");
                     break;
@@ -64,14 +64,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                     break;
             }
 
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L) {
+            if (Globals.GlobalVariables.ValidationState == 0L) {
                 OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
                 txtUserName.Text = "admin";
                 txtPassword.Text = "admin";
             }
             OutlookDataFileViewer.AppStartup.SetMessageCaption("CUS");
             OutlookDataFileViewer.AppStartup.SetLicenseOwner(OutlookDataFileViewer.AppStartup.ProductCaption + AppCore.StringLookup.GetString(7466) + OutlookDataFileViewer.AppStartup.CompanyName + " - " + OutlookDataFileViewer.AppStartup.ProductDetails);
-			switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
+			switch (Globals.GlobalVariables.ValidationState) {
 				case 0:
                     Label3.Visible = false;
                     OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
@@ -153,7 +153,7 @@ public partial class frmLogin : System.Windows.Forms.Form
     {
         try {
             Application.Exit();
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0 | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1)
+            if (Globals.GlobalVariables.ValidationState == 0 | Globals.GlobalVariables.ValidationState == 1)
             {
                 LaunchProcess(AppCore.StringLookup.GetString(4314));
             }
@@ -277,11 +277,11 @@ public partial class frmLogin : System.Windows.Forms.Form
             else if (wf_Isvalid())
             {
                 wp_Retrieve();
-                if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
+                if (Globals.GlobalVariables.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
                 {
                     VerifyLicense();
                 }
-                else if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L)
+                else if (Globals.GlobalVariables.TotalRecords == -1L)
                 {
                     OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                     FormMainTemp();
@@ -307,14 +307,14 @@ public partial class frmLogin : System.Windows.Forms.Form
     private void AttemptLogin()
     {
         try {
-            AUtFrUOMMKNgRhj3ng.GlobalVariables.CurrentFilter = txtUserName.Text;
+            Globals.GlobalVariables.CurrentFilter = txtUserName.Text;
             if (LoginAttempts < 3)
             {
                 valid();
-                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L))
+                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(Globals.GlobalVariables.TotalRecords == -1L))
                 {
-                    OutlookDataFileViewer.AppStartup.ExportFolder = AUtFrUOMMKNgRhj3ng.GlobalVariables.GenerateRandomCode();
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.UpdateRecordStatus();
+                    OutlookDataFileViewer.AppStartup.ExportFolder = Globals.GlobalVariables.GenerateRandomCode();
+                    Globals.GlobalVariables.UpdateRecordStatus();
                 }
             }
             else
@@ -340,14 +340,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                 clsDataStore.Access.FillStatement(strSql, ref rsLogin);
                 if (rsLogin.Rows.Count > 0)
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
+                    Globals.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
                     FormState.SharedState.SharedCounter = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
                     FormState.SharedState.SharedSecondText = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
                     UserValidStatus = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])), "", RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])));
                 }
                 else
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = 0;
+                    Globals.GlobalVariables.TotalRecords = 0;
                     UserValidStatus = "";
                 }
 
@@ -356,7 +356,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                     MsgBoxResult pintreport = Interaction.MsgBox("کاربر : " + Constants.vbCrLf + Constants.vbCrLf + "File Invalid Use" + Constants.vbCrLf + Constants.vbCrLf + "لطفا بعدا تلاش فرمائید یا مجوز در ارایه آن می شود", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS");
                     if (pintreport == MsgBoxResult.Yes)
                     {
-                        AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
+                        Globals.GlobalVariables.ResetRecordFlag();
                         Interaction.MsgBox("اکنون برنامه به پایان می رسد", MsgBoxStyle.Information, "CUS");
                         ProjectData.EndApp();
                     }
@@ -388,7 +388,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 PictureBox3.Visible = false;
             }
 
-            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3)
+            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & Globals.GlobalVariables.ValidationState == 3)
             {
                 switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 					case MsgBoxResult.Yes:
@@ -399,9 +399,9 @@ public partial class frmLogin : System.Windows.Forms.Form
                 }
             }
 			else {
-				switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
+				switch (Globals.GlobalVariables.ValidationState) {
 					case 0:
-						switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
+						switch (Globals.GlobalVariables.StartupStage) {
 							case 4:
 								switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 									case MsgBoxResult.Yes:

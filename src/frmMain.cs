@@ -13,7 +13,7 @@ using Infragistics.Win.UltraWinDock;
 using AppRoot;
 using Paths;
 using OutlookDataFileViewer;
-using AUtFrUOMMKNgRhj3ng;
+using Globals;
 
 public partial class frmMain
 {
@@ -491,7 +491,7 @@ public partial class frmMain
             // The exit prompt appears only at startup stages 1 and 2. At any other stage the
             // answer counts as No and no backup is taken. The default button is No, so pressing
             // Enter skips the backup.
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 2L | AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 1L)
+            if (Globals.GlobalVariables.StartupStage == 2L | Globals.GlobalVariables.StartupStage == 1L)
             {
                 tempValue = System.Windows.Forms.MessageBox.Show("Çıkıyor Olsanız Bile Dosyalarınız muntazam tutulacak Emin Misiniz ?", "Lütfen! Emin misiniz ?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
             }
@@ -535,10 +535,10 @@ public partial class frmMain
             // has stopped, on a mismatch or an error, the flag is left as it was.
             if (Timer_Check_Lock.Enabled == true)
             {
-                AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
+                Globals.GlobalVariables.ResetRecordFlag();
             }
 
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1L)
+            if (Globals.GlobalVariables.ValidationState == 0L | Globals.GlobalVariables.ValidationState == 1L)
             {
                 // Random.Next(1, 4) returns 1, 2 or 3, so the switch value is 0, 1 or 2. Every
                 // branch starts the same program.
@@ -641,7 +641,7 @@ public partial class frmMain
         try
         {
             string Status;
-            Status = Conversions.ToString(AUtFrUOMMKNgRhj3ng.GlobalVariables.ReadSingleValue());
+            Status = Conversions.ToString(Globals.GlobalVariables.ReadSingleValue());
             if (Operators.CompareString(Status, AppStartup.ExportFolder, false) != 0)
             {
                 Timer_Check_Lock.Enabled = false;

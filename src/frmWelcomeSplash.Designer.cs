@@ -91,7 +91,7 @@ public class frmWelcomeSplash : System.Windows.Forms.Form
         tmrTime.Enabled = false;
         try
         {
-            AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage = 1L;
+            Globals.GlobalVariables.StartupStage = 1L;
             bool debugFile = System.IO.File.Exists(Paths.AppPaths.AppDirectory + AppCore.StringLookup.GetString(274));
             if (debugFile)
             {
@@ -100,7 +100,7 @@ public class frmWelcomeSplash : System.Windows.Forms.Form
                 OutlookDataFileViewer.AppStartup.CompanyName = System.Convert.ToString(objCurVersion.Minor);
                 OutlookDataFileViewer.AppStartup.BuildVersion = System.Convert.ToString(objCurVersion.Build);
                 OutlookDataFileViewer.AppStartup.Initialize();
-                if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState != 0L)
+                if (Globals.GlobalVariables.ValidationState != 0L)
                 {
                     OutlookDataFileViewer.AppStartup.LicenseInfo.IsValid();
                 }

@@ -562,42 +562,42 @@ namespace OutlookDataFileViewer
                 {
                     // An empty license type maps to state 0. The five known type strings map to 1
                     // through 5, in the order they are checked below.
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 0L;
+                    Globals.GlobalVariables.ValidationState = 0L;
                     return;
                 }
 
                 bool @as = Operators.CompareString(aq, AppCore.StringLookup.GetString(406), false) == 0;
                 if( @as )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 1L;
+                    Globals.GlobalVariables.ValidationState = 1L;
                     return;
                 }
 
                 bool at = Operators.CompareString(aq, AppCore.StringLookup.GetString(420), false) == 0;
                 if( at )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 2L;
+                    Globals.GlobalVariables.ValidationState = 2L;
                     return;
                 }
 
                 bool au = Operators.CompareString(aq, AppCore.StringLookup.GetString(442), false) == 0;
                 if( au )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 3L;
+                    Globals.GlobalVariables.ValidationState = 3L;
                     return;
                 }
 
                 bool av = Operators.CompareString(aq, AppCore.StringLookup.GetString(458), false) == 0;
                 if( av )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 4L;
+                    Globals.GlobalVariables.ValidationState = 4L;
                     return;
                 }
 
                 bool aw = Operators.CompareString(aq, AppCore.StringLookup.GetString(468), false) == 0;
                 if( aw )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 5L;
+                    Globals.GlobalVariables.ValidationState = 5L;
                     return;
                 }
 

@@ -39,11 +39,11 @@ namespace AppCore
             [60] = true,   // frmAMCExpired.cs OpenLink: opens the link only when set
             [180] = true,  // frmWelcomeSplash.Designer.cs InitializeComponent: builds the controls only when set
             [184] = false, // frmWelcomeSplash.Designer.cs tmrTime_Tick: set = returns before the hand-off
-            [192] = false, // AUtFrUOMMKNgRhj3ng/GlobalVariables.cs GetLastWeekRange: set = returns at once
-            [196] = false, // AUtFrUOMMKNgRhj3ng/GlobalVariables.cs GetThisMonthRange: set = returns at once
-            [200] = true,  // AUtFrUOMMKNgRhj3ng/GlobalVariables.cs GetLastMonthRange: computes only when set
-            [204] = true,  // AUtFrUOMMKNgRhj3ng/GlobalVariables.cs GetLast3MonthsRange: computes only when set
-            [208] = true,  // AUtFrUOMMKNgRhj3ng/GlobalVariables.cs GetLast6MonthsRange: computes only when set
+            [192] = false, // Globals/GlobalVariables.cs GetLastWeekRange: set = returns at once
+            [196] = false, // Globals/GlobalVariables.cs GetThisMonthRange: set = returns at once
+            [200] = true,  // Globals/GlobalVariables.cs GetLastMonthRange: computes only when set
+            [204] = true,  // Globals/GlobalVariables.cs GetLast3MonthsRange: computes only when set
+            [208] = true,  // Globals/GlobalVariables.cs GetLast6MonthsRange: computes only when set
             [328] = false, // solneMex/MainForm.cs OnFormLoad: set = returns at once
             [332] = true,  // solneMex/MainForm.cs ResetState: resets only when set
             [336] = false, // solneMex/MainForm.cs OpenStorage: set = returns at once

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
-using AUtFrUOMMKNgRhj3ng;
+using Globals;
 using Xunit;
 using Op = ClsConditionBuilder.ComparisionOperator;
 using Dt = ClsConditionBuilder.DataType;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using AUtFrUOMMKNgRhj3ng;
+using Globals;
 using OutlookDataFileViewer;
 using Xunit;
 using static solneMex.Tests.Members;

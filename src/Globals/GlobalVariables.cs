@@ -4,7 +4,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace AUtFrUOMMKNgRhj3ng
+namespace Globals
 {
     [StandardModule()]
     sealed class GlobalVariables
