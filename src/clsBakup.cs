@@ -11,8 +11,7 @@ public class clsBakup
     {
         get
         {
-            string e = backupPath;
-            return e;
+            return backupPath;
         }
 
         set

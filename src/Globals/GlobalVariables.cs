@@ -33,8 +33,7 @@ namespace Globals
         {
             get
             {
-                string returnValue = currentFilter;
-                return returnValue;
+                return currentFilter;
             }
             set
             {
@@ -83,8 +82,7 @@ namespace Globals
             {
             }
 
-            string returnFieldNameValuePairs = returnValue;
-            return returnFieldNameValuePairs;
+            return returnValue;
         }
 
         public static void ResetRecordFlag()
@@ -125,8 +123,7 @@ namespace Globals
                 ProjectData.ClearProjectError();
             }
 
-            object returnBooleanOperator = getUserSessionID;
-            return returnBooleanOperator;
+            return getUserSessionID;
         }
 
         /// <summary>

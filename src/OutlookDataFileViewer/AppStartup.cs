@@ -35,82 +35,75 @@ namespace OutlookDataFileViewer
         /// </summary>
         public static string GetLicenseKey()
         {
-            string e = licenseKey;
-            return e;
+            return licenseKey;
         }
 
         private static string licenseKey;
-        public static void SetLicenseKey(string e)
+        public static void SetLicenseKey(string value)
         {
-            licenseKey = e;
+            licenseKey = value;
         }
 
         public static string GetLicenseOwner()
         {
-            string e = licenseOwner;
-            return e;
+            return licenseOwner;
         }
 
         private static string licenseOwner;
-        public static void SetLicenseOwner(string e)
+        public static void SetLicenseOwner(string value)
         {
-            licenseOwner = e;
+            licenseOwner = value;
         }
 
         public static string GetLicenseEmail()
         {
-            string e = licenseEmail;
-            return e;
+            return licenseEmail;
         }
 
         private static string licenseEmail;
-        public static void SetLicenseEmail(string e)
+        public static void SetLicenseEmail(string value)
         {
-            licenseEmail = e;
+            licenseEmail = value;
         }
 
         public static string GetLicenseStatus()
         {
-            string e = licenseStatus;
-            return e;
+            return licenseStatus;
         }
 
         private static string licenseStatus;
-        public static void SetLicenseStatus(string e)
+        public static void SetLicenseStatus(string value)
         {
-            licenseStatus = e;
+            licenseStatus = value;
         }
 
         public static bool GetIsRegistered()
         {
-            bool e = isRegistered;
-            return e;
+            return isRegistered;
         }
 
         private static bool isRegistered;
-        public static void SetIsRegistered(bool e)
+        public static void SetIsRegistered(bool value)
         {
-            isRegistered = e;
+            isRegistered = value;
         }
 
         public static string GetCachedValue()
         {
-            string e = cachedValue;
-            return e;
+            return cachedValue;
         }
 
         private static string cachedValue;
-        public static void SetCachedValue(string e)
+        public static void SetCachedValue(string value)
         {
-            cachedValue = e;
+            cachedValue = value;
         }
 
         public static string Currency
         {
             get
             {
-                string e = currency;
-                return e;
+                return currency;
             }
 
             set
@@ -122,26 +115,24 @@ namespace OutlookDataFileViewer
         private static string currency;
         public static bool GetIsTrialMode()
         {
-            bool e = isTrialMode;
-            return e;
+            return isTrialMode;
         }
 
         private static bool isTrialMode;
-        public static void SetIsTrialMode(bool e)
+        public static void SetIsTrialMode(bool value)
         {
-            isTrialMode = e;
+            isTrialMode = value;
         }
 
         public static string GetThemeName()
         {
-            string e = themeName;
-            return e;
+            return themeName;
         }
 
         private static string themeName;
-        public static void SetThemeName(string e)
+        public static void SetThemeName(string value)
         {
-            themeName = e;
+            themeName = value;
         }
 
         public static string DefaultOutputPath;
@@ -149,9 +140,9 @@ namespace OutlookDataFileViewer
         public static string BuildVersion;
         public static string ProductDetails { get { return BuildVersion; } }
         public static string MessageCaption;
-        public static void SetMessageCaption(string e)
+        public static void SetMessageCaption(string value)
         {
-            MessageCaption = e;
+            MessageCaption = value;
         }
 
         /// <summary>

@@ -17,14 +17,12 @@ namespace Paths
         {
             // AppDirectory is inserted between two looked-up pieces, so the result depends on the
             // directory the executing assembly was loaded from.
-            string returnFileName = AppCore.StringLookup.GetString(20294) + AppDirectory + AppCore.StringLookup.GetString(20388);
-            return returnFileName;
+            return AppCore.StringLookup.GetString(20294) + AppDirectory + AppCore.StringLookup.GetString(20388);
         }
 
         public static string GetSettingsName()
         {
-            string returnchar = AppCore.StringLookup.GetString(20546);
-            return returnchar;
+            return AppCore.StringLookup.GetString(20546);
         }
     }
 }
