@@ -285,7 +285,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 {
                     OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                     FormMainTemp();
-                    OutlookDataFileViewer.AppStartup.LoadCachedValue();
+                    OutlookDataFileViewer.AppStartup.LoadBackupFolder();
                     OutlookDataFileViewer.AppStartup.LoadCurrency();
                 }
 				else
@@ -474,7 +474,7 @@ public partial class frmLogin : System.Windows.Forms.Form
 										else {
                                             OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                                             FormMainTemp();
-                                            OutlookDataFileViewer.AppStartup.LoadCachedValue();
+                                            OutlookDataFileViewer.AppStartup.LoadBackupFolder();
                                             OutlookDataFileViewer.AppStartup.LoadCurrency();
                                         }
                                     }

@@ -342,7 +342,7 @@ public partial class frmMain
             // RestoreDirectory puts the process working directory back after the dialog, so
             // relative paths used elsewhere still resolve.
             OD.RestoreDirectory = true;
-            OD.InitialDirectory = AppStartup.GetCachedValue();
+            OD.InitialDirectory = AppStartup.GetBackupFolder();
             OD.Filter = "Open Outlook DataFile Zip File (*.Zip)|*.Zip";
             OD.ShowDialog();
             if (Operators.CompareString(OD.FileName, "", false) != 0)
@@ -392,7 +392,7 @@ public partial class frmMain
         string CompanyFolderPath;
         try
         {
-            CompanyFolderPath = AppStartup.GetCachedValue();
+            CompanyFolderPath = AppStartup.GetBackupFolder();
             if (Directory.Exists(CompanyFolderPath))
             {
                 BackupAll(CompanyFolderPath);
@@ -422,7 +422,7 @@ public partial class frmMain
                     clsDataStore.Access.UpdateStatement(SQL);
                     // The cache is updated as well, so the next backup finds this folder without
                     // asking.
-                    AppStartup.SetCachedValue(CompanyFolderPath);
+                    AppStartup.SetBackupFolder(CompanyFolderPath);
                     BackupAll(CompanyFolderPath);
                 }
             }

@@ -88,15 +88,15 @@ namespace OutlookDataFileViewer
             isRegistered = value;
         }
 
-        public static string GetCachedValue()
+        public static string GetBackupFolder()
         {
-            return cachedValue;
+            return backupFolder;
         }
 
-        private static string cachedValue;
-        public static void SetCachedValue(string value)
+        private static string backupFolder;
+        public static void SetBackupFolder(string value)
         {
-            cachedValue = value;
+            backupFolder = value;
         }
 
         public static string Currency
@@ -642,16 +642,16 @@ namespace OutlookDataFileViewer
 
         /// <summary>
         /// Reads one stored setting through a query built by concatenation ending in key 3, and
-        /// stores it as the cached value.
+        /// stores it as the backup folder.
         /// </summary>
-        public static void LoadCachedValue()
+        public static void LoadBackupFolder()
         {
             try
             {
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
                 // The DBNull test sees the raw query result, so a stored null becomes "".
                 object m = clsDataStore.Access.GetSingleValue(e);
-                SetCachedValue(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
+                SetBackupFolder(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
             }
             catch(Exception am)
             {
@@ -663,13 +663,13 @@ namespace OutlookDataFileViewer
         }
 
         /// <summary>
-        /// Same pattern as LoadCachedValue with key 2; the result becomes Currency.
+        /// Same pattern as LoadBackupFolder with key 2; the result becomes Currency.
         /// </summary>
         public static void LoadCurrency()
         {
             try
             {
-                // Only the key differs from LoadCachedValue; the query prefix and field text come
+                // Only the key differs from LoadBackupFolder; the query prefix and field text come
                 // from the same lookup entries.
                 string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
                 object m = clsDataStore.Access.GetSingleValue(e);

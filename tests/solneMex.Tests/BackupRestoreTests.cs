@@ -21,7 +21,7 @@ namespace solneMex.Tests
         public void Dispose()
         {
             AppPaths.AppDirectory = appDirectory;
-            AppStartup.SetCachedValue(null);
+            AppStartup.SetBackupFolder(null);
             Directory.Delete(root, true);
         }
 
@@ -30,7 +30,7 @@ namespace solneMex.Tests
         {
             string target = MakeProgramFolder("db");
             File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(root, "app", "Data", "Sub")).FullName, "note.txt"), "n");
-            AppStartup.SetCachedValue(target);
+            AppStartup.SetBackupFolder(target);
 
             using (var boxes = new MessageBoxes())
             {
@@ -56,7 +56,7 @@ namespace solneMex.Tests
             File.WriteAllText(Path.Combine(saved, "DataStore.Accdb"), "saved");
             string zip = Path.Combine(root, "target", "backup.zip");
             ZipFile.CreateFromDirectory(saved, zip);
-            AppStartup.SetCachedValue(Path.Combine(root, "target"));
+            AppStartup.SetBackupFolder(Path.Combine(root, "target"));
 
             using (var boxes = new MessageBoxes())
             using (var modals = new Modals())
