@@ -199,7 +199,7 @@ public partial class frmLogin : System.Windows.Forms.Form
 
             Interaction.MsgBox("نام کاربری یا گذر واژه اشتباه می باشد", MsgBoxStyle.Critical, "توجه");
             txtUserName.Focus();
-            OutlookDataFileViewer.AppStartup.ExportFolder = "";
+            OutlookDataFileViewer.AppStartup.UserSessionId = "";
             LoginAttempts += 1;
             return false;
         }
@@ -311,10 +311,10 @@ public partial class frmLogin : System.Windows.Forms.Form
             if (LoginAttempts < 3)
             {
                 valid();
-                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(Globals.GlobalVariables.TotalRecords == -1L))
+                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.UserSessionId, "", false) == 0 & !(Globals.GlobalVariables.TotalRecords == -1L))
                 {
-                    OutlookDataFileViewer.AppStartup.ExportFolder = Globals.GlobalVariables.GenerateRandomCode();
-                    Globals.GlobalVariables.UpdateRecordStatus();
+                    OutlookDataFileViewer.AppStartup.UserSessionId = Globals.GlobalVariables.GenerateRandomCode();
+                    Globals.GlobalVariables.UpdateUserSessionId();
                 }
             }
             else

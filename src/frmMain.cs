@@ -632,17 +632,17 @@ public partial class frmMain
 
     /// <summary>
     /// Runs every 300000 ms, five minutes, and only while frmMain_Load has enabled the timer. The
-    /// value read from StatusHolder must equal AppStartup.ExportFolder by an ordinal,
-    /// case-sensitive comparison. On any mismatch the timer stops first, so no second tick can
-    /// stack another message box behind the modal one. The program then exits.
+    /// session id read by GlobalVariables.ReadUserSessionId must equal AppStartup.UserSessionId by
+    /// an ordinal, case-sensitive comparison. On any mismatch the timer stops first, so no second
+    /// tick can stack another message box behind the modal one. The program then exits.
     /// </summary>
     private void Timer_Check_Lock_Tick(object sender, EventArgs e)
     {
         try
         {
             string Status;
-            Status = Conversions.ToString(Globals.GlobalVariables.ReadSingleValue());
-            if (Operators.CompareString(Status, AppStartup.ExportFolder, false) != 0)
+            Status = Conversions.ToString(Globals.GlobalVariables.ReadUserSessionId());
+            if (Operators.CompareString(Status, AppStartup.UserSessionId, false) != 0)
             {
                 Timer_Check_Lock.Enabled = false;
                 Interaction.MsgBox("İnternet Bağlantınızı Kontorl Ediniz.", Constants.vbCritical, "soldafen");

@@ -45,11 +45,11 @@ namespace Globals
         /// Failures are shown in a message box and swallowed, so callers cannot tell whether the
         /// update ran.
         /// </summary>
-        public static void UpdateRecordStatus()
+        public static void UpdateUserSessionId()
         {
             try
             {
-                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.ExportFolder + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.UserSessionId + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.SharedCounter);
                 clsDataStore.Access.UpdateStatement(strSqlUpdateUser);
             }
             catch (Exception ex)
@@ -107,7 +107,7 @@ namespace Globals
         /// If the query fails, an error box is shown and an empty string is returned instead of a
         /// value.
         /// </summary>
-        public static object ReadSingleValue()
+        public static object ReadUserSessionId()
         {
             string getUserSessionID = "";
             try

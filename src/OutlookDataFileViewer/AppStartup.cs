@@ -136,7 +136,7 @@ namespace OutlookDataFileViewer
         }
 
         public static string DefaultOutputPath;
-        public static string ExportFolder;
+        public static string UserSessionId;
         public static string BuildVersion;
         public static string ProductDetails { get { return BuildVersion; } }
         public static string MessageCaption;
