@@ -307,7 +307,7 @@ public partial class frmLogin : System.Windows.Forms.Form
     private void AttemptLogin()
     {
         try {
-            Globals.GlobalVariables.CurrentFilter = txtUserName.Text;
+            Globals.GlobalVariables.CurrentUserName = txtUserName.Text;
             if (LoginAttempts < 3)
             {
                 valid();
@@ -341,8 +341,8 @@ public partial class frmLogin : System.Windows.Forms.Form
                 if (rsLogin.Rows.Count > 0)
                 {
                     Globals.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
-                    FormState.SharedState.SharedCounter = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
-                    FormState.SharedState.SharedSecondText = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
+                    FormState.SharedState.IsAdminUser = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
+                    FormState.SharedState.UserGroupName = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
                     UserValidStatus = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])), "", RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])));
                 }
                 else

@@ -107,9 +107,9 @@ public partial class frmMain
             // The title always shows the licence e-mail and owner, which are read once when the
             // form loads.
             Text = "Master Outlook File Viewer v1.4.9.35_API" + "  " + AppStartup.GetLicenseEmail() + " - http://www.viewer-vendor.example" + "  " + AppStartup.GetLicenseOwner();
-            // A SharedCounter of -1 turns the lock check off again. Enabling first and then
-            // disabling leaves the timer on for every other counter value.
-            if (FormState.SharedState.SharedCounter == -1L)
+            // An IsAdminUser value of -1 turns the lock check off again. Enabling first and then
+            // disabling leaves the timer on for every other value.
+            if (FormState.SharedState.IsAdminUser == -1L)
             {
                 Timer_Check_Lock.Enabled = false;
             }

@@ -23,8 +23,8 @@ namespace FormState
 
         public static frmRegister SharedRegisterForm;
 
-        public static long SharedCounter;
+        public static long IsAdminUser;
 
-        public static string SharedSecondText;
+        public static string UserGroupName;
     }
 }

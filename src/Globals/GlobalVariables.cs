@@ -28,16 +28,16 @@ namespace Globals
         /// </summary>
         public static string SQLSelectLastId = "SELECT @@IDENTITY";
 
-        private static string currentFilter;
-        public static string CurrentFilter
+        private static string currentUserName;
+        public static string CurrentUserName
         {
             get
             {
-                return currentFilter;
+                return currentUserName;
             }
             set
             {
-                currentFilter = value;
+                currentUserName = value;
             }
         }
 
@@ -49,7 +49,7 @@ namespace Globals
         {
             try
             {
-                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.UserSessionId + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.UserSessionId + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 clsDataStore.Access.UpdateStatement(strSqlUpdateUser);
             }
             catch (Exception ex)
@@ -91,7 +91,7 @@ namespace Globals
             {
                 string strSqlUpdateUser = "";
 
-                strSqlUpdateUser = AppCore.StringLookup.GetString(21004) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                strSqlUpdateUser = AppCore.StringLookup.GetString(21004) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 clsDataStore.Access.UpdateStatement(strSqlUpdateUser);
             }
             catch (Exception ex)
@@ -112,7 +112,7 @@ namespace Globals
             string getUserSessionID = "";
             try
             {
-                string strSqlGetMaxSessionID = AppCore.StringLookup.GetString(21108) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(8860), "") + AppCore.StringLookup.GetString(21126) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                string strSqlGetMaxSessionID = AppCore.StringLookup.GetString(21108) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(8860), "") + AppCore.StringLookup.GetString(21126) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 getUserSessionID = Conversions.ToString(clsDataStore.Access.GetSingleValue(strSqlGetMaxSessionID));
             }
             catch (Exception ex)
