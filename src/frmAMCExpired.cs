@@ -11,8 +11,7 @@ public partial class frmAMCExpired
     bool IMaster.wf_Isvalid()
     {
         // This form never validates as a record, so callers using IMaster always get false.
-        var isValid = false;
-        return isValid;
+        return false;
     }
 
     private void AddRecord()

@@ -47,24 +47,24 @@ public class frmWelcomeSplash : System.Windows.Forms.Form
             lblInfo.AutoSize = true;
             lblInfo.BackColor = Color.Transparent;
             lblInfo.ForeColor = Color.Navy;
-            lblInfo.Location = new Point((int)464L, (int)271L);
-            lblInfo.Margin = new Padding((int)4L, (int)0L, (int)4L, (int)0L);
+            lblInfo.Location = new Point(464, 271);
+            lblInfo.Margin = new Padding(4, 0, 4, 0);
             lblInfo.Name = AppCore.StringLookup.GetString(15628);
-            lblInfo.Size = new Size((int)83L, (int)17L);
-            lblInfo.TabIndex = (int)0L;
+            lblInfo.Size = new Size(83, 17);
+            lblInfo.TabIndex = 0;
             lblInfo.Text = AppCore.StringLookup.GetString(20264);
-            tmrTime.Interval = (int)500L;
+            tmrTime.Interval = 500;
             this.tmrTime.Tick += new EventHandler(this.tmrTime_Tick);
             this.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             BackColor = Color.White;
             BackgroundImage = Resources.Splash;
             BackgroundImageLayout = ImageLayout.Center;
-            ClientSize = new Size((int)576L, (int)298L);
+            ClientSize = new Size(576, 298);
             ControlBox = false;
             Controls.Add(lblInfo);
             FormBorderStyle = FormBorderStyle.None;
-            Margin = new Padding((int)4L, (int)4L, (int)4L, (int)4L);
+            Margin = new Padding(4, 4, 4, 4);
             MinimizeBox = false;
             Name = "frmWelcomeSplash";
             ShowIcon = false;
@@ -76,12 +76,12 @@ public class frmWelcomeSplash : System.Windows.Forms.Form
         }
     }
 
-    private void frmWelcomeSplash_Load(object e, System.EventArgs m)
+    private void frmWelcomeSplash_Load(object sender, System.EventArgs e)
     {
         tmrTime.Enabled = true;
     }
 
-    private void tmrTime_Tick(object e, System.EventArgs m)
+    private void tmrTime_Tick(object sender, System.EventArgs e)
     {
         if (AppCore.StringLookup.Check(184))
         {
@@ -92,8 +92,8 @@ public class frmWelcomeSplash : System.Windows.Forms.Form
         try
         {
             Globals.GlobalVariables.StartupStage = 1L;
-            bool debugFile = System.IO.File.Exists(Paths.AppPaths.AppDirectory + AppCore.StringLookup.GetString(274));
-            if (debugFile)
+            bool licenseFileExists = System.IO.File.Exists(Paths.AppPaths.AppDirectory + AppCore.StringLookup.GetString(274));
+            if (licenseFileExists)
             {
                 System.Version objCurVersion = new System.Version(System.Windows.Forms.Application.ProductVersion);
                 OutlookDataFileViewer.AppStartup.ProductCaption = System.Convert.ToString(objCurVersion.Major);

@@ -48,7 +48,7 @@ namespace Startup
         [DebuggerStepThrough()]
         protected override void OnCreateMainForm()
         {
-            MainForm = (Form)AppRoot.MyServices.Forms.frmWelcomeSplash;
+            MainForm = AppRoot.MyServices.Forms.frmWelcomeSplash;
         }
     }
 }
