@@ -176,42 +176,36 @@ namespace OutlookDataFileViewer
         /// True when the flag at index 0 is set, whatever the name. Otherwise the name matches if
         /// any of four lookup strings appears anywhere in it, case-sensitive.
         /// </summary>
-        public static bool IsOutlookFile(string e)
+        public static bool IsOutlookFile(string fileName)
         {
-            bool m;
             // The flag is checked before any name test, so when it is set even a null or unrelated
             // name counts as a match.
             if( AppCore.StringLookup.CheckFlag(0) )
                 return true;
             // InStr returns the 1-based position of the match or 0 when absent, so "> 0" means
             // "contains", not "ends with".
-            bool am = Strings.InStr(e, AppCore.StringLookup.GetString(0), CompareMethod.Binary) > 0;
-            if( am )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(0), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool an = Strings.InStr(e, AppCore.StringLookup.GetString(6), CompareMethod.Binary) > 0;
-            if( an )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(6), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool ao = Strings.InStr(e, AppCore.StringLookup.GetString(12), CompareMethod.Binary) > 0;
-            if( ao )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(12), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool aq = Strings.InStr(e, AppCore.StringLookup.GetString(18), CompareMethod.Binary) > 0;
-            if( aq )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(18), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
             else
             {
-                m = false;
-                return m;
+                return false;
             }
         }
 
@@ -219,14 +213,13 @@ namespace OutlookDataFileViewer
         /// Makes a late-bound call on the given string, using the member name at index 24 and two
         /// string arguments, then turns the result into text.
         /// </summary>
-        public static string GetPropertyText(string e)
+        public static string GetPropertyText(string target)
         {
-            object m = "";
+            object value = "";
             // The member is resolved at run time. A missing member or wrong argument count throws
             // here, and this method does not catch it.
-            m = GetObjectValue(NewLateBinding.LateGet(e, null, AppCore.StringLookup.GetString(24), new object[] { AppCore.StringLookup.GetString(0), AppCore.StringLookup.GetString(42) }, null, null, null));
-            string am = VB.ToString(m);
-            return am;
+            value = GetObjectValue(NewLateBinding.LateGet(target, null, AppCore.StringLookup.GetString(24), new object[] { AppCore.StringLookup.GetString(0), AppCore.StringLookup.GetString(42) }, null, null, null));
+            return VB.ToString(value);
         }
 
         public static void Placeholder()
@@ -237,14 +230,14 @@ namespace OutlookDataFileViewer
         /// Sets ActiveForm for the given mode. Both handled modes pick the same main form, and any
         /// other mode leaves it null.
         /// </summary>
-        public static void ShowMainForm(StartupMode e)
+        public static void ShowMainForm(StartupMode mode)
         {
             try
             {
                 // Cleared first so that an unhandled mode, or a failure while the form is built,
                 // leaves no stale form behind.
                 ActiveForm = null;
-                switch( e )
+                switch( mode )
                 {
                     case StartupMode.Default:
                         {
@@ -259,11 +252,11 @@ namespace OutlookDataFileViewer
                         }
                 }
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }
@@ -609,32 +602,32 @@ namespace OutlookDataFileViewer
         /// Opens the path with the program the shell associates with it, but only while the flag at
         /// index 8 is set. Otherwise the call does nothing.
         /// </summary>
-        public static void OpenFile(string e)
+        public static void OpenFile(string fileName)
         {
             if( AppCore.StringLookup.CheckFlag(8) )
             {
                 try
                 {
-                    Process m = new Process();
-                    ProcessStartInfo am = new ProcessStartInfo();
-                    am.FileName = e;
+                    Process process = new Process();
+                    ProcessStartInfo startInfo = new ProcessStartInfo();
+                    startInfo.FileName = fileName;
                     // Shell execute is what lets a document path, not only an executable, be
                     // opened through its file association.
-                    am.UseShellExecute = true;
-                    am.WindowStyle = ProcessWindowStyle.Maximized;
-                    m.StartInfo = am;
+                    startInfo.UseShellExecute = true;
+                    startInfo.WindowStyle = ProcessWindowStyle.Maximized;
+                    process.StartInfo = startInfo;
                     // The static overload starts the process from the info object alone, and the
                     // process it returns is released. The Process created above is never started
                     // and is only disposed.
-                    Process.Start(am)?.Dispose();
-                    m.Dispose();
-                    am = null;
+                    Process.Start(startInfo)?.Dispose();
+                    process.Dispose();
+                    startInfo = null;
                 }
-                catch(Exception ao)
+                catch(Exception ex)
                 {
-                    ProjectData.SetProjectError(ao);
-                    Exception ap = ao;
-                    Interaction.MsgBox(ap.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                    ProjectData.SetProjectError(ex);
+                    Exception ex1 = ex;
+                    Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                     ProjectData.ClearProjectError();
                 }
             }
@@ -648,16 +641,16 @@ namespace OutlookDataFileViewer
         {
             try
             {
-                string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
+                string query = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
                 // The DBNull test sees the raw query result, so a stored null becomes "".
-                object m = clsDataStore.Access.GetSingleValue(e);
-                SetBackupFolder(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
+                object value = clsDataStore.Access.GetSingleValue(query);
+                SetBackupFolder(VB.ToString(Interaction.IIf(Information.IsDBNull(value), "", value)));
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }
@@ -671,15 +664,15 @@ namespace OutlookDataFileViewer
             {
                 // Only the key differs from LoadBackupFolder; the query prefix and field text come
                 // from the same lookup entries.
-                string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
-                object m = clsDataStore.Access.GetSingleValue(e);
-                Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m));
+                string query = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
+                object value = clsDataStore.Access.GetSingleValue(query);
+                Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(value), "", value));
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }
