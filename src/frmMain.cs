@@ -194,7 +194,7 @@ public partial class frmMain
             SourceFilePath = SourceFilePath.Replace(".", @"\");
             FileExName = FileExName.Replace(":", @"\");
             string path = Path + @"\" + SourceFilePath + @"\" + FileExName + @"\";
-            UpdateFilePath_3(path, ref path);
+            UpdateFilePath(path, ref path);
             // The data store file is zipped first, and then the whole Data folder, which contains
             // that file again. Both go to the same target path.
             zip.AddFilesToZip(path, DataStoreFile, "", true, "");
@@ -294,15 +294,13 @@ public partial class frmMain
     {
         var FBD = new System.Windows.Forms.FolderBrowserDialog();
         FBD.ShowDialog();
-        string Path;
-        Path = FBD.SelectedPath;
-        return Path;
+        return FBD.SelectedPath;
     }
 
     /// <summary>
     /// The return value is always an empty string. The text arrives through result.
     /// </summary>
-    private string UpdateFilePath_3(string textConvert, ref string result)
+    private string UpdateFilePath(string textConvert, ref string result)
     {
         string tr = "";
         try
@@ -475,7 +473,6 @@ public partial class frmMain
         finally
         {
             Data = null;
-            string SQL1 = null;
         }
 
         return Result;
