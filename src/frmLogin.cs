@@ -181,18 +181,18 @@ public partial class frmLogin : System.Windows.Forms.Form
     }
     public bool wf_Isvalid()
     {
-        bool pb = false;
+        bool isValid = false;
         try {
-            pb = true;
+            isValid = true;
             if (Operators.CompareString(Strings.Trim(txtUserName.Text), "", false) == 0) {
-                pb = false;
+                isValid = false;
             }
 
             if (Operators.CompareString(Strings.Trim(txtPassword.Text), "", false) == 0) {
-                pb = false;
+                isValid = false;
             }
 
-            if (pb)
+            if (isValid)
             {
                 return true;
             }
@@ -205,7 +205,7 @@ public partial class frmLogin : System.Windows.Forms.Form
         }
         catch (Exception ex) {
             Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "CUS");
-            return pb;
+            return isValid;
         }
     }
     public void wp_Clear()
