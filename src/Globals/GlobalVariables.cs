@@ -127,18 +127,18 @@ namespace Globals
         }
 
         /// <summary>
-        /// Builds strLenght characters. Each one is first split 50/50 between a digit and a capital
-        /// letter, so each digit has a 1/20 chance and each letter 1/52. A length of 0 or less
-        /// gives an empty string.
+        /// Builds a string of length characters. Each one is first split 50/50 between a digit and
+        /// a capital letter, so each digit has a 1/20 chance and each letter 1/52. A length of 0 or
+        /// less gives an empty string.
         /// </summary>
-        private static string GenerateRandomString(long strLenght)
+        private static string GenerateRandomString(long length)
         {
-            var getPassword = new StringBuilder();
+            var code = new StringBuilder();
             using (var random = RandomNumberGenerator.Create())
             {
-                // The checked cast throws OverflowException if strLenght - 1 does not fit in an
+                // The checked cast throws OverflowException if length - 1 does not fit in an
                 // int.
-                int idx = checked((int)(strLenght - 1L));
+                int idx = checked((int)(length - 1L));
                 int i = 0;
                 bool condition = true;
                 while (condition)
@@ -149,12 +149,12 @@ namespace Globals
                     {
                         // NextInt excludes its upper bound: 10 yields digits 0-9, and 91 yields
                         // codes 65-90, which are A-Z.
-                        getPassword.Append(NextInt(random, 0, 10));
+                        code.Append(NextInt(random, 0, 10));
                     }
                     else
                     {
                         // 26 Letter from alphabet
-                        getPassword.Append(Strings.Chr(NextInt(random, 65, 91)));
+                        code.Append(Strings.Chr(NextInt(random, 65, 91)));
                     }
 
                     checked
@@ -167,7 +167,7 @@ namespace Globals
             }
 
             VBMath.Randomize();
-            return getPassword.ToString();
+            return code.ToString();
         }
 
         /// <summary>
@@ -255,20 +255,20 @@ namespace Globals
             try
             {
                 long iMonth, iYear;
-                string strSQL;
+                string dateText;
                 long iDaysInMonth;
                 iMonth = DateAndTime.Today.Month;
                 iYear = DateAndTime.Today.Year;
                 // The date is assembled as text and parsed by Conversions.ToDate, so parsing
                 // follows the looked-up separators and the current culture. A parse failure ends
                 // up in the catch block.
-                strSQL = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(21180);
-                startDate = Conversions.ToDate(strSQL);
+                dateText = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(21180);
+                startDate = Conversions.ToDate(dateText);
                 // DaysInMonth accounts for leap years. For February 2024 it returns 29, so the
                 // range ends on the 29th.
                 iDaysInMonth = DateTime.DaysInMonth((int)iYear, (int)iMonth);
-                strSQL = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iDaysInMonth);
-                endDate = Conversions.ToDate(strSQL);
+                dateText = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iDaysInMonth);
+                endDate = Conversions.ToDate(dateText);
             }
             catch (Exception ex)
             {
