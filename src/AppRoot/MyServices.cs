@@ -349,10 +349,10 @@ namespace AppRoot
             }
 
             [DebuggerHidden]
-            private void Dispose__Instance__<T>(ref T e) where T : Form
+            private void Dispose__Instance__<T>(ref T instance) where T : Form
             {
-                e.Dispose();
-                e = null;
+                instance.Dispose();
+                instance = null;
             }
 
             [EditorBrowsable(EditorBrowsableState.Never)]
@@ -362,9 +362,9 @@ namespace AppRoot
             }
 
             [EditorBrowsable(EditorBrowsableState.Never)]
-            public override bool Equals(object e)
+            public override bool Equals(object o)
             {
-                return base.Equals(RuntimeHelpers.GetObjectValue(e));
+                return base.Equals(RuntimeHelpers.GetObjectValue(o));
             }
 
             [EditorBrowsable(EditorBrowsableState.Never)]
@@ -392,9 +392,9 @@ namespace AppRoot
         {
             [DebuggerHidden]
             [EditorBrowsable(EditorBrowsableState.Never)]
-            public override bool Equals(object e)
+            public override bool Equals(object o)
             {
-                return base.Equals(RuntimeHelpers.GetObjectValue(e));
+                return base.Equals(RuntimeHelpers.GetObjectValue(o));
             }
 
             [DebuggerHidden]
@@ -430,9 +430,9 @@ namespace AppRoot
             }
 
             [DebuggerHidden]
-            private void Dispose__Instance__<T>(ref T e)
+            private void Dispose__Instance__<T>(ref T instance)
             {
-                e = default(T);
+                instance = default(T);
             }
 
             [EditorBrowsable(EditorBrowsableState.Never)]

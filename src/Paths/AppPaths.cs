@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic.CompilerServices;
-using System.Linq.Expressions;
 
 namespace Paths
 {
