@@ -11,8 +11,7 @@ public partial class frmAMCExpired
     bool IMaster.wf_Isvalid()
     {
         // This form never validates as a record, so callers using IMaster always get false.
-        var isValid = false;
-        return isValid;
+        return false;
     }
 
     private void AddRecord()
@@ -96,7 +95,7 @@ public partial class frmAMCExpired
         {
             try
             {
-                var validationState = AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState;
+                var validationState = Globals.GlobalVariables.ValidationState;
                 // Only validation state 4 takes the registered branch; every other value is
                 // handled as a trial.
                 var isRegistered = validationState == 4L;

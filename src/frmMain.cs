@@ -13,7 +13,7 @@ using Infragistics.Win.UltraWinDock;
 using AppRoot;
 using Paths;
 using OutlookDataFileViewer;
-using AUtFrUOMMKNgRhj3ng;
+using Globals;
 
 public partial class frmMain
 {
@@ -107,9 +107,9 @@ public partial class frmMain
             // The title always shows the licence e-mail and owner, which are read once when the
             // form loads.
             Text = "Master Outlook File Viewer v1.4.9.35_API" + "  " + AppStartup.GetLicenseEmail() + " - http://www.viewer-vendor.example" + "  " + AppStartup.GetLicenseOwner();
-            // A SharedCounter of -1 turns the lock check off again. Enabling first and then
-            // disabling leaves the timer on for every other counter value.
-            if (FormState.SharedState.SharedCounter == -1L)
+            // An IsAdminUser value of -1 turns the lock check off again. Enabling first and then
+            // disabling leaves the timer on for every other value.
+            if (FormState.SharedState.IsAdminUser == -1L)
             {
                 Timer_Check_Lock.Enabled = false;
             }
@@ -194,7 +194,7 @@ public partial class frmMain
             SourceFilePath = SourceFilePath.Replace(".", @"\");
             FileExName = FileExName.Replace(":", @"\");
             string path = Path + @"\" + SourceFilePath + @"\" + FileExName + @"\";
-            UpdateFilePath_3(path, ref path);
+            UpdateFilePath(path, ref path);
             // The data store file is zipped first, and then the whole Data folder, which contains
             // that file again. Both go to the same target path.
             zip.AddFilesToZip(path, DataStoreFile, "", true, "");
@@ -294,15 +294,13 @@ public partial class frmMain
     {
         var FBD = new System.Windows.Forms.FolderBrowserDialog();
         FBD.ShowDialog();
-        string Path;
-        Path = FBD.SelectedPath;
-        return Path;
+        return FBD.SelectedPath;
     }
 
     /// <summary>
     /// The return value is always an empty string. The text arrives through result.
     /// </summary>
-    private string UpdateFilePath_3(string textConvert, ref string result)
+    private string UpdateFilePath(string textConvert, ref string result)
     {
         string tr = "";
         try
@@ -342,7 +340,7 @@ public partial class frmMain
             // RestoreDirectory puts the process working directory back after the dialog, so
             // relative paths used elsewhere still resolve.
             OD.RestoreDirectory = true;
-            OD.InitialDirectory = AppStartup.GetCachedValue();
+            OD.InitialDirectory = AppStartup.GetBackupFolder();
             OD.Filter = "Open Outlook DataFile Zip File (*.Zip)|*.Zip";
             OD.ShowDialog();
             if (Operators.CompareString(OD.FileName, "", false) != 0)
@@ -392,7 +390,7 @@ public partial class frmMain
         string CompanyFolderPath;
         try
         {
-            CompanyFolderPath = AppStartup.GetCachedValue();
+            CompanyFolderPath = AppStartup.GetBackupFolder();
             if (Directory.Exists(CompanyFolderPath))
             {
                 BackupAll(CompanyFolderPath);
@@ -422,7 +420,7 @@ public partial class frmMain
                     clsDataStore.Access.UpdateStatement(SQL);
                     // The cache is updated as well, so the next backup finds this folder without
                     // asking.
-                    AppStartup.SetCachedValue(CompanyFolderPath);
+                    AppStartup.SetBackupFolder(CompanyFolderPath);
                     BackupAll(CompanyFolderPath);
                 }
             }
@@ -475,7 +473,6 @@ public partial class frmMain
         finally
         {
             Data = null;
-            string SQL1 = null;
         }
 
         return Result;
@@ -491,7 +488,7 @@ public partial class frmMain
             // The exit prompt appears only at startup stages 1 and 2. At any other stage the
             // answer counts as No and no backup is taken. The default button is No, so pressing
             // Enter skips the backup.
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 2L | AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage == 1L)
+            if (Globals.GlobalVariables.StartupStage == 2L | Globals.GlobalVariables.StartupStage == 1L)
             {
                 tempValue = System.Windows.Forms.MessageBox.Show("Çıkıyor Olsanız Bile Dosyalarınız muntazam tutulacak Emin Misiniz ?", "Lütfen! Emin misiniz ?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
             }
@@ -535,10 +532,10 @@ public partial class frmMain
             // has stopped, on a mismatch or an error, the flag is left as it was.
             if (Timer_Check_Lock.Enabled == true)
             {
-                AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
+                Globals.GlobalVariables.ResetRecordFlag();
             }
 
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1L)
+            if (Globals.GlobalVariables.ValidationState == 0L | Globals.GlobalVariables.ValidationState == 1L)
             {
                 // Random.Next(1, 4) returns 1, 2 or 3, so the switch value is 0, 1 or 2. Every
                 // branch starts the same program.
@@ -632,17 +629,17 @@ public partial class frmMain
 
     /// <summary>
     /// Runs every 300000 ms, five minutes, and only while frmMain_Load has enabled the timer. The
-    /// value read from StatusHolder must equal AppStartup.ExportFolder by an ordinal,
-    /// case-sensitive comparison. On any mismatch the timer stops first, so no second tick can
-    /// stack another message box behind the modal one. The program then exits.
+    /// session id read by GlobalVariables.ReadUserSessionId must equal AppStartup.UserSessionId by
+    /// an ordinal, case-sensitive comparison. On any mismatch the timer stops first, so no second
+    /// tick can stack another message box behind the modal one. The program then exits.
     /// </summary>
     private void Timer_Check_Lock_Tick(object sender, EventArgs e)
     {
         try
         {
             string Status;
-            Status = Conversions.ToString(AUtFrUOMMKNgRhj3ng.GlobalVariables.ReadSingleValue());
-            if (Operators.CompareString(Status, AppStartup.ExportFolder, false) != 0)
+            Status = Conversions.ToString(Globals.GlobalVariables.ReadUserSessionId());
+            if (Operators.CompareString(Status, AppStartup.UserSessionId, false) != 0)
             {
                 Timer_Check_Lock.Enabled = false;
                 Interaction.MsgBox("İnternet Bağlantınızı Kontorl Ediniz.", Constants.vbCritical, "soldafen");

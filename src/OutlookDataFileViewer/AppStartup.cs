@@ -35,82 +35,75 @@ namespace OutlookDataFileViewer
         /// </summary>
         public static string GetLicenseKey()
         {
-            string e = licenseKey;
-            return e;
+            return licenseKey;
         }
 
         private static string licenseKey;
-        public static void SetLicenseKey(string e)
+        public static void SetLicenseKey(string value)
         {
-            licenseKey = e;
+            licenseKey = value;
         }
 
         public static string GetLicenseOwner()
         {
-            string e = licenseOwner;
-            return e;
+            return licenseOwner;
         }
 
         private static string licenseOwner;
-        public static void SetLicenseOwner(string e)
+        public static void SetLicenseOwner(string value)
         {
-            licenseOwner = e;
+            licenseOwner = value;
         }
 
         public static string GetLicenseEmail()
         {
-            string e = licenseEmail;
-            return e;
+            return licenseEmail;
         }
 
         private static string licenseEmail;
-        public static void SetLicenseEmail(string e)
+        public static void SetLicenseEmail(string value)
         {
-            licenseEmail = e;
+            licenseEmail = value;
         }
 
         public static string GetLicenseStatus()
         {
-            string e = licenseStatus;
-            return e;
+            return licenseStatus;
         }
 
         private static string licenseStatus;
-        public static void SetLicenseStatus(string e)
+        public static void SetLicenseStatus(string value)
         {
-            licenseStatus = e;
+            licenseStatus = value;
         }
 
         public static bool GetIsRegistered()
         {
-            bool e = isRegistered;
-            return e;
+            return isRegistered;
         }
 
         private static bool isRegistered;
-        public static void SetIsRegistered(bool e)
+        public static void SetIsRegistered(bool value)
         {
-            isRegistered = e;
+            isRegistered = value;
         }
 
-        public static string GetCachedValue()
+        public static string GetBackupFolder()
         {
-            string e = cachedValue;
-            return e;
+            return backupFolder;
         }
 
-        private static string cachedValue;
-        public static void SetCachedValue(string e)
+        private static string backupFolder;
+        public static void SetBackupFolder(string value)
         {
-            cachedValue = e;
+            backupFolder = value;
         }
 
         public static string Currency
         {
             get
             {
-                string e = currency;
-                return e;
+                return currency;
             }
 
             set
@@ -122,36 +115,34 @@ namespace OutlookDataFileViewer
         private static string currency;
         public static bool GetIsTrialMode()
         {
-            bool e = isTrialMode;
-            return e;
+            return isTrialMode;
         }
 
         private static bool isTrialMode;
-        public static void SetIsTrialMode(bool e)
+        public static void SetIsTrialMode(bool value)
         {
-            isTrialMode = e;
+            isTrialMode = value;
         }
 
         public static string GetThemeName()
         {
-            string e = themeName;
-            return e;
+            return themeName;
         }
 
         private static string themeName;
-        public static void SetThemeName(string e)
+        public static void SetThemeName(string value)
         {
-            themeName = e;
+            themeName = value;
         }
 
         public static string DefaultOutputPath;
-        public static string ExportFolder;
+        public static string UserSessionId;
         public static string BuildVersion;
         public static string ProductDetails { get { return BuildVersion; } }
         public static string MessageCaption;
-        public static void SetMessageCaption(string e)
+        public static void SetMessageCaption(string value)
         {
-            MessageCaption = e;
+            MessageCaption = value;
         }
 
         /// <summary>
@@ -185,42 +176,36 @@ namespace OutlookDataFileViewer
         /// True when the flag at index 0 is set, whatever the name. Otherwise the name matches if
         /// any of four lookup strings appears anywhere in it, case-sensitive.
         /// </summary>
-        public static bool IsOutlookFile(string e)
+        public static bool IsOutlookFile(string fileName)
         {
-            bool m;
             // The flag is checked before any name test, so when it is set even a null or unrelated
             // name counts as a match.
             if( AppCore.StringLookup.CheckFlag(0) )
                 return true;
             // InStr returns the 1-based position of the match or 0 when absent, so "> 0" means
             // "contains", not "ends with".
-            bool am = Strings.InStr(e, AppCore.StringLookup.GetString(0), CompareMethod.Binary) > 0;
-            if( am )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(0), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool an = Strings.InStr(e, AppCore.StringLookup.GetString(6), CompareMethod.Binary) > 0;
-            if( an )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(6), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool ao = Strings.InStr(e, AppCore.StringLookup.GetString(12), CompareMethod.Binary) > 0;
-            if( ao )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(12), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
 
-            bool aq = Strings.InStr(e, AppCore.StringLookup.GetString(18), CompareMethod.Binary) > 0;
-            if( aq )
+            if( Strings.InStr(fileName, AppCore.StringLookup.GetString(18), CompareMethod.Binary) > 0 )
             {
                 return true;
             }
             else
             {
-                m = false;
-                return m;
+                return false;
             }
         }
 
@@ -228,14 +213,13 @@ namespace OutlookDataFileViewer
         /// Makes a late-bound call on the given string, using the member name at index 24 and two
         /// string arguments, then turns the result into text.
         /// </summary>
-        public static string GetPropertyText(string e)
+        public static string GetPropertyText(string target)
         {
-            object m = "";
+            object value = "";
             // The member is resolved at run time. A missing member or wrong argument count throws
             // here, and this method does not catch it.
-            m = GetObjectValue(NewLateBinding.LateGet(e, null, AppCore.StringLookup.GetString(24), new object[] { AppCore.StringLookup.GetString(0), AppCore.StringLookup.GetString(42) }, null, null, null));
-            string am = VB.ToString(m);
-            return am;
+            value = GetObjectValue(NewLateBinding.LateGet(target, null, AppCore.StringLookup.GetString(24), new object[] { AppCore.StringLookup.GetString(0), AppCore.StringLookup.GetString(42) }, null, null, null));
+            return VB.ToString(value);
         }
 
         public static void Placeholder()
@@ -246,14 +230,14 @@ namespace OutlookDataFileViewer
         /// Sets ActiveForm for the given mode. Both handled modes pick the same main form, and any
         /// other mode leaves it null.
         /// </summary>
-        public static void ShowMainForm(StartupMode e)
+        public static void ShowMainForm(StartupMode mode)
         {
             try
             {
                 // Cleared first so that an unhandled mode, or a failure while the form is built,
                 // leaves no stale form behind.
                 ActiveForm = null;
-                switch( e )
+                switch( mode )
                 {
                     case StartupMode.Default:
                         {
@@ -268,11 +252,11 @@ namespace OutlookDataFileViewer
                         }
                 }
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }
@@ -562,42 +546,42 @@ namespace OutlookDataFileViewer
                 {
                     // An empty license type maps to state 0. The five known type strings map to 1
                     // through 5, in the order they are checked below.
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 0L;
+                    Globals.GlobalVariables.ValidationState = 0L;
                     return;
                 }
 
                 bool @as = Operators.CompareString(aq, AppCore.StringLookup.GetString(406), false) == 0;
                 if( @as )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 1L;
+                    Globals.GlobalVariables.ValidationState = 1L;
                     return;
                 }
 
                 bool at = Operators.CompareString(aq, AppCore.StringLookup.GetString(420), false) == 0;
                 if( at )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 2L;
+                    Globals.GlobalVariables.ValidationState = 2L;
                     return;
                 }
 
                 bool au = Operators.CompareString(aq, AppCore.StringLookup.GetString(442), false) == 0;
                 if( au )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 3L;
+                    Globals.GlobalVariables.ValidationState = 3L;
                     return;
                 }
 
                 bool av = Operators.CompareString(aq, AppCore.StringLookup.GetString(458), false) == 0;
                 if( av )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 4L;
+                    Globals.GlobalVariables.ValidationState = 4L;
                     return;
                 }
 
                 bool aw = Operators.CompareString(aq, AppCore.StringLookup.GetString(468), false) == 0;
                 if( aw )
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState = 5L;
+                    Globals.GlobalVariables.ValidationState = 5L;
                     return;
                 }
 
@@ -618,32 +602,32 @@ namespace OutlookDataFileViewer
         /// Opens the path with the program the shell associates with it, but only while the flag at
         /// index 8 is set. Otherwise the call does nothing.
         /// </summary>
-        public static void OpenFile(string e)
+        public static void OpenFile(string fileName)
         {
             if( AppCore.StringLookup.CheckFlag(8) )
             {
                 try
                 {
-                    Process m = new Process();
-                    ProcessStartInfo am = new ProcessStartInfo();
-                    am.FileName = e;
+                    Process process = new Process();
+                    ProcessStartInfo startInfo = new ProcessStartInfo();
+                    startInfo.FileName = fileName;
                     // Shell execute is what lets a document path, not only an executable, be
                     // opened through its file association.
-                    am.UseShellExecute = true;
-                    am.WindowStyle = ProcessWindowStyle.Maximized;
-                    m.StartInfo = am;
+                    startInfo.UseShellExecute = true;
+                    startInfo.WindowStyle = ProcessWindowStyle.Maximized;
+                    process.StartInfo = startInfo;
                     // The static overload starts the process from the info object alone, and the
                     // process it returns is released. The Process created above is never started
                     // and is only disposed.
-                    Process.Start(am)?.Dispose();
-                    m.Dispose();
-                    am = null;
+                    Process.Start(startInfo)?.Dispose();
+                    process.Dispose();
+                    startInfo = null;
                 }
-                catch(Exception ao)
+                catch(Exception ex)
                 {
-                    ProjectData.SetProjectError(ao);
-                    Exception ap = ao;
-                    Interaction.MsgBox(ap.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                    ProjectData.SetProjectError(ex);
+                    Exception ex1 = ex;
+                    Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                     ProjectData.ClearProjectError();
                 }
             }
@@ -651,44 +635,44 @@ namespace OutlookDataFileViewer
 
         /// <summary>
         /// Reads one stored setting through a query built by concatenation ending in key 3, and
-        /// stores it as the cached value.
+        /// stores it as the backup folder.
         /// </summary>
-        public static void LoadCachedValue()
+        public static void LoadBackupFolder()
         {
             try
             {
-                string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
+                string query = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(694) + VB.ToString(3);
                 // The DBNull test sees the raw query result, so a stored null becomes "".
-                object m = clsDataStore.Access.GetSingleValue(e);
-                SetCachedValue(VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m)));
+                object value = clsDataStore.Access.GetSingleValue(query);
+                SetBackupFolder(VB.ToString(Interaction.IIf(Information.IsDBNull(value), "", value)));
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }
 
         /// <summary>
-        /// Same pattern as LoadCachedValue with key 2; the result becomes Currency.
+        /// Same pattern as LoadBackupFolder with key 2; the result becomes Currency.
         /// </summary>
         public static void LoadCurrency()
         {
             try
             {
-                // Only the key differs from LoadCachedValue; the query prefix and field text come
+                // Only the key differs from LoadBackupFolder; the query prefix and field text come
                 // from the same lookup entries.
-                string e = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
-                object m = clsDataStore.Access.GetSingleValue(e);
-                Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(m), "", m));
+                string query = AppCore.StringLookup.GetString(656) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(674), "") + AppCore.StringLookup.GetString(778) + VB.ToString(2);
+                object value = clsDataStore.Access.GetSingleValue(query);
+                Currency = VB.ToString(Interaction.IIf(Information.IsDBNull(value), "", value));
             }
-            catch(Exception am)
+            catch(Exception ex)
             {
-                ProjectData.SetProjectError(am);
-                Exception an = am;
-                Interaction.MsgBox(an.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
+                ProjectData.SetProjectError(ex);
+                Exception ex1 = ex;
+                Interaction.MsgBox(ex1.Message, MsgBoxStyle.Critical, AppCore.StringLookup.GetString(48));
                 ProjectData.ClearProjectError();
             }
         }

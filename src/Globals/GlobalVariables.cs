@@ -4,7 +4,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace AUtFrUOMMKNgRhj3ng
+namespace Globals
 {
     [StandardModule()]
     sealed class GlobalVariables
@@ -28,17 +28,16 @@ namespace AUtFrUOMMKNgRhj3ng
         /// </summary>
         public static string SQLSelectLastId = "SELECT @@IDENTITY";
 
-        private static string currentFilter;
-        public static string CurrentFilter
+        private static string currentUserName;
+        public static string CurrentUserName
         {
             get
             {
-                string returnValue = currentFilter;
-                return returnValue;
+                return currentUserName;
             }
             set
             {
-                currentFilter = value;
+                currentUserName = value;
             }
         }
 
@@ -46,11 +45,11 @@ namespace AUtFrUOMMKNgRhj3ng
         /// Failures are shown in a message box and swallowed, so callers cannot tell whether the
         /// update ran.
         /// </summary>
-        public static void UpdateRecordStatus()
+        public static void UpdateUserSessionId()
         {
             try
             {
-                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.ExportFolder + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                string strSqlUpdateUser = AppCore.StringLookup.GetString(20896) + OutlookDataFileViewer.AppStartup.UserSessionId + AppCore.StringLookup.GetString(20968) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 clsDataStore.Access.UpdateStatement(strSqlUpdateUser);
             }
             catch (Exception ex)
@@ -83,8 +82,7 @@ namespace AUtFrUOMMKNgRhj3ng
             {
             }
 
-            string returnFieldNameValuePairs = returnValue;
-            return returnFieldNameValuePairs;
+            return returnValue;
         }
 
         public static void ResetRecordFlag()
@@ -93,7 +91,7 @@ namespace AUtFrUOMMKNgRhj3ng
             {
                 string strSqlUpdateUser = "";
 
-                strSqlUpdateUser = AppCore.StringLookup.GetString(21004) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                strSqlUpdateUser = AppCore.StringLookup.GetString(21004) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 clsDataStore.Access.UpdateStatement(strSqlUpdateUser);
             }
             catch (Exception ex)
@@ -109,12 +107,12 @@ namespace AUtFrUOMMKNgRhj3ng
         /// If the query fails, an error box is shown and an empty string is returned instead of a
         /// value.
         /// </summary>
-        public static object ReadSingleValue()
+        public static object ReadUserSessionId()
         {
             string getUserSessionID = "";
             try
             {
-                string strSqlGetMaxSessionID = AppCore.StringLookup.GetString(21108) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(8860), "") + AppCore.StringLookup.GetString(21126) + System.Convert.ToString(FormState.SharedState.SharedCounter);
+                string strSqlGetMaxSessionID = AppCore.StringLookup.GetString(21108) + ClsFieldParser.FieldIsNull(AppCore.StringLookup.GetString(8860), "") + AppCore.StringLookup.GetString(21126) + System.Convert.ToString(FormState.SharedState.IsAdminUser);
                 getUserSessionID = Conversions.ToString(clsDataStore.Access.GetSingleValue(strSqlGetMaxSessionID));
             }
             catch (Exception ex)
@@ -125,23 +123,22 @@ namespace AUtFrUOMMKNgRhj3ng
                 ProjectData.ClearProjectError();
             }
 
-            object returnBooleanOperator = getUserSessionID;
-            return returnBooleanOperator;
+            return getUserSessionID;
         }
 
         /// <summary>
-        /// Builds strLenght characters. Each one is first split 50/50 between a digit and a capital
-        /// letter, so each digit has a 1/20 chance and each letter 1/52. A length of 0 or less
-        /// gives an empty string.
+        /// Builds a string of length characters. Each one is first split 50/50 between a digit and
+        /// a capital letter, so each digit has a 1/20 chance and each letter 1/52. A length of 0 or
+        /// less gives an empty string.
         /// </summary>
-        private static string GenerateRandomString(long strLenght)
+        private static string GenerateRandomString(long length)
         {
-            var getPassword = new StringBuilder();
+            var code = new StringBuilder();
             using (var random = RandomNumberGenerator.Create())
             {
-                // The checked cast throws OverflowException if strLenght - 1 does not fit in an
+                // The checked cast throws OverflowException if length - 1 does not fit in an
                 // int.
-                int idx = checked((int)(strLenght - 1L));
+                int idx = checked((int)(length - 1L));
                 int i = 0;
                 bool condition = true;
                 while (condition)
@@ -152,12 +149,12 @@ namespace AUtFrUOMMKNgRhj3ng
                     {
                         // NextInt excludes its upper bound: 10 yields digits 0-9, and 91 yields
                         // codes 65-90, which are A-Z.
-                        getPassword.Append(NextInt(random, 0, 10));
+                        code.Append(NextInt(random, 0, 10));
                     }
                     else
                     {
                         // 26 Letter from alphabet
-                        getPassword.Append(Strings.Chr(NextInt(random, 65, 91)));
+                        code.Append(Strings.Chr(NextInt(random, 65, 91)));
                     }
 
                     checked
@@ -170,7 +167,7 @@ namespace AUtFrUOMMKNgRhj3ng
             }
 
             VBMath.Randomize();
-            return getPassword.ToString();
+            return code.ToString();
         }
 
         /// <summary>
@@ -258,20 +255,20 @@ namespace AUtFrUOMMKNgRhj3ng
             try
             {
                 long iMonth, iYear;
-                string strSQL;
+                string dateText;
                 long iDaysInMonth;
                 iMonth = DateAndTime.Today.Month;
                 iYear = DateAndTime.Today.Year;
                 // The date is assembled as text and parsed by Conversions.ToDate, so parsing
                 // follows the looked-up separators and the current culture. A parse failure ends
                 // up in the catch block.
-                strSQL = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(21180);
-                startDate = Conversions.ToDate(strSQL);
+                dateText = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(21180);
+                startDate = Conversions.ToDate(dateText);
                 // DaysInMonth accounts for leap years. For February 2024 it returns 29, so the
                 // range ends on the 29th.
                 iDaysInMonth = DateTime.DaysInMonth((int)iYear, (int)iMonth);
-                strSQL = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iDaysInMonth);
-                endDate = Conversions.ToDate(strSQL);
+                dateText = System.Convert.ToString(iYear) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iMonth) + AppCore.StringLookup.GetString(196) + System.Convert.ToString(iDaysInMonth);
+                endDate = Conversions.ToDate(dateText);
             }
             catch (Exception ex)
             {

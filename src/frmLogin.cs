@@ -55,7 +55,7 @@ public partial class frmLogin : System.Windows.Forms.Form
             lblEmail.Text = "";
             lblPehlive.Text = "";
             txtUserName.Focus();
-            switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
+            switch (Globals.GlobalVariables.StartupStage) {
 				case 1:
                     OutlookDataFileViewer.AppStartup.SetLicenseEmail("تاریخ انقضاء");
                     break;
@@ -64,14 +64,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                     break;
             }
 
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0L) {
+            if (Globals.GlobalVariables.ValidationState == 0L) {
                 OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
                 txtUserName.Text = "admin";
                 txtPassword.Text = "admin";
             }
             OutlookDataFileViewer.AppStartup.SetMessageCaption("CUS");
             OutlookDataFileViewer.AppStartup.SetLicenseOwner(OutlookDataFileViewer.AppStartup.ProductCaption + AppCore.StringLookup.GetString(7466) + OutlookDataFileViewer.AppStartup.CompanyName + " - " + OutlookDataFileViewer.AppStartup.ProductDetails);
-			switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
+			switch (Globals.GlobalVariables.ValidationState) {
 				case 0:
                     Label3.Visible = false;
                     OutlookDataFileViewer.AppStartup.SetLicenseStatus("بدون استفاده");
@@ -153,7 +153,7 @@ public partial class frmLogin : System.Windows.Forms.Form
     {
         try {
             Application.Exit();
-            if (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 0 | AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 1)
+            if (Globals.GlobalVariables.ValidationState == 0 | Globals.GlobalVariables.ValidationState == 1)
             {
                 LaunchProcess(AppCore.StringLookup.GetString(4314));
             }
@@ -181,31 +181,31 @@ public partial class frmLogin : System.Windows.Forms.Form
     }
     public bool wf_Isvalid()
     {
-        bool pb = false;
+        bool isValid = false;
         try {
-            pb = true;
+            isValid = true;
             if (Operators.CompareString(Strings.Trim(txtUserName.Text), "", false) == 0) {
-                pb = false;
+                isValid = false;
             }
 
             if (Operators.CompareString(Strings.Trim(txtPassword.Text), "", false) == 0) {
-                pb = false;
+                isValid = false;
             }
 
-            if (pb)
+            if (isValid)
             {
                 return true;
             }
 
             Interaction.MsgBox("نام کاربری یا گذر واژه اشتباه می باشد", MsgBoxStyle.Critical, "توجه");
             txtUserName.Focus();
-            OutlookDataFileViewer.AppStartup.ExportFolder = "";
+            OutlookDataFileViewer.AppStartup.UserSessionId = "";
             LoginAttempts += 1;
             return false;
         }
         catch (Exception ex) {
             Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "CUS");
-            return pb;
+            return isValid;
         }
     }
     public void wp_Clear()
@@ -277,15 +277,15 @@ public partial class frmLogin : System.Windows.Forms.Form
             else if (wf_Isvalid())
             {
                 wp_Retrieve();
-                if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
+                if (Globals.GlobalVariables.TotalRecords > 0L & Operators.CompareString(UserValidStatus, "", false) == 0)
                 {
                     VerifyLicense();
                 }
-                else if (AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L)
+                else if (Globals.GlobalVariables.TotalRecords == -1L)
                 {
                     OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                     FormMainTemp();
-                    OutlookDataFileViewer.AppStartup.LoadCachedValue();
+                    OutlookDataFileViewer.AppStartup.LoadBackupFolder();
                     OutlookDataFileViewer.AppStartup.LoadCurrency();
                 }
 				else
@@ -307,14 +307,14 @@ public partial class frmLogin : System.Windows.Forms.Form
     private void AttemptLogin()
     {
         try {
-            AUtFrUOMMKNgRhj3ng.GlobalVariables.CurrentFilter = txtUserName.Text;
+            Globals.GlobalVariables.CurrentUserName = txtUserName.Text;
             if (LoginAttempts < 3)
             {
                 valid();
-                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.ExportFolder, "", false) == 0 & !(AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords == -1L))
+                if (Operators.CompareString(OutlookDataFileViewer.AppStartup.UserSessionId, "", false) == 0 & !(Globals.GlobalVariables.TotalRecords == -1L))
                 {
-                    OutlookDataFileViewer.AppStartup.ExportFolder = AUtFrUOMMKNgRhj3ng.GlobalVariables.GenerateRandomCode();
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.UpdateRecordStatus();
+                    OutlookDataFileViewer.AppStartup.UserSessionId = Globals.GlobalVariables.GenerateRandomCode();
+                    Globals.GlobalVariables.UpdateUserSessionId();
                 }
             }
             else
@@ -340,14 +340,14 @@ public partial class frmLogin : System.Windows.Forms.Form
                 clsDataStore.Access.FillStatement(strSql, ref rsLogin);
                 if (rsLogin.Rows.Count > 0)
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
-                    FormState.SharedState.SharedCounter = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
-                    FormState.SharedState.SharedSecondText = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
+                    Globals.GlobalVariables.TotalRecords = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
+                    FormState.SharedState.IsAdminUser = Conversions.ToLong(rsLogin.Rows[0]["IsAdminUser"]);
+                    FormState.SharedState.UserGroupName = Conversions.ToString(rsLogin.Rows[0]["GroupName"]);
                     UserValidStatus = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])), "", RuntimeHelpers.GetObjectValue(rsLogin.Rows[0]["CompanyKeyValidStatus"])));
                 }
                 else
                 {
-                    AUtFrUOMMKNgRhj3ng.GlobalVariables.TotalRecords = 0;
+                    Globals.GlobalVariables.TotalRecords = 0;
                     UserValidStatus = "";
                 }
 
@@ -356,7 +356,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                     MsgBoxResult pintreport = Interaction.MsgBox("کاربر : " + Constants.vbCrLf + Constants.vbCrLf + "File Invalid Use" + Constants.vbCrLf + Constants.vbCrLf + "لطفا بعدا تلاش فرمائید یا مجوز در ارایه آن می شود", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS");
                     if (pintreport == MsgBoxResult.Yes)
                     {
-                        AUtFrUOMMKNgRhj3ng.GlobalVariables.ResetRecordFlag();
+                        Globals.GlobalVariables.ResetRecordFlag();
                         Interaction.MsgBox("اکنون برنامه به پایان می رسد", MsgBoxStyle.Information, "CUS");
                         ProjectData.EndApp();
                     }
@@ -388,7 +388,7 @@ public partial class frmLogin : System.Windows.Forms.Form
                 PictureBox3.Visible = false;
             }
 
-            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState == 3)
+            if (!OutlookDataFileViewer.AppStartup.LicenseInfo.IsRegistered() & Globals.GlobalVariables.ValidationState == 3)
             {
                 switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 					case MsgBoxResult.Yes:
@@ -399,9 +399,9 @@ public partial class frmLogin : System.Windows.Forms.Form
                 }
             }
 			else {
-				switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.ValidationState) {
+				switch (Globals.GlobalVariables.ValidationState) {
 					case 0:
-						switch (AUtFrUOMMKNgRhj3ng.GlobalVariables.StartupStage) {
+						switch (Globals.GlobalVariables.StartupStage) {
 							case 4:
 								switch (Interaction.MsgBox("دوره آزمایشی به پایان رسیده  " + Constants.vbCrLf + Constants.vbCrLf + " آیا نرم افزار را ثبت کرده اید؟", MsgBoxStyle.YesNo | MsgBoxStyle.Critical, "CUS")) {
 									case MsgBoxResult.Yes:
@@ -474,7 +474,7 @@ public partial class frmLogin : System.Windows.Forms.Form
 										else {
                                             OutlookDataFileViewer.AppStartup.ShowMainForm(OutlookDataFileViewer.AppStartup.StartupMode.Normal);
                                             FormMainTemp();
-                                            OutlookDataFileViewer.AppStartup.LoadCachedValue();
+                                            OutlookDataFileViewer.AppStartup.LoadBackupFolder();
                                             OutlookDataFileViewer.AppStartup.LoadCurrency();
                                         }
                                     }
